@@ -1,0 +1,81 @@
+namespace SelnoDex.Extensions;
+
+public static class Int32Extension
+{
+    /// <summary>
+    /// 转成简体中文
+    /// </summary>
+    public static string ToChinese(this int number)
+    {
+        // Recursive: emit the leading digit, then a unit chosen by the digit count, then convert
+        // the rest. For example, 25 gives "二" + "十" + "五" = "二十五".
+        string result;
+        //0-9所对应的汉字 
+        string strNum = number.ToString();
+        // Only the first character is read; it gives the digit word for the highest place.
+        switch (strNum.Substring(0, 1))
+        {
+            case "1":
+                result = "一";
+                break;
+            case "2":
+                result = "二";
+                break;
+            case "3":
+                result = "三";
+                break;
+            case "4":
+                result = "四";
+                break;
+            case "5":
+                result = "五";
+                break;
+            case "6":
+                result = "六";
+                break;
+            case "7":
+                result = "七";
+                break;
+            case "8":
+                result = "八";
+                break;
+            case "9":
+                result = "九";
+                break;
+            default:
+                result = "零";
+                break;
+        }
+        if (strNum.Length > 1)
+        {
+            var isTwo = strNum.Length == 2;
+            var isHevenTwo = strNum.Length == 6;
+            var isThree = strNum.Length == 3;
+            var isSevenThree = strNum.Length == 7;
+            var isFour = strNum.Length == 4;
+            var isFiveTen = strNum.Length == 5;
+            //十 百 千 万
+
+            if (isTwo || isHevenTwo)
+            {
+                result += "十";
+            }
+            else if (isThree || isSevenThree)
+            {
+                result += "百";
+            }
+            else if (isFour)
+            {
+                result += "千";
+            }
+            else if (isFiveTen)
+            {
+                result += "万";
+            }
+            // Parsing the remainder as int drops leading zeros, so the recursion works on the
+            // shorter number's own length.
+            result += (int.Parse(strNum.Substring(1, strNum.Length - 1))).ToChinese();
+        }
+        return result;
+    }
+}
