@@ -2,7 +2,7 @@ using CCWin;
 using CCWin.SkinControl;
 using FastReport;
 using FastReport.Preview;
-using FlatBuffers;
+using Google.FlatBuffers;
 using Newtonsoft.Json;
 using System;
 using System.Collections;

@@ -26,7 +26,7 @@ using DorsaVo.Utils;
 using Res = SelnoDex.Core.Entities.Result;
 using System.Xml;
 using FastReport.Utils;
-using FlatBuffers;
+using Google.FlatBuffers;
 using SelnoDex.Core.Controls;
 
 namespace DorsaVo

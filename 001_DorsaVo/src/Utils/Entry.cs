@@ -2,7 +2,7 @@ namespace DorsaVo.Utils
 {
 
 using global::System;
-using global::FlatBuffers;
+using global::Google.FlatBuffers;
 
 public struct Entry : IFlatbufferObject
 {
@@ -10,7 +10,7 @@ public struct Entry : IFlatbufferObject
   public ByteBuffer ByteBuffer { get { return __p.bb; } }
   public static Entry GetRootAsEntry(ByteBuffer _bb) { return GetRootAsEntry(_bb, new Entry()); }
   public static Entry GetRootAsEntry(ByteBuffer _bb, Entry obj) { return (obj.__assign(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
-  public void __init(int _i, ByteBuffer _bb) { __p.bb_pos = _i; __p.bb = _bb; }
+  public void __init(int _i, ByteBuffer _bb) { __p = new Table(_i, _bb); }
   public Entry __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public string Exp { get { int o = __p.__offset(4); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
@@ -95,7 +95,7 @@ public struct Entry : IFlatbufferObject
       StringOffset numberOffset = default(StringOffset),
       StringOffset unit_priceOffset = default(StringOffset),
       StringOffset origin_moneyOffset = default(StringOffset)) {
-    builder.StartObject(10);
+    builder.StartTable(10);
     Entry.AddOriginMoney(builder, origin_moneyOffset);
     Entry.AddUnitPrice(builder, unit_priceOffset);
     Entry.AddNumber(builder, numberOffset);
@@ -109,7 +109,7 @@ public struct Entry : IFlatbufferObject
     return Entry.EndEntry(builder);
   }
 
-  public static void StartEntry(FlatBufferBuilder builder) { builder.StartObject(10); }
+  public static void StartEntry(FlatBufferBuilder builder) { builder.StartTable(10); }
   public static void AddExp(FlatBufferBuilder builder, StringOffset expOffset) { builder.AddOffset(0, expOffset.Value, 0); }
   public static void AddAccountName(FlatBufferBuilder builder, StringOffset accountNameOffset) { builder.AddOffset(1, accountNameOffset.Value, 0); }
   public static void AddDebit(FlatBufferBuilder builder, StringOffset debitOffset) { builder.AddOffset(2, debitOffset.Value, 0); }
@@ -121,7 +121,7 @@ public struct Entry : IFlatbufferObject
   public static void AddUnitPrice(FlatBufferBuilder builder, StringOffset unitPriceOffset) { builder.AddOffset(8, unitPriceOffset.Value, 0); }
   public static void AddOriginMoney(FlatBufferBuilder builder, StringOffset originMoneyOffset) { builder.AddOffset(9, originMoneyOffset.Value, 0); }
   public static Offset<Entry> EndEntry(FlatBufferBuilder builder) {
-    int o = builder.EndObject();
+    int o = builder.EndTable();
     return new Offset<Entry>(o);
   }
 }

@@ -6,7 +6,7 @@ namespace DorsaVo.Utils
 {
 
 using global::System;
-using global::FlatBuffers;
+using global::Google.FlatBuffers;
 
 public struct SubsidiaryledgerList : IFlatbufferObject
 {
@@ -14,7 +14,7 @@ public struct SubsidiaryledgerList : IFlatbufferObject
   public ByteBuffer ByteBuffer { get { return __p.bb; } }
   public static SubsidiaryledgerList GetRootAsSubsidiaryledgerList(ByteBuffer _bb) { return GetRootAsSubsidiaryledgerList(_bb, new SubsidiaryledgerList()); }
   public static SubsidiaryledgerList GetRootAsSubsidiaryledgerList(ByteBuffer _bb, SubsidiaryledgerList obj) { return (obj.__assign(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
-  public void __init(int _i, ByteBuffer _bb) { __p.bb_pos = _i; __p.bb = _bb; }
+  public void __init(int _i, ByteBuffer _bb) { __p = new Table(_i, _bb); }
   public SubsidiaryledgerList __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public Subsidiaryledger? List(int j) { int o = __p.__offset(4); return o != 0 ? (Subsidiaryledger?)(new Subsidiaryledger()).__assign(__p.__indirect(__p.__vector(o) + j * 4), __p.bb) : null; }
@@ -22,18 +22,18 @@ public struct SubsidiaryledgerList : IFlatbufferObject
 
   public static Offset<DorsaVo.Utils.SubsidiaryledgerList> CreateSubsidiaryledgerList(FlatBufferBuilder builder,
       VectorOffset listOffset = default(VectorOffset)) {
-    builder.StartObject(1);
+    builder.StartTable(1);
     SubsidiaryledgerList.AddList(builder, listOffset);
     return SubsidiaryledgerList.EndSubsidiaryledgerList(builder);
   }
 
-  public static void StartSubsidiaryledgerList(FlatBufferBuilder builder) { builder.StartObject(1); }
+  public static void StartSubsidiaryledgerList(FlatBufferBuilder builder) { builder.StartTable(1); }
   public static void AddList(FlatBufferBuilder builder, VectorOffset listOffset) { builder.AddOffset(0, listOffset.Value, 0); }
   public static VectorOffset CreateListVector(FlatBufferBuilder builder, Offset<DorsaVo.Utils.Subsidiaryledger>[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddOffset(data[i].Value); return builder.EndVector(); }
   public static VectorOffset CreateListVectorBlock(FlatBufferBuilder builder, Offset<DorsaVo.Utils.Subsidiaryledger>[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
   public static void StartListVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<DorsaVo.Utils.SubsidiaryledgerList> EndSubsidiaryledgerList(FlatBufferBuilder builder) {
-    int o = builder.EndObject();
+    int o = builder.EndTable();
     return new Offset<DorsaVo.Utils.SubsidiaryledgerList>(o);
   }
   public static void FinishSubsidiaryledgerListBuffer(FlatBufferBuilder builder, Offset<DorsaVo.Utils.SubsidiaryledgerList> offset) { builder.Finish(offset.Value); }
@@ -46,7 +46,7 @@ public struct Subsidiaryledger : IFlatbufferObject
   public ByteBuffer ByteBuffer { get { return __p.bb; } }
   public static Subsidiaryledger GetRootAsSubsidiaryledger(ByteBuffer _bb) { return GetRootAsSubsidiaryledger(_bb, new Subsidiaryledger()); }
   public static Subsidiaryledger GetRootAsSubsidiaryledger(ByteBuffer _bb, Subsidiaryledger obj) { return (obj.__assign(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
-  public void __init(int _i, ByteBuffer _bb) { __p.bb_pos = _i; __p.bb = _bb; }
+  public void __init(int _i, ByteBuffer _bb) { __p = new Table(_i, _bb); }
   public Subsidiaryledger __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public string Type { get { int o = __p.__offset(4); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
@@ -171,7 +171,7 @@ public struct Subsidiaryledger : IFlatbufferObject
       StringOffset account_codeOffset = default(StringOffset),
       StringOffset account_nameOffset = default(StringOffset),
       StringOffset account_periodOffset = default(StringOffset)) {
-    builder.StartObject(15);
+    builder.StartTable(15);
     Subsidiaryledger.AddAccountPeriod(builder, account_periodOffset);
     Subsidiaryledger.AddAccountName(builder, account_nameOffset);
     Subsidiaryledger.AddAccountCode(builder, account_codeOffset);
@@ -190,7 +190,7 @@ public struct Subsidiaryledger : IFlatbufferObject
     return Subsidiaryledger.EndSubsidiaryledger(builder);
   }
 
-  public static void StartSubsidiaryledger(FlatBufferBuilder builder) { builder.StartObject(15); }
+  public static void StartSubsidiaryledger(FlatBufferBuilder builder) { builder.StartTable(15); }
   public static void AddType(FlatBufferBuilder builder, StringOffset typeOffset) { builder.AddOffset(0, typeOffset.Value, 0); }
   public static void AddDate(FlatBufferBuilder builder, StringOffset dateOffset) { builder.AddOffset(1, dateOffset.Value, 0); }
   public static void AddVoucherTitle(FlatBufferBuilder builder, StringOffset voucherTitleOffset) { builder.AddOffset(2, voucherTitleOffset.Value, 0); }
@@ -207,7 +207,7 @@ public struct Subsidiaryledger : IFlatbufferObject
   public static void AddAccountName(FlatBufferBuilder builder, StringOffset accountNameOffset) { builder.AddOffset(13, accountNameOffset.Value, 0); }
   public static void AddAccountPeriod(FlatBufferBuilder builder, StringOffset accountPeriodOffset) { builder.AddOffset(14, accountPeriodOffset.Value, 0); }
   public static Offset<DorsaVo.Utils.Subsidiaryledger> EndSubsidiaryledger(FlatBufferBuilder builder) {
-    int o = builder.EndObject();
+    int o = builder.EndTable();
     return new Offset<DorsaVo.Utils.Subsidiaryledger>(o);
   }
 }
@@ -218,7 +218,7 @@ public struct VoucherList : IFlatbufferObject
   public ByteBuffer ByteBuffer { get { return __p.bb; } }
   public static VoucherList GetRootAsVoucherList(ByteBuffer _bb) { return GetRootAsVoucherList(_bb, new VoucherList()); }
   public static VoucherList GetRootAsVoucherList(ByteBuffer _bb, VoucherList obj) { return (obj.__assign(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
-  public void __init(int _i, ByteBuffer _bb) { __p.bb_pos = _i; __p.bb = _bb; }
+  public void __init(int _i, ByteBuffer _bb) { __p = new Table(_i, _bb); }
   public VoucherList __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public Voucher? List(int j) { int o = __p.__offset(4); return o != 0 ? (Voucher?)(new Voucher()).__assign(__p.__indirect(__p.__vector(o) + j * 4), __p.bb) : null; }
@@ -226,18 +226,18 @@ public struct VoucherList : IFlatbufferObject
 
   public static Offset<DorsaVo.Utils.VoucherList> CreateVoucherList(FlatBufferBuilder builder,
       VectorOffset listOffset = default(VectorOffset)) {
-    builder.StartObject(1);
+    builder.StartTable(1);
     VoucherList.AddList(builder, listOffset);
     return VoucherList.EndVoucherList(builder);
   }
 
-  public static void StartVoucherList(FlatBufferBuilder builder) { builder.StartObject(1); }
+  public static void StartVoucherList(FlatBufferBuilder builder) { builder.StartTable(1); }
   public static void AddList(FlatBufferBuilder builder, VectorOffset listOffset) { builder.AddOffset(0, listOffset.Value, 0); }
   public static VectorOffset CreateListVector(FlatBufferBuilder builder, Offset<DorsaVo.Utils.Voucher>[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddOffset(data[i].Value); return builder.EndVector(); }
   public static VectorOffset CreateListVectorBlock(FlatBufferBuilder builder, Offset<DorsaVo.Utils.Voucher>[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
   public static void StartListVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<DorsaVo.Utils.VoucherList> EndVoucherList(FlatBufferBuilder builder) {
-    int o = builder.EndObject();
+    int o = builder.EndTable();
     return new Offset<DorsaVo.Utils.VoucherList>(o);
   }
   public static void FinishVoucherListBuffer(FlatBufferBuilder builder, Offset<DorsaVo.Utils.VoucherList> offset) { builder.Finish(offset.Value); }

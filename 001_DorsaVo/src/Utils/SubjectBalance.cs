@@ -7,7 +7,7 @@ namespace DorsaVo.Utils
 
 using global::System;
 using global::System.Collections.Generic;
-using global::FlatBuffers;
+using global::Google.FlatBuffers;
 
 public struct SubjectBalance : IFlatbufferObject
 {
@@ -15,7 +15,7 @@ public struct SubjectBalance : IFlatbufferObject
   public ByteBuffer ByteBuffer { get { return __p.bb; } }
   public static SubjectBalance GetRootAsSubjectBalance(ByteBuffer _bb) { return GetRootAsSubjectBalance(_bb, new SubjectBalance()); }
   public static SubjectBalance GetRootAsSubjectBalance(ByteBuffer _bb, SubjectBalance obj) { return (obj.__assign(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
-  public void __init(int _i, ByteBuffer _bb) { __p.bb_pos = _i; __p.bb = _bb; }
+  public void __init(int _i, ByteBuffer _bb) { __p = new Table(_i, _bb); }
   public SubjectBalance __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public string AccountCode { get { int o = __p.__offset(4); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
@@ -172,7 +172,7 @@ public struct SubjectBalance : IFlatbufferObject
       StringOffset end_balance_debitOffset = default(StringOffset),
       StringOffset fc_end_balance_creditOffset = default(StringOffset),
       StringOffset fc_end_balance_debitOffset = default(StringOffset)) {
-    builder.StartObject(19);
+    builder.StartTable(19);
     SubjectBalance.AddFcEndBalanceDebit(builder, fc_end_balance_debitOffset);
     SubjectBalance.AddFcEndBalanceCredit(builder, fc_end_balance_creditOffset);
     SubjectBalance.AddEndBalanceDebit(builder, end_balance_debitOffset);
@@ -195,7 +195,7 @@ public struct SubjectBalance : IFlatbufferObject
     return SubjectBalance.EndSubjectBalance(builder);
   }
 
-  public static void StartSubjectBalance(FlatBufferBuilder builder) { builder.StartObject(19); }
+  public static void StartSubjectBalance(FlatBufferBuilder builder) { builder.StartTable(19); }
   public static void AddAccountCode(FlatBufferBuilder builder, StringOffset accountCodeOffset) { builder.AddOffset(0, accountCodeOffset.Value, 0); }
   public static void AddAccountName(FlatBufferBuilder builder, StringOffset accountNameOffset) { builder.AddOffset(1, accountNameOffset.Value, 0); }
   public static void AddFcur(FlatBufferBuilder builder, StringOffset fcurOffset) { builder.AddOffset(2, fcurOffset.Value, 0); }
@@ -216,7 +216,7 @@ public struct SubjectBalance : IFlatbufferObject
   public static void AddFcEndBalanceCredit(FlatBufferBuilder builder, StringOffset fcEndBalanceCreditOffset) { builder.AddOffset(17, fcEndBalanceCreditOffset.Value, 0); }
   public static void AddFcEndBalanceDebit(FlatBufferBuilder builder, StringOffset fcEndBalanceDebitOffset) { builder.AddOffset(18, fcEndBalanceDebitOffset.Value, 0); }
   public static Offset<SubjectBalance> EndSubjectBalance(FlatBufferBuilder builder) {
-    int o = builder.EndObject();
+    int o = builder.EndTable();
     return new Offset<SubjectBalance>(o);
   }
 }

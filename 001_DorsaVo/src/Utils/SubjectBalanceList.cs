@@ -2,7 +2,7 @@ namespace DorsaVo.Utils
 {
 
 using global::System;
-using global::FlatBuffers;
+using global::Google.FlatBuffers;
 
 public struct SubjectBalanceList : IFlatbufferObject
 {
@@ -13,7 +13,7 @@ public struct SubjectBalanceList : IFlatbufferObject
   /// The first four bytes at Position hold the root table offset, relative to Position itself.
   /// </summary>
   public static SubjectBalanceList GetRootAsSubjectBalanceList(ByteBuffer _bb, SubjectBalanceList obj) { return (obj.__assign(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
-  public void __init(int _i, ByteBuffer _bb) { __p.bb_pos = _i; __p.bb = _bb; }
+  public void __init(int _i, ByteBuffer _bb) { __p = new Table(_i, _bb); }
   public SubjectBalanceList __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   /// <summary>
@@ -25,12 +25,12 @@ public struct SubjectBalanceList : IFlatbufferObject
 
   public static Offset<SubjectBalanceList> CreateSubjectBalanceList(FlatBufferBuilder builder,
       VectorOffset listOffset = default(VectorOffset)) {
-    builder.StartObject(1);
+    builder.StartTable(1);
     SubjectBalanceList.AddList(builder, listOffset);
     return SubjectBalanceList.EndSubjectBalanceList(builder);
   }
 
-  public static void StartSubjectBalanceList(FlatBufferBuilder builder) { builder.StartObject(1); }
+  public static void StartSubjectBalanceList(FlatBufferBuilder builder) { builder.StartTable(1); }
   /// <summary>
   /// Field slot 0 maps to vtable offset 4 read by List; changing one without the other breaks
   /// reading.
@@ -44,7 +44,7 @@ public struct SubjectBalanceList : IFlatbufferObject
   public static VectorOffset CreateListVectorBlock(FlatBufferBuilder builder, Offset<SubjectBalance>[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
   public static void StartListVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<SubjectBalanceList> EndSubjectBalanceList(FlatBufferBuilder builder) {
-    int o = builder.EndObject();
+    int o = builder.EndTable();
     return new Offset<SubjectBalanceList>(o);
   }
   /// <summary>

@@ -2,7 +2,7 @@ namespace DorsaVo.Utils
 {
 
 using global::System;
-using global::FlatBuffers;
+using global::Google.FlatBuffers;
 
 public struct Voucher : IFlatbufferObject
 {
@@ -10,7 +10,7 @@ public struct Voucher : IFlatbufferObject
   public ByteBuffer ByteBuffer { get { return __p.bb; } }
   public static Voucher GetRootAsVoucher(ByteBuffer _bb) { return GetRootAsVoucher(_bb, new Voucher()); }
   public static Voucher GetRootAsVoucher(ByteBuffer _bb, Voucher obj) { return (obj.__assign(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
-  public void __init(int _i, ByteBuffer _bb) { __p.bb_pos = _i; __p.bb = _bb; }
+  public void __init(int _i, ByteBuffer _bb) { __p = new Table(_i, _bb); }
   public Voucher __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public string RecieptNumber { get { int o = __p.__offset(4); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
@@ -106,7 +106,7 @@ public struct Voucher : IFlatbufferObject
       StringOffset total_debitOffset = default(StringOffset),
       StringOffset total_creditOffset = default(StringOffset),
       VectorOffset entriesOffset = default(VectorOffset)) {
-    builder.StartObject(12);
+    builder.StartTable(12);
     Voucher.AddEntries(builder, entriesOffset);
     Voucher.AddTotalCredit(builder, total_creditOffset);
     Voucher.AddTotalDebit(builder, total_debitOffset);
@@ -122,7 +122,7 @@ public struct Voucher : IFlatbufferObject
     return Voucher.EndVoucher(builder);
   }
 
-  public static void StartVoucher(FlatBufferBuilder builder) { builder.StartObject(12); }
+  public static void StartVoucher(FlatBufferBuilder builder) { builder.StartTable(12); }
   public static void AddRecieptNumber(FlatBufferBuilder builder, StringOffset recieptNumberOffset) { builder.AddOffset(0, recieptNumberOffset.Value, 0); }
   public static void AddVoucherTitleNumber(FlatBufferBuilder builder, StringOffset voucherTitleNumberOffset) { builder.AddOffset(1, voucherTitleNumberOffset.Value, 0); }
   public static void AddAccountDate(FlatBufferBuilder builder, StringOffset accountDateOffset) { builder.AddOffset(2, accountDateOffset.Value, 0); }
@@ -139,7 +139,7 @@ public struct Voucher : IFlatbufferObject
   public static VectorOffset CreateEntriesVectorBlock(FlatBufferBuilder builder, Offset<Entry>[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
   public static void StartEntriesVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<Voucher> EndVoucher(FlatBufferBuilder builder) {
-    int o = builder.EndObject();
+    int o = builder.EndTable();
     return new Offset<Voucher>(o);
   }
 }
