@@ -50,13 +50,13 @@ namespace DorsaVo
         private readonly string strArgs;
         private int customerId;
         private BackgroundWorker backgroundWorker;
-        private readonly Report report = new Report();
+        protected readonly Report report = new Report();
         private GetMingXiZhangEntity getMingXiZhangEntity;
-        private readonly DataSet Printdsce = new DataSet();
+        protected readonly DataSet Printdsce = new DataSet();
         private IContainer components;
         private SkinToolTip skinToolTipInfo;
         private SplitContainer splitContainer1;
-        private PreviewControl previewControlMingXiZhang;
+        protected PreviewControl previewControlMingXiZhang;
         private SkinLabel skinLabel1;
         private SkinLabel skinLabel3;
         private SkinLabel skinLabel2;
@@ -75,7 +75,7 @@ namespace DorsaVo
         private SkinLabel skinLabel10;
         private SkinLabel skinLabel11;
         private Telerik.WinControls.Themes.Windows8Theme windows8Theme1;
-        private ToggleBox toggleBoxForeign;
+        protected ToggleBox toggleBoxForeign;
         internal SkinButton RefreshButton;
         private SkinLabel skinLabel5;
         private SkinLabel skinLabel4;
@@ -235,7 +235,7 @@ namespace DorsaVo
             LoadingHelper.ShowLoadingScreen();
             try
             {
-                Result result = GalvaraApi.GetMingXiZhang(customerId.ToString(), getMingXiZhangEntity);
+                Result result = GetPrintData(customerId.ToString(), getMingXiZhangEntity);
                 if (result.Code != "0")
                 {
                     LoadingHelper.CloseForm();
@@ -411,7 +411,7 @@ namespace DorsaVo
         /// <summary>
         /// Builds the two tables the template binds to from fb.dat, then shows the preview.
         /// </summary>
-        public void CommonPrint()
+        public virtual void CommonPrint()
         {
             try
             {
@@ -609,9 +609,16 @@ namespace DorsaVo
             }
         }
         /// <summary>
+        /// 获取打印数据：明细账
+        /// </summary>
+        protected virtual Result GetPrintData(string customerId, GetMingXiZhangEntity entity)
+        {
+            return GalvaraApi.GetMingXiZhang(customerId, entity);
+        }
+        /// <summary>
         /// The foreign-currency layout uses a separate template file in the same folder.
         /// </summary>
-        private string LoadTemplateXml()
+        protected virtual string LoadTemplateXml()
         {
             return toggleBoxForeign.Status ? Global.CustomTemplate + "WDetailedAccount.frx" : Global.CustomTemplate + "DetailedAccount.frx";
         }
@@ -619,7 +626,7 @@ namespace DorsaVo
         /// Reached from both the worker thread and the refresh worker. Show and the page-count read
         /// go through Invoke because they touch the preview control.
         /// </summary>
-        private void ReportPreview()
+        protected void ReportPreview()
         {
             try
             {
@@ -634,7 +641,7 @@ namespace DorsaVo
                 report.SetParameterValue("公司名称", getMingXiZhangEntity.customerName);
                 report.SetParameterValue("日期范围", getMingXiZhangEntity.startPeriod + "-" + getMingXiZhangEntity.endPeriod);
 
-                Invoke(new Action(() =>
+                Invoke(new System.Action(() =>
                 {
                     report.Show();
                     skinLabelPageCount.Text = previewControlMingXiZhang.PageCount.ToString();
@@ -660,7 +667,7 @@ namespace DorsaVo
                     originalPage.TopMargin = Convert.ToInt32(radSpinEditorTopSpan.Value);
                     originalPage.LeftMargin = Convert.ToInt32(radSpinEditorLeftSpan.Value);
                 }
-                this.BeginInvoke(new Action(() =>
+                this.BeginInvoke(new System.Action(() =>
                 {
                     var en = new EnvironmentSettings();
                     en.ReportSettings.ShowProgress = false;

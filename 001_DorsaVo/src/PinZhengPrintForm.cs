@@ -1285,7 +1285,7 @@ namespace DorsaVo
             // The preview is prepared against the XPS writer; the print button replaces it with
             // the chosen printer before printing.
             report.PrintSettings.Printer = "Microsoft XPS Document Writer";
-            Invoke(new Action(() =>
+            Invoke(new System.Action(() =>
             {
                 report.Show();
             }));
@@ -1307,7 +1307,7 @@ namespace DorsaVo
                 page.RightMargin = model.RightMargin;
                 page.BottomMargin = model.BottomMargin;
             }
-            Invoke(new Action(() =>
+            Invoke(new System.Action(() =>
             {
                 enviro.ReportSettings.ShowProgress = true;
                 report.Preview.RefreshReport();

@@ -718,6 +718,37 @@ namespace SelnoDex.API
         }
         #endregion
 
+        #region 票据统计
+        /// <summary>
+        /// 查询往期票据数量明细。Never null: a failure gives Code "-99" and the message. Local is
+        /// not sent by the server; it is the count still to upload in the local store.
+        /// </summary>
+        /// <param name="year"></param>
+        /// <param name="customerId"></param>
+        /// <returns></returns>
+        public static HistoryBillInfo GetBillStatistics(string year, string customerId)
+        {
+            try
+            {
+                var result = JsonConvert.DeserializeObject<HistoryBillInfo>(GalvaraApiHelper.GetBillStatistics(year, customerId));
+                if (result?.Data != null)
+                {
+                    foreach (var period in result.Data)
+                    {
+                        period.Value.Local = Providers.DataProviders.DataProvider.CountToUpload(new CustomerInfoEx() { Id = customerId }, new PeriodInfo(period.Key));
+                    }
+                }
+                return result ?? new HistoryBillInfo() { Code = "-99" };
+            }
+            catch (Exception e)
+            {
+                Log.Error("查询往期票据数量明细失败：" + e.Message);
+                Trace.Write("查询往期票据数量明细失败：" + e.Message, e.StackTrace);
+                return new HistoryBillInfo() { Code = "-99", Msg = e.Message };
+            }
+        }
+        #endregion
+
         #region 公司设置
         /// <summary>
         /// 获取公司编号

@@ -4,7 +4,10 @@ using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using SelnoDex.Common;
+using SelnoDex.Data.Auxiliary;
 using SelnoDex.Data.Bill;
+using SelnoDex.Data.DirectoryEx;
+using SelnoDex.Data.Document;
 
 namespace SelnoDex.Controls
 {
@@ -86,6 +89,38 @@ namespace SelnoDex.Controls
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// The item under the mouse that last accepted the drop.
+        /// </summary>
+        private ListViewDataItem _dropTarget;
+
+        /// <summary>
+        /// A drop is allowed only onto an item that is not itself dragged and holds an auxiliary
+        /// folder, document, bill or directory.
+        /// </summary>
+        private void DragDropService_PreviewDragOver(object sender, RadDragOverEventArgs e)
+        {
+            var target = e.HitTarget;
+            e.CanDrop = target != null && !this.SelectedItems.Contains(target)
+                && (target.Tag is AuxiliaryInfo || target.Tag is DocumentInfo || target.Tag is BillInfo || target.Tag is GalvaRaDirectoryInfo);
+            _dropTarget = e.CanDrop ? target : null;
+        }
+
+        /// <summary>
+        /// A committed drop raises DragItemsEvent with the selected items and the target. The
+        /// consumer moves the items itself, so the service's own commit is always cancelled.
+        /// </summary>
+        private void DragDropService_Stopping(object sender, RadServiceStoppingEventArgs e)
+        {
+            var target = _dropTarget;
+            _dropTarget = null;
+            if (e.Commit && target != null && DragItemsEvent != null)
+            {
+                DragItemsEvent(this, new DragItemsEventArgs() { DraggedItems = this.SelectedItems.ToList(), Target = target });
+            }
+            e.Commit = false;
         }
     }
 }

@@ -9,8 +9,8 @@ public static class StringExtension
     /// </summary>
     public static string ToAbsolutePath(this string path)
     {
-        //如果为空或包含“：”，直接返回原路径
-        if (string.IsNullOrEmpty(path) || path.Contains(":"))
+        //如果为空或包含“：”（Mono下以“/”开头），直接返回原路径
+        if (string.IsNullOrEmpty(path) || path.Contains(":") || (System.IO.Path.DirectorySeparatorChar == '/' && path.StartsWith("/")))
         {
             return path;
         }
@@ -21,4 +21,11 @@ public static class StringExtension
 
         return $"{CommonUtil.GetCurrentDirectory()}{path}";
     }
+
+    /// <summary>
+    /// 获取缩略图（见 UtilCommon.GetThumbnailImage）
+    /// </summary>
+    public static System.Drawing.Image GetThumbnailImage(this string file) => Utils.UtilCommon.GetThumbnailImage(file);
+
+    public static System.Drawing.Image GetThumbnailImage(this string file, int width, int height) => Utils.UtilCommon.GetThumbnailImage(file, width, height);
 }

@@ -5,6 +5,7 @@ using Data.Bill;
 using Properties;
 using System.Collections.Generic;
 using System.Threading;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
 public partial class LoadBillsErrorForm : CCSkinMain

@@ -12,7 +12,6 @@ using SelnoDex.Data.Common;
 using SelnoDex.Data.Document;
 using SelnoDex.Extensions;
 using SelnoDex.Forms.Main;
-using SelnoDex.Http;
 using SelnoDex.Providers;
 using SelnoDex;
 using SelnoDex.Core.Common;

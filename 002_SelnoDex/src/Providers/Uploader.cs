@@ -69,7 +69,7 @@ namespace SelnoDex.Providers
 
         public static event EventHandler StatusChanged;
 
-        public static event Action<object, UploadableBase> NewUploadTask;
+        public static event System.Action<object, UploadableBase> NewUploadTask;
 
         /// <summary>
         /// Worker count 1. UploadHandler and the retry counter assume nothing else runs at the same

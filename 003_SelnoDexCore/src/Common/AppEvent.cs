@@ -3,7 +3,7 @@ using System.Diagnostics;
 using log4net;
 using System.Windows.Forms;
 
-namespace SelnoDex.Core.Common
+namespace SelnoDex.Common
 {
     public delegate void Action<T1, T2, T3, T4>(T1 arg1, T2 arg2, T3 arg3, T4 arg4);
 
@@ -22,8 +22,10 @@ namespace SelnoDex.Core.Common
     public delegate TResult Func<in T1, in T2, in T3, out TResult>(T1 arg1, T2 arg2, T3 arg3);
 
     public delegate TResult Func<in T1, in T2, in T3, in T4, out TResult>(T1 arg1, T2 arg2, T3 arg3, T4 arg4);
+}
 
-
+namespace SelnoDex.Core.Common
+{
     public enum LogType
     {
         Debug,

@@ -1,7 +1,6 @@
 using System.Drawing.Drawing2D;
 using System.Timers;
 using System.Windows.Forms;
-using CSkin;
 namespace SelnoDex.Core.Controls
 {
     public enum Direction

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using SelnoDex.Core.Api;
 using SelnoDex.Core.Common;
+using SelnoDex.Core.Common.Network;
 using SelnoDex.Core.Properties;
 
 namespace SelnoDex.Core.Dialogs
@@ -150,7 +151,8 @@ namespace SelnoDex.Core.Dialogs
                 bool isBillServerReach = IsHostAlive(GalvaraApiHelper.StrServerName.Substring(GalvaraApiHelper.StrServerName.IndexOf(":", StringComparison.Ordinal) + 3), 80, 5000); //客户端服务器状态
                 UpdateControl(pictureBoxBill, isBillServerReach);
 
-                bool isUpdateServerReach = IsHostAlive("203.0.113.27", 8088, 5000); //升级服务器
+                string[] updateServer = CommonUtil.GetAppSettingKeyValue(System.Reflection.Assembly.GetExecutingAssembly().Location, "UpdateServer", "203.0.113.27:8088").Split(':');
+                bool isUpdateServerReach = IsHostAlive(updateServer[0], int.Parse(updateServer[1]), 5000); //升级服务器
                 UpdateControl(pictureBoxUpadte, isUpdateServerReach);
 
                 // Any single failed probe turns the summary to the partial-failure message.

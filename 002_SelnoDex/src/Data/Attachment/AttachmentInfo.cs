@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using SelnoDex.Config;
 using SelnoDex.Core;
 using SelnoDex.Core.Common;
 using SelnoDex.Core.Entities;

@@ -87,7 +87,7 @@ namespace SelnoDex.Forms.Auxiliary
 			this.skinLabelTitle.Text = title1;
 			this.skinLabelTitle2.Text = title2;
 			this.radDropDownList.Items.Clear();
-			string[] attribute = this.AuxiliaryType.Attribute;
+			string[] attribute = this.AuxiliaryType.Attribute.ToArray();
 			for (int i = 0; i < attribute.Length; i++)
 			{
 				string text = attribute[i];

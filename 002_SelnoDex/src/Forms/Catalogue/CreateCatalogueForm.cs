@@ -96,9 +96,9 @@ namespace SelnoDex.Forms.Catalogue
         public CreateCatalogueForm()
         {
             InitializeComponent();
-            buttonLocalImage.SetButtonStyle();
-            buttonBillScan.SetButtonStyle();
-            buttonSave.SetButtonStyle();
+            CommonUtil.SetButtonStyle(buttonLocalImage);
+            CommonUtil.SetButtonStyle(buttonBillScan);
+            CommonUtil.SetButtonStyle(buttonSave);
             buttonLocalImage.Click += ButtonLocalImage_Click;
             toolStripMenuItemJpeg.Click += ToolStripMenuItemJpeg_Click;
             toolStripMenuItemPdf.Click += ToolStripMenuItemPdf_Click;
@@ -1160,10 +1160,13 @@ namespace SelnoDex.Forms.Catalogue
                 // Items are copied to a list before removal, because removing from the selection
                 // while enumerating it would change the collection being read.
                 var items = radListView.SelectedItems.ToList();
+                // The moved bills are not deleted: ItemRemoved is unhooked while they leave the list.
+                radListView.ItemRemoved -= RadListView_ItemRemoved;
                 foreach (ListViewDataItem viewDataItem in items)
                 {
                     radListView.Items.Remove(viewDataItem);
                 }
+                radListView.ItemRemoved += RadListView_ItemRemoved;
                 IsNeedRefresh = true;
             }
         }

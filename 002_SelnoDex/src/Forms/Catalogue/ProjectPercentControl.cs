@@ -543,7 +543,7 @@ namespace SelnoDex.Forms.Catalogue
 			// catalogueItemDefault
 			// 
 			this.catalogueItemDefault.BackColor = Color.Transparent;
-			this.catalogueItemDefault.Items = ((List<object>)(resources.GetObject("catalogueItemDefault.Items")));
+			this.catalogueItemDefault.Items = new List<object>();
 			this.catalogueItemDefault.Location = new Point(3, 20);
 			this.catalogueItemDefault.Name = "catalogueItemDefault";
 			this.catalogueItemDefault.SelectedItem = null;

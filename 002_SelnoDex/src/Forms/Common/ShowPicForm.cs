@@ -7,7 +7,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
-using UpdateCore;
 using SelnoDex.Common;
 using SelnoDex.Core.Common;
 using SelnoDex.Core.Controls;
@@ -583,6 +582,34 @@ namespace SelnoDex.Forms.Common
         }
 
         #region uploader
+
+        /// <summary>
+        /// Called from the upload threads. A change to the bill on screen copies its state and
+        /// number and redraws the main thumbnail and the Save button; a change to one of its
+        /// attachments reloads the attachment strip. Both are drawn on the UI thread.
+        /// </summary>
+        private void Uploader_Observer(UploadableBase uploadable)
+        {
+            BillInfo bill = CurrentBill;
+            if (bill == null)
+            {
+                return;
+            }
+            if (uploadable is UploadableBillInfo && ((UploadableBillInfo)uploadable).Bill.Id == bill.Id)
+            {
+                bill.State = ((UploadableBillInfo)uploadable).Bill.State;
+                bill.Number = ((UploadableBillInfo)uploadable).Bill.Number;
+                ControlExtension.BeginInvoke(this, () =>
+                {
+                    this.UpdateButtonState(bill.State);
+                    this.ShowMainBill(bill.ImagePath.ToLower().EndsWith(".pdf") ? Resources.pdf : ThumbnailProvider.GetThumbnailImage(bill.ImagePath.ToAbsolutePath()));
+                });
+            }
+            else if (uploadable is UploadableAttachmentInfo && ((UploadableAttachmentInfo)uploadable).Attachment.ParentId == bill.Id)
+            {
+                ControlExtension.BeginInvoke(this, () => this.ShowAtt(bill));
+            }
+        }
 
         /// <summary>
         /// Observer events pass only while both Global.Customer and Global.Period are set. Document

@@ -249,7 +249,7 @@ namespace SelnoDex.Forms.Common
             AllowEdit(CurrentBill);
         }
 
-        public bool AllowEdit(string file)
+        public virtual bool AllowEdit(string file)
         {
             BillInfo billInfo = DataProvider.FindBill(DirectoryInfo, file);
             // Assigning inside the return ties Save's visibility to the result. A bill with no

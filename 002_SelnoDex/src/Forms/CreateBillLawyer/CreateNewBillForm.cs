@@ -38,7 +38,6 @@ using SelnoDex.Properties;
 using SelnoDex.Providers;
 using SelnoDex.Providers.DataProviders;
 using SelnoDex.Providers.Operation;
-using SelnoDex.UploadManager.Forms;
 using SelnoDex.Utils;
 using DataProvider = SelnoDex.Providers.DataProviders.DataProvider;
 
@@ -350,10 +349,10 @@ namespace SelnoDex.Forms.CreateBillLawyer
         /// </summary>
         private void GetData()
         {
-            List<EmployeeInfo> employeeList;
-            List<DepartmentInfo> departmentList;
-            List<JobInfo> jobList;
-            GalvaraApi.DocumentApi.GetDocumentInfo(_customerInfo.Id, out employeeList, out departmentList, out jobList);
+            List<EmployeeInfo> employeeList = null;
+            List<DepartmentInfo> departmentList = null;
+            List<JobInfo> jobList = null;
+            GalvaraApi.DocumentApi.GetDocumentInfo(_customerInfo.Id, ref employeeList, ref departmentList, ref jobList);
             _employeeList.Clear();
             foreach (var item in employeeList) _employeeList.Add(item);
 
@@ -950,6 +949,70 @@ namespace SelnoDex.Forms.CreateBillLawyer
             }
             radPanelMainBill.BackgroundImage = UtilCommon.GetThumbnailImage(defaultImage, 235, 150);
             radPanelMainBill.Tag = defaultImage;
+        }
+
+        /// <summary>
+        /// Upload notifications for the document on screen. The document's own state locks the
+        /// form once it leaves Normal; uploaded bills and attachments get the mark and their
+        /// number. Items are matched by the path in their Tag.
+        /// </summary>
+        private void Uploader_Observer(UploadableBase uploadable)
+        {
+            if (uploadable is UploadableDocumentInfo)
+            {
+                var document = ((UploadableDocumentInfo)uploadable).Document;
+                if (document.Id != DocumentInfo.Id)
+                {
+                    return;
+                }
+                ControlExtension.BeginInvoke(this, () =>
+                {
+                    DocumentInfo.UploadState = document.UploadState;
+                    if (document.UploadState != UploadStateEnum.Normal)
+                    {
+                        radListViewBill.ContextMenuStrip = null;
+                        radListViewAtt.ContextMenuStrip = null;
+                        skinButtonSave.Enabled = false;
+                    }
+                });
+                return;
+            }
+            RadListViewEx list;
+            string path, number = null;
+            if (uploadable is UploadableBillInfo)
+            {
+                var bill = ((UploadableBillInfo)uploadable).Bill;
+                if (bill.DocumentInfo == null || bill.DocumentInfo.Id != DocumentInfo.Id || bill.State != UploadStateEnum.Uploaded)
+                {
+                    return;
+                }
+                list = radListViewBill;
+                path = bill.ImagePath;
+                number = bill.Number;
+            }
+            else if (uploadable is UploadableAttachmentInfo)
+            {
+                var attachment = ((UploadableAttachmentInfo)uploadable).Attachment;
+                if (attachment.Document == null || attachment.Document.Id != DocumentInfo.Id || attachment.UploadState != UploadStateEnum.Uploaded)
+                {
+                    return;
+                }
+                list = radListViewAtt;
+                path = attachment.FilePath;
+            }
+            else
+            {
+                return;
+            }
+            ControlExtension.BeginInvoke(this, () =>
+            {
+                var item = list.Items.FirstOrDefault(i => path.Equals(i.Tag));
+                if (item != null && item.Image != null)
+                {
+                    item.Image = item.Image.DrawMark();
+                    item.Text = number ?? item.Text;
+                }
+            });
         }
 
         /// <summary>
@@ -1596,16 +1659,6 @@ namespace SelnoDex.Forms.CreateBillLawyer
         {
         }
 
-        private void skinButtonAddDepartment_Click(object sender, EventArgs e)
-        {
-            var dialog = new DepartmentDialog();
-            if (dialog.ShowDialog() == DialogResult.OK)
-            {
-                var department = dialog.Department;
-                _departmentList.Add(department);
-                ChangeDepartment(department);
-            }
-        }
         public void ChangeDepartment(DepartmentInfo departmentInfo)
         {
         }

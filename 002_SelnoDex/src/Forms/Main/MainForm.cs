@@ -9,7 +9,6 @@ using System.Threading;
 using CCWin;
 using TwainDotNet;
 using TwainDotNet.WinFroms;
-using Telerik.WinControls.UI.Docking;
 using Telerik.WinControls.UI;
 using Telerik.WinControls;
 using SelnoDex.Common;
@@ -394,7 +393,7 @@ namespace SelnoDex.Forms.Main
                     // period. The same file renamed is still rejected, but it can be added to
                     // another period.
                     var md5 = Md5Helper.ComputeFileMd5(fullName);
-                    if (DataProvider.Exsit(Global.Customer, Global.Period, md5))
+                    if (DataProvider.Exsit(Global.Customer, Global.Period, md5) || DataProvider.BillCache.Any(b => b.Md5 == md5))
                     {
                         msgBuilder.Add(new LoadBillErrorInfo(file, "文件已存在"));
                         continue;
@@ -736,6 +735,7 @@ namespace SelnoDex.Forms.Main
                     if (info == null) { return; }
                     this.skinLabelCompany.Text = info.CustomerName;
                     Global.Customer = info;
+                    Global.Period = null;
                     // The period handler is detached while the drop-down is rebuilt. Otherwise
                     // clearing and adding items would trigger a bill refresh for each change.
                     this.radDropDownListPeriod.SelectedIndexChanged -= radDropDownListPeriod_SelectedIndexChanged;
@@ -788,8 +788,8 @@ namespace SelnoDex.Forms.Main
             var defPer = Global.Period;
             if (customerInfo != defCus || !periodInfo.Equals(defPer))
             {
-                Global.Customer = defCus;
-                Global.Period = defPer;
+                Global.Customer = customerInfo;
+                Global.Period = periodInfo;
                 RefreshBillList();
                 _loadBillFromFilesToken?.Cancel();
             }
@@ -1043,10 +1043,10 @@ namespace SelnoDex.Forms.Main
         {
             // Only Normal bills count toward rotate, move, rescan and reupload. Uploaded or failed
             // ones are ignored for these menu entries.
-            var bList = radListViewBill.SelectedItems.Select(i => i.Tag as BillInfo).Where(i => i.State == UploadStateEnum.Normal).ToList();
-            var aList = radListViewBill.SelectedItems.Select(i => i.Tag as AuxiliaryInfo).ToList();
-            var dList = radListViewBill.SelectedItems.Select(i => i.Tag as DocumentInfo).Where(i => i.UploadState == UploadStateEnum.Normal).ToList();
-            var dirList = radListViewBill.SelectedItems.Select(i => i.Tag as GalvaRaDirectoryInfo).ToList();
+            var bList = radListViewBill.SelectedItems.Select(i => i.Tag).OfType<BillInfo>().Where(i => i.State == UploadStateEnum.Normal).ToList();
+            var aList = radListViewBill.SelectedItems.Select(i => i.Tag).OfType<AuxiliaryInfo>().ToList();
+            var dList = radListViewBill.SelectedItems.Select(i => i.Tag).OfType<DocumentInfo>().Where(i => i.UploadState == UploadStateEnum.Normal).ToList();
+            var dirList = radListViewBill.SelectedItems.Select(i => i.Tag).OfType<GalvaRaDirectoryInfo>().ToList();
             selectAllMenu.Visible = radListViewBill.SelectedItems.Count != radListViewBill.Items.Count && bList.Count==0 && aList.Count==0 && dList.Count==0;
             // Rotation is hidden when the first selected bill is a PDF, since only images can be
             // turned.
@@ -1109,7 +1109,7 @@ namespace SelnoDex.Forms.Main
                 }
             }
             //准备执行下一个工作线程
-            this.Invoke(Begin);
+            ControlExtension.Invoke(this, Begin);
             // The list is emptied before the new worker starts, so batches from the old and new
             // listings are never mixed.
             ClearItems();
@@ -1132,7 +1132,7 @@ namespace SelnoDex.Forms.Main
             var tmpAuxiliary = Global.Auxiliary;
             var tmpDir = Global.Directory;
             //label
-            this.Invoke(() =>
+            ControlExtension.Invoke(this, () =>
             {
                 UpdateLocation(tmpAuxiliary, tmpDir);
             });
@@ -1234,14 +1234,14 @@ namespace SelnoDex.Forms.Main
 
         private void RefreshThread_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            this.Invoke(End);
-            this.Invoke(UpdateBillsCount);
+            ControlExtension.Invoke(this, End);
+            ControlExtension.Invoke(this, UpdateBillsCount);
             UpdateCustomerBillStatus();
         }
 
         private void RefreshThread_Disposed(object sender, EventArgs e)
         {
-            this.Invoke(End);
+            ControlExtension.Invoke(this, End);
         }
 
         private void SelectAllMenu_Click(object sender, EventArgs e)
@@ -1305,10 +1305,10 @@ namespace SelnoDex.Forms.Main
             }
             // Bills in any state other than Normal, Uploaded or Failed, such as one still
             // uploading, are left out of the delete.
-            var billList = radListViewBill.SelectedItems.Select(i => i.Tag as BillInfo).Where(i => i.State == UploadStateEnum.Normal || i.State == UploadStateEnum.Uploaded || i.State == UploadStateEnum.Failed).ToList();
-            var auxList = radListViewBill.SelectedItems.Select(i => i.Tag as AuxiliaryInfo).ToList();
-            var documentList = radListViewBill.SelectedItems.Select(i => i.Tag as DocumentInfo).Where(i => i.UploadState == UploadStateEnum.Normal || i.UploadState == UploadStateEnum.Uploaded).ToList();
-            var dirList = radListViewBill.SelectedItems.Select(i => i.Tag as GalvaRaDirectoryInfo).ToList();
+            var billList = radListViewBill.SelectedItems.Select(i => i.Tag).OfType<BillInfo>().Where(i => i.State == UploadStateEnum.Normal || i.State == UploadStateEnum.Uploaded || i.State == UploadStateEnum.Failed).ToList();
+            var auxList = radListViewBill.SelectedItems.Select(i => i.Tag).OfType<AuxiliaryInfo>().ToList();
+            var documentList = radListViewBill.SelectedItems.Select(i => i.Tag).OfType<DocumentInfo>().Where(i => i.UploadState == UploadStateEnum.Normal || i.UploadState == UploadStateEnum.Uploaded).ToList();
+            var dirList = radListViewBill.SelectedItems.Select(i => i.Tag).OfType<GalvaRaDirectoryInfo>().ToList();
             Task.RunInBackground(() =>
             {
                 bool isContainsAux = false;
@@ -1390,16 +1390,16 @@ namespace SelnoDex.Forms.Main
             if (radListViewBill.SelectedItem == null || !(radListViewBill.SelectedItem.Tag is BillInfo))
                 return;
             BillInfo bill = (BillInfo)radListViewBill.SelectedItem.Tag;
-            // Only a bill with no attachments, meaning TotalCount of 1 or less, can be given a
-            // reupload number.
-            if (bill.TotalCount > 1)
+            // Only a bill with no attachments (TotalCount counts them) can be given a reupload
+            // number.
+            if (bill.TotalCount > 0)
             {
                DialogHelper.ShowToast(this, "该票据存在附件,不能设为重传的单据.");
                 return;
             }
             if (GalvaraApiHelper.AppType.Contains("律师"))
             {
-                var frm = new CreateBillLawyer.DocumentReuploadDialog();
+                var frm = new DocumentReuploadDialog();
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     DataProvider.UpdateBillInfoWithReuploadNumber(bill, frm.Number);
@@ -1944,7 +1944,6 @@ namespace SelnoDex.Forms.Main
             {
                 return;
             }
-            Global.Period = period;
             UpdateCustomer(Global.Customer, period);
             GetUploadNumForPeriod();
         }
@@ -2348,11 +2347,11 @@ namespace SelnoDex.Forms.Main
         private void UpdateBillsCount()
         {
             //计算数量
-            int count = radListViewBill.Items.Select(i => i.Tag as BillInfo).Count();
+            int count = radListViewBill.Items.Select(i => i.Tag).OfType<BillInfo>().Count();
             //计算数量
             count += radListViewBill.Items.Where(i => i.Tag is DocumentInfo).Count();
 
-            int selectedCount = radListViewBill.SelectedItems.Select(i => i.Tag as BillInfo).Where(i => i.State == UploadStateEnum.Normal).Count();
+            int selectedCount = radListViewBill.SelectedItems.Select(i => i.Tag).OfType<BillInfo>().Where(i => i.State == UploadStateEnum.Normal).Count();
             selectedCount += radListViewBill.SelectedItems.Where(i => i.Tag is AuxiliaryInfo).Count();
             selectedCount += radListViewBill.SelectedItems.Where(i => i.Tag is DocumentInfo).Count();
             radLabelStatus.Text = string.Format("共 {0} 张  已选择 {1} 张", count, selectedCount);
@@ -2421,7 +2420,7 @@ namespace SelnoDex.Forms.Main
 
         private void ClearItems()
         {
-            this.Invoke(() =>
+            ControlExtension.Invoke(this, () =>
             {
                 lock (radListViewBill)
                 {

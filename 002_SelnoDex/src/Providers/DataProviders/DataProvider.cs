@@ -279,7 +279,7 @@ namespace SelnoDex.Providers.DataProviders
             // New files get a GUID name, but the original extension is kept, for example ".pdf".
             // The returned path is relative, while the copy itself goes to the absolute location.
             string name = data_folder + Guid.NewGuid().ToString("N") + Path.GetExtension(oldPath);
-            File.Copy(oldPath, CommonUtil.GetCurrentDirectory() + "\\" + name, true);
+            File.Copy(oldPath, name.ToAbsolutePath(), true);
             return name;
         }
         /// <summary>
@@ -290,7 +290,7 @@ namespace SelnoDex.Providers.DataProviders
         public static string CopyToImageFolder(Image image)
         {
             string name = data_folder + Guid.NewGuid().ToString("N") + ".jpg";
-            (image.Clone() as Image).Save(CommonUtil.GetCurrentDirectory() + "\\" + name, ImageFormat.Jpeg);
+            (image.Clone() as Image).Save(name.ToAbsolutePath(), ImageFormat.Jpeg);
             return name;
         }
         /// <summary>
@@ -1498,9 +1498,9 @@ namespace SelnoDex.Providers.DataProviders
         /// <param name="id"></param>
         public static void DeleteDirectory(string id, bool check = false)
         {
-            // When check is set, the folder is kept if any bill in it has a status other than 0 or
+            // When check is set, the folder is kept if any bill in it has a status other than -1 or
             // 3. Without check, the folder and all of its bills are removed unconditionally.
-            if (check && conn.Count(Bills, "dir_id=@dir_id AND status!=@normal AND status!=@uploaded", id, 0, 3).Signle<long>() > 0)
+            if (check && conn.Count(Bills, "dir_id=@dir_id AND status!=@normal AND status!=@uploaded", id, -1, 3).Signle<long>() > 0)
             {
                 return;
             }

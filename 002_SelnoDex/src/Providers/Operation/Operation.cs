@@ -8,11 +8,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using SelnoDex.Common;
-using SelnoDex.Models.Entity;
-using SelnoDex.Sync;
 using SelnoDex.Utils;
-using SelnoDex.Utils.Helpers;
-using SelnoDex.Views;
 
 namespace SelnoDex.Providers.Operation
 {
@@ -340,7 +336,7 @@ namespace SelnoDex.Providers.Operation
         /// Every entry gets a new 32-character hex GUID ("n" format) as its primary key. Any
         /// exception, including a null Global.Customer, drops the entry with no trace.
         /// </summary>
-        public static void Log(string operation, string target, string targetType, string parent, string parentType, string message)
+        public static void Log(string operation, string target = null, string targetType = null, string parent = null, string parentType = null, string description = null)
         {
             try
             {
@@ -356,7 +352,7 @@ namespace SelnoDex.Providers.Operation
                     TargetType = targetType,
                     Parent = parent,
                     ParentType = parentType,
-                    Message = message,
+                    Message = description,
                     CreateTime = DateTime.Now
                 };
 

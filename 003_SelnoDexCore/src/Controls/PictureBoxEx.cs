@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using SelnoDex.Extensions;
+using SelnoDex.Core.Common;
 
-namespace SelnoDex.Controls
+namespace SelnoDex.Core.Controls
 {
     /// <summary>
     /// Draws the part of OriginalImage given by Camera, in image pixels, stretched over the whole
@@ -199,10 +199,22 @@ namespace SelnoDex.Controls
         {
             // PictureBoxEx 的 Image 属性是旋转后的，只是为了展示
             // 真实的记录存储的是 OriginalImage
-            this.OriginalImage.Save(path.ToAbsolutePath(), System.Drawing.Imaging.ImageFormat.Jpeg);
+            this.OriginalImage.Save(ToAbsolutePath(path), System.Drawing.Imaging.ImageFormat.Jpeg);
 
             // Returns a copy, so later rotations here do not change the image the caller keeps.
             return (Image)this.OriginalImage.Clone();
+        }
+
+        /// <summary>
+        /// 转换绝对路径：含“:”的（以及 Unix 上以“/”开头的）原样返回，否则去掉开头的斜杠后接在程序目录之后
+        /// </summary>
+        protected static string ToAbsolutePath(string path)
+        {
+            if (string.IsNullOrEmpty(path) || path.Contains(":") || System.IO.Path.DirectorySeparatorChar == '/' && path.StartsWith("/"))
+            {
+                return path;
+            }
+            return CommonUtil.GetCurrentDirectory() + path.TrimStart('\\').TrimStart('/');
         }
         #endregion
 

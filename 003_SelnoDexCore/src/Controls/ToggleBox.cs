@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using SelnoDex.Properties;
+using SelnoDex.Core.Properties;
 
-namespace SelnoDex.Controls
+namespace SelnoDex.Core.Controls
 {
     public class ToggleBox : Control
     {

@@ -1,0 +1,384 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CCWin.SkinControl;
+using LedgerServer;
+using SelnoDex.API;
+using SelnoDex.Core.Api;
+using SelnoDex.Core.Common;
+using SelnoDex.Core.Dialogs;
+using SelnoDex.Core.Entities;
+using SelnoDex.Data.Bill;
+using SelnoDex.Data.Catalogue;
+using SelnoDex.Data.DirectoryEx;
+using SelnoDex.Data.User;
+using SelnoDex.Extensions;
+using SelnoDex.Forms.Auxiliary;
+using SelnoDex.Forms.Catalogue;
+using SelnoDex.Forms.Common;
+using SelnoDex.Providers;
+using SelnoDex.Providers.DataProviders;
+using SelnoDex.Utils;
+using Telerik.WinControls.UI;
+using Xunit;
+using DropDownList = SelnoDex.Controls.DropDownList;
+
+namespace SelnoDex.Tests.SelnoDex
+{
+    // Jobs 36-41: catalogues (directories) made from the fixed tree, custom entries, an opened directory
+    // and new auxiliary items, through CatalogueForm and CreateCatalogueForm as MainForm opens them, on
+    // the server stand-in (customer 101, period 202612). Pages are scanned from a folder by the
+    // scanner stand-in; the store is a throw-away user id, removed afterwards.
+    [Collection("SelnoDex static state")]
+    public class CatalogueTests : IClassFixture<CatalogueTests.Desk>, IDisposable
+    {
+        public class Desk : IDisposable
+        {
+            public readonly string Files = Path.Combine(Path.GetTempPath(), "cat-" + Guid.NewGuid().ToString("N"));
+            public readonly string Uid = "c" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            public readonly string Server;
+            readonly Ledger _ledger;
+
+            public Desk()
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                Server = "http://127.0.0.1:" + port;
+                _ledger = new Ledger(Server + "/", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LedgerServer.seed.json"), Path.Combine(Files, "server"));
+                _ledger.Start();
+            }
+
+            public void Dispose()
+            {
+                _ledger.Stop();
+                Directory.Delete(Files, true);
+                foreach (string path in Directory.GetFileSystemEntries(Path.Combine(CommonUtil.GetCurrentDirectory(), "data"), Uid + "*"))
+                {
+                    if (Directory.Exists(path)) Directory.Delete(path, true); else File.Delete(path);
+                }
+            }
+        }
+
+        readonly string _scanner = typeof(CreateCatalogueForm).Assembly.Location;
+        readonly string _pages;
+        readonly string _appType = GalvaraApiHelper.AppType;
+        int _images;
+
+        // The logged-in user with customer 101 and period 202612 chosen, and the folder scanner set.
+        public CatalogueTests(Desk desk)
+        {
+            typeof(GalvaraApiHelper).GetField("StrServerName").SetValue(null, desk.Server);
+            GalvaraApiHelper.AppType = "通用版";
+            GalvaraApiHelper.Login("demo", "demo123");
+            Environment.CurrentDirectory = CommonUtil.GetCurrentDirectory();
+            UtilCommon.UserId = desk.Uid;
+            if (DataProvider.DbFile != "data/" + desk.Uid + ".db")
+            {
+                DataProvider.InitDataBase(desk.Uid);
+            }
+            Global.Customer = new CustomerInfoEx { Id = "101", CustomerName = "星河商贸有限公司" };
+            Global.Period = new PeriodInfo("202612");
+            _pages = Path.Combine(desk.Files, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_pages);
+            Environment.SetEnvironmentVariable(TwainDotNet.Twain.FolderVariable, _pages);
+            CommonUtil.SaveAppSettingKeyValue(_scanner, "DefaultScanner", TwainDotNet.Twain.FolderSourceName);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                form.Dispose();
+            }
+            Environment.SetEnvironmentVariable(TwainDotNet.Twain.FolderVariable, null);
+            CommonUtil.SaveAppSettingKeyValue(_scanner, "DefaultScanner", "");
+            GalvaraApiHelper.AppType = _appType;
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        static void Until(Func<bool> condition)
+        {
+            var end = DateTime.Now.AddSeconds(15);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        // Answers the next dialog of type T once it shows, from inside its modal loop.
+        static void WhenShown<T>(Action<T> answer) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 20 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Dispose();
+                    answer(form);
+                }
+            };
+            timer.Start();
+        }
+
+        static bool Shown(string message)
+        {
+            return Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<Label>()).Any(l => l.Text.Contains(message));
+        }
+
+        static T Open<T>(T form) where T : Form
+        {
+            form.Show();
+            return form;
+        }
+
+        static RadListView Bills(CreateCatalogueForm form)
+        {
+            return Field<RadListView>(form, "radListView");
+        }
+
+        static RadListView Select(CreateCatalogueForm form, params int[] indexes)
+        {
+            var list = Bills(form);
+            list.SelectedItems.Clear();
+            list.Select(indexes.Select(i => list.Items[i]).ToArray());
+            return list;
+        }
+
+        // 扫描: the folder scanner delivers the given number of new pages.
+        void Scan(CreateCatalogueForm form, int pages)
+        {
+            foreach (string old in Directory.GetFiles(_pages))
+            {
+                File.Delete(old);
+            }
+            for (int i = 0; i < pages; i++)
+            {
+                using (var bitmap = new Bitmap(40, 30))
+                {
+                    using (var g = Graphics.FromImage(bitmap))
+                    {
+                        g.Clear(Color.FromArgb(++_images * 40 % 256, _images * 90 % 256, _images * 150 % 256));
+                    }
+                    bitmap.Save(Path.Combine(_pages, i + ".jpg"), ImageFormat.Jpeg);
+                }
+            }
+            int count = Bills(form).Items.Count + pages;
+            Field<Button>(form, "buttonBillScan").PerformClick();
+            Until(() => Bills(form).Items.Count == count && Field<List<string>>(form, "billListDelay").Count == 0 && Shown("扫描完成！"));
+        }
+
+        static CatalogueForm Tree()
+        {
+            string message;
+            return Open(new CatalogueForm(GalvaraApi.Catalogue.GetAllCatalogues(out message)));
+        }
+
+        static CatalogueControl Group(CatalogueForm tree, string title)
+        {
+            return Field<SplitContainer>(tree, "splitContainer2").Panel1.Controls.OfType<CatalogueControl>().Single(c => c.Title == title);
+        }
+
+        // 新建目录 as MainForm does it: the tree, then a new CreateCatalogueForm for the chosen item.
+        static CreateCatalogueForm NewDirectory(string title, string item)
+        {
+            var tree = Tree();
+            Group(tree, title).Controls.OfType<RadioButton>().Single(r => r.Text == item).PerformClick();
+            Field<Button>(tree, "buttonSave").PerformClick();
+            Assert.Equal(DialogResult.OK, tree.DialogResult);
+            tree.Close();
+            var form = new CreateCatalogueForm(tree.selectedItem, tree.selectedPayModeSubItem, tree.selectedTitle, tree.selectedItem, null) { IsNew = true };
+            form.CatalogueKind = tree.selectedCatalogueKind;
+            form.DirectoryInfo = new GalvaRaDirectoryInfo
+            {
+                Name = tree.selectedItem,
+                DirCode = tree.selectedCatalogueItemInfo.DirCode,
+                DirPath = tree.selectedCatalogueItemInfo.DirPath,
+                Auxiliaries = tree.selectedTitle == "项目" ? new List<string> { tree.selectedCatalogueItemInfo.AuxId } : new List<string>(),
+                DirectoryType = tree.selectedCatalogueKind == CatalogueKind.Auxiliary ? DirectoryType.Logical : (DirectoryType)tree.selectedCatalogueKind,
+                Customer = Global.Customer,
+                Period = Global.Period
+            };
+            return Open(form);
+        }
+
+        // A directory saved earlier with the given number of bills, opened as a double-click in the main list does.
+        CreateCatalogueForm Saved(int bills)
+        {
+            var form = NewDirectory("资产", "固定资产");
+            Scan(form, bills);
+            Field<Button>(form, "buttonSave").PerformClick();
+            form.Close();
+            var stored = DataProvider.SelectDirectory(Global.Customer, Global.Period).Single(d => d.Id == form.DirectoryInfo.Id);
+            var open = Open(new CreateCatalogueForm { DirectoryInfo = stored });
+            Until(() => Bills(open).Items.Count == bills);
+            return open;
+        }
+
+        static List<BillInfo> In(GalvaRaDirectoryInfo directory)
+        {
+            return DataProvider.SelectBillsByDirectory(Global.Customer, Global.Period, directory);
+        }
+
+        static GalvaRaDirectoryInfo Stored(GalvaRaDirectoryInfo directory)
+        {
+            return DataProvider.SelectDirectory(Global.Customer, Global.Period).Single(d => d.Id == directory.Id);
+        }
+
+        [Fact]
+        public void ProjectCatalogueFromTheTreeHoldsItsScannedBills()
+        {
+            var form = NewDirectory("项目", "春季展会");
+            var project = Field<SplitContainer>(form, "splitContainer1").Panel1.Controls.OfType<CatalogueItemControlLong>().Single();
+            Assert.Equal("春季展会", project.SelectedItem);
+            Assert.False(project.Enabled);
+            Scan(form, 2);
+            Field<Button>(form, "buttonSave").PerformClick();
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            form.Close();
+
+            var saved = Stored(form.DirectoryInfo);
+            Assert.StartsWith("春季展会", saved.Name);
+            Assert.Equal(DirectoryType.Logical, saved.DirectoryType);
+            Assert.Equal(new[] { "105" }, saved.Auxiliaries);
+            Assert.Equal(2, saved.TotalCount);
+            Assert.All(In(saved), b => Assert.True(File.Exists(b.ImagePath.ToAbsolutePath())));
+        }
+
+        [Fact]
+        public void CustomEntryIsCreatedOnTheServerExceptInTheEnterpriseEdition()
+        {
+            var tree = Tree();
+            var custom = Group(tree, "自定义目录");
+            Assert.Contains("合同", custom.Items);
+            WhenShown<CreateCatalogueItemForm>(f =>
+            {
+                Field<SkinTextBox>(f, "skinTextBoxName").Text = "租赁合同";
+                Field<Button>(f, "skinButtonSave").PerformClick();
+            });
+            Click(Field<Label>(custom, "labelNew"));
+            Assert.Contains("租赁合同", custom.Items);
+            tree.Close();
+            string json;
+            Assert.Contains(GalvaraApi.Catalogue.GetCustomCatalogue("101", "202612", out json).Data, i => i.Name == "租赁合同");
+
+            GalvaraApiHelper.AppType = "企业版";
+            tree = Tree();
+            Assert.False(Group(tree, "自定义目录").ShowNewButton);
+            tree.Close();
+        }
+
+        [Fact]
+        public void OpenedDirectoryTakesScansRotatesAndDeletes()
+        {
+            var form = Saved(2);
+            Assert.False(Field<Button>(form, "buttonSave").Visible);
+            Scan(form, 1);
+            Assert.Equal(3, In(form.DirectoryInfo).Count);
+
+            string first = (string)Select(form, 0).SelectedItems.First().Tag;
+            Field<ToolStripMenuItem>(form, "leftRotationMenu").PerformClick();
+            using (var image = Image.FromFile(first.ToAbsolutePath()))
+            {
+                Assert.Equal(new Size(30, 40), image.Size);
+            }
+
+            Select(form, 0, 1);
+            WhenShown<DialogForm>(confirm => confirm.DialogResult = DialogResult.OK);
+            Field<ToolStripMenuItem>(form, "deleteSelectedMenu").PerformClick();
+            Assert.Single(Bills(form).Items);
+            Assert.Single(In(form.DirectoryInfo));
+            form.Close();
+        }
+
+        [Fact]
+        public void BillsMovedOutOfADirectoryLandWhereChosen()
+        {
+            var target = Saved(1);
+            target.Close();
+            var form = Saved(2);
+            string moved = (string)Select(form, 1).SelectedItems.First().Tag;
+            WhenShown<SelectAuxiliaryFormForDirectory>(select =>
+            {
+                var list = Field<RadDropDownList>(select, "radDropDownListTarget");
+                Assert.DoesNotContain(list.Items, i => i.Tag is GalvaRaDirectoryInfo && ((GalvaRaDirectoryInfo)i.Tag).Id == form.DirectoryInfo.Id);
+                list.SelectedIndex = list.Items.IndexOf(list.Items.First(i => i.Tag is GalvaRaDirectoryInfo && ((GalvaRaDirectoryInfo)i.Tag).Id == target.DirectoryInfo.Id));
+                Field<Button>(select, "skinButtonSave").PerformClick();
+            });
+            Field<ToolStripMenuItem>(form, "moveOutMenu").PerformClick();
+            Assert.Single(Bills(form).Items);
+            Assert.True(form.IsNeedRefresh);
+            form.Close();
+            Assert.DoesNotContain(In(form.DirectoryInfo), b => b.ImagePath == moved);
+            Assert.Contains(In(target.DirectoryInfo), b => b.ImagePath == moved);
+
+            // From a directory not saved yet the scanned pages are filed at the root.
+            var draft = NewDirectory("资产", "无形资产");
+            Scan(draft, 1);
+            string page = (string)Select(draft, 0).SelectedItems.First().Tag;
+            WhenShown<SelectAuxiliaryFormForDirectory>(select => Field<Button>(select, "skinButtonSave").PerformClick());
+            Field<ToolStripMenuItem>(draft, "moveOutMenu").PerformClick();
+            Assert.Empty(Bills(draft).Items);
+            draft.Close();
+            Assert.Contains(DataProvider.SelectBillsByAuxiliaryOrDirectory(Global.Customer, Global.Period, null, null), b => b.ImagePath == page);
+        }
+
+        [Fact]
+        public void NewAuxiliaryItemIsAddedOnTheServerAndChosen()
+        {
+            var form = NewDirectory("资产", "长期待摊费用");
+            Scan(form, 1);
+            Click(Field<Label>(form, "labelAddCatalogueItem"));
+            Click(Field<DropDownList>(form, "dropDownList").Children.OfType<Label>().Single(l => l.Text == "供应商"));
+            var supplier = Field<SplitContainer>(form, "splitContainer1").Panel1.Controls.OfType<CatalogueItemControlLong>().Single();
+            Field<Button>(form, "buttonSave").PerformClick();
+            Assert.True(Shown("请选择供应商！"));
+            Assert.Equal(DialogResult.None, form.DialogResult);
+
+            WhenShown<AuxDialog>(dialog =>
+            {
+                Field<SkinTextBox>(dialog, "skinTextBoxValue").Text = "新华书店";
+                Field<Button>(dialog, "skinButtonSave").PerformClick();
+            });
+            Click(Field<Label>(Field<DropDownList>(supplier, "dropDownList"), "labelAdd"));
+            Assert.Equal("新华书店", supplier.SelectedItem);
+            var item = GalvaraApi.GetAuxiliaryCategoryList("101").Data.Single(c => c.Name == "供应商").Data.Single(i => i.Name == "新华书店");
+
+            Field<Button>(form, "buttonSave").PerformClick();
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            form.Close();
+            Assert.Equal(new[] { item.Id.ToString() }, Stored(form.DirectoryInfo).Auxiliaries);
+        }
+
+        [Fact]
+        public void AuxiliaryFoldersFollowTheServerAndAreDeleted()
+        {
+            DataProvider.SyncAuxiliaries("101", GalvaraApi.GetAuxiliaryFolder("101").Data);
+            var folder = DataProvider.SelectAuxiliaries(Global.Customer, Global.Period).Single(a => a.Name == "春季展会");
+            Assert.Equal("0", GalvaraApi.DelAuxFolder("101", folder.Id).Code);
+            DataProvider.DeleteAuxiliary("101", folder);
+            Assert.Empty(GalvaraApi.GetAuxiliaryFolder("101").Data);
+            Assert.Empty(DataProvider.SelectAuxiliaries(Global.Customer, Global.Period));
+        }
+    }
+}

@@ -1,0 +1,168 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using LedgerServer;
+using SelnoDex.API;
+using SelnoDex.Core.Api;
+using SelnoDex.Core.Common;
+using SelnoDex.Forms.Login;
+using SelnoDex.Providers;
+using SelnoDex.Utils;
+using Xunit;
+
+namespace SelnoDex.Tests.SelnoDex
+{
+    // Jobs 4, 5 and 10: the login window on the server stand-in (seed account demo / demo123, uid 10001),
+    // Data.bin beside the exe, and the expired-login event. The window is not shown: closing it with
+    // Cancel ends the process, as the program means it to.
+    [Collection("SelnoDex static state")]
+    public class LoginTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "login-" + Guid.NewGuid().ToString("N"));
+        private readonly Ledger _ledger;
+
+        public LoginTests()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _ledger = new Ledger("http://127.0.0.1:" + port + "/", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LedgerServer.seed.json"), Path.Combine(_dir, "server"));
+            _ledger.Start();
+            typeof(GalvaraApiHelper).GetField("StrServerName").SetValue(null, "http://127.0.0.1:" + port);
+            // As Portal does: the program's relative paths start at the exe's folder.
+            Environment.CurrentDirectory = CommonUtil.GetCurrentDirectory();
+            File.Delete(UtilCommon.RememberUserDataFile);
+        }
+
+        public void Dispose()
+        {
+            _ledger.Stop();
+            Directory.Delete(_dir, true);
+            File.Delete(UtilCommon.RememberUserDataFile);
+            foreach (string path in Directory.GetFileSystemEntries(Path.Combine(CommonUtil.GetCurrentDirectory(), "data"), "10001*"))
+            {
+                if (Directory.Exists(path)) Directory.Delete(path, true); else File.Delete(path);
+            }
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Until(Func<bool> condition)
+        {
+            var end = DateTime.Now.AddSeconds(15);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        // The window as Portal makes it, after its Load has read the remembered accounts.
+        static LoginForm Open()
+        {
+            var form = new LoginForm(new[] { "noupdate" });
+            Assert.NotEqual(IntPtr.Zero, form.Handle);
+            typeof(LoginForm).GetMethod("LoginForm_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+            Until(() => !Field<System.ComponentModel.BackgroundWorker>(form, "_loadUserInfoWorker").IsBusy);
+            return form;
+        }
+
+        // Types the account, clicks 登录 and waits for the login worker; returns the red bar's text
+        // (the window is not shown, so the bar's own Visible can't be read).
+        static string LogIn(LoginForm form, string user, string password, bool remember = false)
+        {
+            form.DialogResult = DialogResult.Cancel;
+            Field<Control>(form, "skinTextBoxUserName").Text = user;
+            Field<Control>(form, "skinTextBoxUserPwd").Text = password;
+            Field<CheckBox>(form, "skinCheckBoxRemPwd").Checked = remember;
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Button>(form, "skinButtonLogin"), new object[] { EventArgs.Empty });
+            Until(() => !Field<System.ComponentModel.BackgroundWorker>(form, "_loginWorker").IsBusy);
+            Application.DoEvents();
+            return Field<Control>(form, "skinLabelLoginMessage").Text;
+        }
+
+        [Fact]
+        public void SeedAccountLogsInAndFillsTheCustomerList()
+        {
+            using (var form = Open())
+            {
+                LogIn(form, " demo ", "demo123");
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal("10001", UtilCommon.UserId);
+                Assert.Equal("demo", CommonUtil.LoginUserInfo.AccountName);
+                Assert.Equal(new[] { "101", "102", "103" }, UtilCommon.CustomerDic.Keys.OrderBy(k => k));
+                Assert.Equal("星河商贸有限公司", UtilCommon.CustomerDic["101"].CustomerName);
+            }
+        }
+
+        [Fact]
+        public void EmptyFieldsAndWrongPasswordShowTheirMessages()
+        {
+            using (var form = Open())
+            {
+                Assert.Equal("请输入手机或邮箱！", LogIn(form, "  ", "demo123"));
+                Assert.Equal("请输入密码", LogIn(form, "demo", ""));
+                Assert.Equal("登录失败：用户名或者密码不正确", LogIn(form, "demo", "wrong"));
+                Assert.Equal(DialogResult.Cancel, form.DialogResult);
+                Assert.True(Field<Control>(form, "skinButtonLogin").Enabled);
+            }
+        }
+
+        [Fact]
+        public void RememberedAccountIsOfferedWithItsPassword()
+        {
+            using (var form = Open())
+            {
+                LogIn(form, "demo", "demo123", remember: true);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            Assert.DoesNotContain("demo123", File.ReadAllText(UtilCommon.RememberUserDataFile));
+            using (var form = Open())
+            {
+                Assert.Equal("demo", Field<Control>(form, "skinTextBoxUserName").Text);
+                Assert.Equal("demo123", Field<Control>(form, "skinTextBoxUserPwd").Text);
+                Assert.True(Field<CheckBox>(form, "skinCheckBoxRemPwd").Checked);
+                // Choosing the saved account from the list fills both fields again.
+                Field<Control>(form, "skinTextBoxUserPwd").Text = "";
+                Field<ContextMenuStrip>(form, "skinContextMenuStripUser").Items[0].PerformClick();
+                Assert.Equal("demo123", Field<Control>(form, "skinTextBoxUserPwd").Text);
+            }
+        }
+
+        [Fact]
+        public void ExpiredLoginRaisesTheReloginEvent()
+        {
+            // Global subscribes its handler (message, then restart of the exe) on first touch; it is
+            // swapped for a recorder here, since the restart would end the test run.
+            Assert.NotNull(Global.SupportDocuments);
+            var field = typeof(GalvaraApi).GetField("LoginTimeoutEvent", BindingFlags.NonPublic | BindingFlags.Static);
+            var handlers = (EventHandler<EventArgs>)field.GetValue(null);
+            Assert.Contains(handlers.GetInvocationList(), d => d.Method.DeclaringType == typeof(Global) && d.Method.Name == "LoginTimeoutHandler");
+            int raised = 0;
+            field.SetValue(null, new EventHandler<EventArgs>((s, e) => raised++));
+            try
+            {
+                GalvaraApiHelper.Login("demo", "demo123");
+                string stale = GalvaraApiHelper.Token;
+                GalvaraApiHelper.Login("demo", "demo123");
+                GalvaraApiHelper.Token = stale;
+                var result = GalvaraApi.GetCustomerList();
+                Assert.Contains("401", result.Code);
+                Assert.Equal(1, raised);
+            }
+            finally
+            {
+                field.SetValue(null, handlers);
+            }
+        }
+    }
+}
