@@ -408,7 +408,7 @@ namespace LedgerServer
         object AddFolder(Call c)
         {
             var customer = Cust(c);
-            var ids = Str(c, "ids").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).OrderBy(s => s).ToList();
+            var ids = Str(c, "ids").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).OrderBy(s => s.Length).ThenBy(s => s).ToList();
             var names = ids.Select(id => S.Items.FirstOrDefault(i => i.CustomerId == customer.Id && i.Id.ToString() == id)?.Name
                 ?? S.Staff.FirstOrDefault(s => s.CustomerId == customer.Id && s.Id.ToString() == id)?.Name).ToList();
             if (ids.Count == 0 || names.Contains(null))

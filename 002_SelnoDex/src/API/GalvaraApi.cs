@@ -790,7 +790,7 @@ namespace SelnoDex.API
                 string period = uploadable.Attachment.Period.period;
                 string folderId = "-1";
 
-                var bill = uploadable.Parent as BillInfo;
+                var bill = uploadable.Attachment.Bill;
                 if (bill?.Auxiliary != null)
                 {
                     folderId = bill.Auxiliary.Id;

@@ -152,8 +152,15 @@ namespace SelnoDex.Core.Api {
             }
 
             string ts = string.Empty;
-            GetHeader(apiName, customerId, param, out ts);
-            return HttpHelper.PostJson(StrServerName + apiName + "?t=" + ts, param, Headers);
+            NameValueCollection headers;
+            // Headers is shared by every thread: the signed set is copied under the lock, so a
+            // concurrent call can't change it before it is sent.
+            lock (Headers)
+            {
+                GetHeader(apiName, customerId, param, out ts);
+                headers = new NameValueCollection(Headers);
+            }
+            return HttpHelper.PostJson(StrServerName + apiName + "?t=" + ts, param, headers);
         }
 
         private static string DoWork(string param, string api)

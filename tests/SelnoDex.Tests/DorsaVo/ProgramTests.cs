@@ -155,6 +155,9 @@ namespace SelnoDex.Tests.DorsaVo
             var login = JObject.Parse(GalvaraApiHelper.Login("demo", "demo123"))["data"];
             string link = Link(printType, data, (string)login["token"], (string)login["uid"]);
 
+            // Mono posts every WinForms SynchronizationContext callback (BackgroundWorker completions) to the thread that made the
+            // first one: let that be this test thread, which pumps while it waits, not the UI thread that ends with the form.
+            new WindowsFormsSynchronizationContext();
             Exception error = null;
             var ui = new Thread(() =>
             {
@@ -197,6 +200,7 @@ namespace SelnoDex.Tests.DorsaVo
         {
             for (var end = DateTime.Now.AddSeconds(60); DateTime.Now < end; Thread.Sleep(200))
             {
+                Application.DoEvents();
                 try
                 {
                     T value = get();

@@ -69,7 +69,9 @@ namespace SelnoDex.Tests.SelnoDex
         }
 
         readonly string _scanner = typeof(CreateCatalogueForm).Assembly.Location;
+        readonly string _config;
         readonly string _pages;
+        readonly List<Form> _forms = new List<Form>();
         readonly string _appType = GalvaraApiHelper.AppType;
         int _images;
 
@@ -90,17 +92,15 @@ namespace SelnoDex.Tests.SelnoDex
             _pages = Path.Combine(desk.Files, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(_pages);
             Environment.SetEnvironmentVariable(TwainDotNet.Twain.FolderVariable, _pages);
+            _config = File.Exists(_scanner + ".config") ? File.ReadAllText(_scanner + ".config") : null;
             CommonUtil.SaveAppSettingKeyValue(_scanner, "DefaultScanner", TwainDotNet.Twain.FolderSourceName);
         }
 
         public void Dispose()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-            {
-                form.Dispose();
-            }
+            _forms.ForEach(f => f.Dispose());
             Environment.SetEnvironmentVariable(TwainDotNet.Twain.FolderVariable, null);
-            CommonUtil.SaveAppSettingKeyValue(_scanner, "DefaultScanner", "");
+            if (_config == null) File.Delete(_scanner + ".config"); else File.WriteAllText(_scanner + ".config", _config);
             GalvaraApiHelper.AppType = _appType;
         }
 
@@ -146,8 +146,9 @@ namespace SelnoDex.Tests.SelnoDex
             return Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<Label>()).Any(l => l.Text.Contains(message));
         }
 
-        static T Open<T>(T form) where T : Form
+        T Open<T>(T form) where T : Form
         {
+            _forms.Add(form);
             form.Show();
             return form;
         }
@@ -188,7 +189,7 @@ namespace SelnoDex.Tests.SelnoDex
             Until(() => Bills(form).Items.Count == count && Field<List<string>>(form, "billListDelay").Count == 0 && Shown("扫描完成！"));
         }
 
-        static CatalogueForm Tree()
+        CatalogueForm Tree()
         {
             string message;
             return Open(new CatalogueForm(GalvaraApi.Catalogue.GetAllCatalogues(out message)));
@@ -200,7 +201,7 @@ namespace SelnoDex.Tests.SelnoDex
         }
 
         // 新建目录 as MainForm does it: the tree, then a new CreateCatalogueForm for the chosen item.
-        static CreateCatalogueForm NewDirectory(string title, string item)
+        CreateCatalogueForm NewDirectory(string title, string item)
         {
             var tree = Tree();
             Group(tree, title).Controls.OfType<RadioButton>().Single(r => r.Text == item).PerformClick();

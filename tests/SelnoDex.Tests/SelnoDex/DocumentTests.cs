@@ -19,6 +19,7 @@ using SelnoDex.Data.User;
 using SelnoDex.Extensions;
 using SelnoDex.Forms.Catalogue;
 using SelnoDex.Forms.Common;
+using SelnoDex.Forms.Main;
 using SelnoDex.Providers;
 using SelnoDex.Providers.DataProviders;
 using SelnoDex.Utils;
@@ -123,13 +124,13 @@ namespace SelnoDex.Tests.SelnoDex
             }
         }
 
-        // Answers the next dialog of type T once it shows, from inside its modal loop.
-        static void WhenShown<T>(Action<T> answer) where T : Form
+        // Answers the next modal dialog of type T once it shows, from inside its modal loop.
+        static System.Windows.Forms.Timer WhenShown<T>(Action<T> answer) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 20 };
             timer.Tick += (s, e) =>
             {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
                 if (form != null)
                 {
                     timer.Dispose();
@@ -137,6 +138,7 @@ namespace SelnoDex.Tests.SelnoDex
                 }
             };
             timer.Start();
+            return timer;
         }
 
         static RadListView Bills(Form form)
@@ -220,6 +222,58 @@ namespace SelnoDex.Tests.SelnoDex
             Assert.Equal(saved.ImagePath, Field<RadPanel>(form, "radPanelMainBill").Tag);
             Assert.True(Field<Button>(form, "skinButtonSave").Visible);
             form.Close();
+        }
+
+        [Fact]
+        public void MainWindowOpensTheEditionsFormAndListsTheNewDocument()
+        {
+            // As the login window does before it opens the main window.
+            var login = GalvaraApi.Login("demo", "demo123");
+            login.Data.CustomerListForBill = GalvaraApi.GetCustomerList().Data;
+            UiHelper.CustomerDoWork(login.Data.CustomerListForBill);
+            CommonUtil.LoginUserInfo = login.Data;
+            Global.Customer = null;
+            Global.Period = null;
+            var main = new MainForm();
+            main.Show();
+            Until(() => Global.Period != null && !Field<System.ComponentModel.BackgroundWorker>(main, "_refreshThread").IsBusy);
+            var list = Field<RadListView>(main, "radListViewBill");
+            var createNewBill = typeof(MainForm).GetMethod("CreateNewBill", BindingFlags.NonPublic | BindingFlags.Instance);
+            string edition = GalvaraApiHelper.AppType;
+            Form opened = null;
+            try
+            {
+                GalvaraApiHelper.AppType = "律师版";
+                WhenShown<Form>(f =>
+                {
+                    opened = f;
+                    f.Close();
+                });
+                createNewBill.Invoke(main, new object[] { DocumentKind.Invoice });
+                Assert.IsType<Lawyer>(opened);
+
+                GalvaraApiHelper.AppType = "通用版";
+                WhenShown<Form>(f =>
+                {
+                    opened = f;
+                    Add(f, _desk.Image(), _desk.Image());
+                    SetMain(f, 0);
+                    Pick(f, "员工", "王敏");
+                    Save(f);
+                });
+                createNewBill.Invoke(main, new object[] { DocumentKind.Reimbursement });
+                Assert.IsType<General>(opened);
+            }
+            finally
+            {
+                GalvaraApiHelper.AppType = edition;
+            }
+            Assert.Contains(list.Items, i => ((General)opened).DocumentInfo.Equals(i.Tag));
+            // Closing asks about the bills not uploaded yet.
+            var closing = WhenShown<DialogForm>(f => f.DialogResult = DialogResult.OK);
+            main.Close();
+            closing.Dispose();
+            main.Dispose();
         }
 
         [Fact]

@@ -34,7 +34,7 @@ namespace SelnoDex.Tests.SelnoDex
     // Each test is a new user with an empty store (data/<uid>.db and data/<uid>/ beside the exe,
     // removed afterwards), and customer 101 with period 202612 is selected when the window opens.
     [Collection("SelnoDex static state")]
-    public class MainFormTests : IClassFixture<MainFormTests.Server>, IDisposable
+    public partial class MainFormTests : IClassFixture<MainFormTests.Server>, IDisposable
     {
         public class Server : IDisposable
         {
@@ -78,6 +78,8 @@ namespace SelnoDex.Tests.SelnoDex
             Environment.CurrentDirectory = CommonUtil.GetCurrentDirectory();
             UtilCommon.UserId = _uid;
             DataProvider.InitDataBase(_uid);
+            // Bills an earlier, failed import left queued would land in this user's store.
+            DataProvider.BillCache.Clear();
             UiHelper.CustomerDoWork(login.Data.CustomerListForBill);
             CommonUtil.LoginUserInfo = login.Data;
             Global.Customer = null;
@@ -109,13 +111,15 @@ namespace SelnoDex.Tests.SelnoDex
         static void Leave(Form form)
         {
             if (form.IsDisposed) return;
+            // Its background work ends first: it would write into the next test's store.
+            Until(() => !Busy(form) && !(Field<System.ComponentModel.BackgroundWorker>(form, "_getUploadNumForPeriodWorker")?.IsBusy ?? false));
             var timer = Answer<DialogForm>(f => f.DialogResult = DialogResult.OK);
             form.Close();
             timer.Dispose();
             form.Dispose();
         }
 
-        static bool Busy(MainForm form)
+        static bool Busy(Form form)
         {
             var worker = Field<System.ComponentModel.BackgroundWorker>(form, "_refreshThread");
             return worker != null && worker.IsBusy;
@@ -616,6 +620,14 @@ namespace SelnoDex.Tests.SelnoDex
                 Until(() => list.Items.Count > 0);
                 shown = f.CurrentBill;
                 attachments = list.Items.Count;
+                // The viewer follows the bill's upload: once uploaded, it can't be saved.
+                var save = Field<Control>(f, "skinButtonSave");
+                Until(() => save.Visible);
+                var uploaded = Root().Single();
+                uploaded.State = UploadStateEnum.Uploaded;
+                uploaded.Number = "B-9";
+                Uploader.Notify(new UploadableBillInfo(uploaded));
+                Until(() => !save.Visible && f.CurrentBill.Number == "B-9");
                 f.Close();
             });
             Call(form, "radList_ItemMouseDoubleClick", Bills(form), new ListViewItemEventArgs(Item(form, bill)));
@@ -726,7 +738,8 @@ namespace SelnoDex.Tests.SelnoDex
             Assert.Equal("leftRotationMenu,rightRotationMenu,movePeriodMenu,moveOutMenu,deleteSelectedMenu", offered(new object[] { image, image2 }));
             Assert.Equal("movePeriodMenu,moveOutMenu,documentReuploadSelectedMenu,deleteSelectedMenu", offered(new object[] { pdf }));
             Assert.Equal("deleteSelectedMenu", offered(new object[] { Folder(form).Tag }));
-            Assert.Equal("deleteSelectedMenu", offered(new object[] { image, Folder(form).Tag }));
+            // With a folder among them, bills can still be turned and all deleted, but not moved.
+            Assert.Equal("leftRotationMenu,rightRotationMenu,deleteSelectedMenu", offered(new object[] { image, Folder(form).Tag }));
             // Finished bills are left out of everything.
             Assert.Equal("refreshMenu", offered(new object[] { done }));
         }
@@ -738,7 +751,7 @@ namespace SelnoDex.Tests.SelnoDex
             var done = Stored("101", "202612");
             DataProvider.UpdateBillInfo(done, UploadStateEnum.Uploaded);
             var form = Open();
-            Until(() => BillsShown(form).Count == 2);
+            Until(() => Bills(form).Items.Any(i => i.Tag is AuxiliaryInfo) && BillsShown(form).Count == 2);
 
             Select(form, bill);
             var same = Answer<SelectPeriodForm>(f => Save(f));

@@ -47,20 +47,20 @@ namespace SelnoDex.Forms.Catalogue
             this.splitContainer1.Location = new System.Drawing.Point(1, 41);
             this.splitContainer1.Margin = new System.Windows.Forms.Padding(0);
             this.splitContainer1.Name = "splitContainer1";
-            // 
+                        // 
             // splitContainer1.Panel1
             // 
-            this.splitContainer1.Panel1.AutoScroll = true;
             this.splitContainer1.Panel1.BackColor = System.Drawing.Color.White;
             this.splitContainer1.Panel1.Controls.Add(this.dropDownList);
             this.splitContainer1.Panel1.Controls.Add(this.labelAddCatalogueItem);
             this.splitContainer1.Panel1.Controls.Add(this.splitter1);
+            this.splitContainer1.Panel1.Font = new System.Drawing.Font("微软雅黑", 9F);
             // 
             // splitContainer1.Panel2
             // 
             this.splitContainer1.Panel2.Controls.Add(this.splitContainer2);
             this.splitContainer1.Size = new System.Drawing.Size(1008, 628);
-            this.splitContainer1.SplitterDistance = 330;
+            this.splitContainer1.SplitterDistance = 360;
             this.splitContainer1.SplitterWidth = 1;
             this.splitContainer1.TabIndex = 0;
             // 
@@ -69,7 +69,7 @@ namespace SelnoDex.Forms.Catalogue
             this.splitter1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(227)))), ((int)(((byte)(227)))), ((int)(((byte)(227)))));
             this.splitter1.Dock = System.Windows.Forms.DockStyle.Right;
             this.splitter1.Enabled = false;
-            this.splitter1.Location = new System.Drawing.Point(329, 0);
+            this.splitter1.Location = new System.Drawing.Point(359, 0);
             this.splitter1.Name = "splitter1";
             this.splitter1.Size = new System.Drawing.Size(1, 628);
             this.splitter1.TabIndex = 0;
@@ -82,7 +82,7 @@ namespace SelnoDex.Forms.Catalogue
             this.labelAddCatalogueItem.Cursor = System.Windows.Forms.Cursors.Hand;
             this.labelAddCatalogueItem.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
             this.labelAddCatalogueItem.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(95)))), ((int)(((byte)(132)))), ((int)(((byte)(205)))));
-            this.labelAddCatalogueItem.Location = new System.Drawing.Point(17, 30);
+            this.labelAddCatalogueItem.Location = new System.Drawing.Point(32, 30);
             this.labelAddCatalogueItem.Name = "labelAddCatalogueItem";
             this.labelAddCatalogueItem.Radius = 14;
             this.labelAddCatalogueItem.ShowBorder = true;
@@ -96,7 +96,7 @@ namespace SelnoDex.Forms.Catalogue
             // 
             this.dropDownList.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(244)))), ((int)(((byte)(244)))), ((int)(((byte)(224)))));
             this.dropDownList.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.dropDownList.Location = new System.Drawing.Point(17, 30);
+            this.dropDownList.Location = new System.Drawing.Point(32, 30);
             this.dropDownList.Margin = new System.Windows.Forms.Padding(0);
             this.dropDownList.Name = "dropDownList";
             this.dropDownList.Padding = new System.Windows.Forms.Padding(1);
@@ -127,7 +127,7 @@ namespace SelnoDex.Forms.Catalogue
             this.splitContainer2.Panel2.Controls.Add(this.buttonLocalImage);
             this.splitContainer2.Panel2.Controls.Add(this.buttonBillScan);
             this.splitContainer2.Panel2.Controls.Add(this.buttonSave);
-            this.splitContainer2.Size = new System.Drawing.Size(677, 628);
+            this.splitContainer2.Size = new System.Drawing.Size(647, 628);
             this.splitContainer2.SplitterDistance = 565;
             this.splitContainer2.SplitterWidth = 1;
             this.splitContainer2.TabIndex = 0;
@@ -148,7 +148,7 @@ namespace SelnoDex.Forms.Catalogue
             this.radListView.MultiSelect = true;
             this.radListView.Name = "radListView";
             this.radListView.SelectLastAddedItem = false;
-            this.radListView.Size = new System.Drawing.Size(677, 565);
+            this.radListView.Size = new System.Drawing.Size(647, 565);
             this.radListView.TabIndex = 0;
             this.radListView.ThemeName = "Windows8";
             this.radListView.ViewType = Telerik.WinControls.UI.ListViewType.IconsView;
@@ -215,7 +215,7 @@ namespace SelnoDex.Forms.Catalogue
             this.splitter2.Enabled = false;
             this.splitter2.Location = new System.Drawing.Point(0, 0);
             this.splitter2.Name = "splitter2";
-            this.splitter2.Size = new System.Drawing.Size(677, 1);
+            this.splitter2.Size = new System.Drawing.Size(647, 1);
             this.splitter2.TabIndex = 0;
             this.splitter2.TabStop = false;
             // 
@@ -250,7 +250,7 @@ namespace SelnoDex.Forms.Catalogue
             this.buttonLocalImage.DrawType = CCWin.SkinControl.DrawStyle.Img;
             this.buttonLocalImage.Font = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
             this.buttonLocalImage.ForeColor = System.Drawing.Color.White;
-            this.buttonLocalImage.Location = new System.Drawing.Point(367, 14);
+            this.buttonLocalImage.Location = new System.Drawing.Point(337, 14);
             this.buttonLocalImage.MouseBack = SelnoDex.Properties.Resources.login_back;
             this.buttonLocalImage.Name = "buttonLocalImage";
             this.buttonLocalImage.NormlBack = SelnoDex.Properties.Resources.login_norml;
@@ -271,7 +271,7 @@ namespace SelnoDex.Forms.Catalogue
             this.buttonBillScan.DrawType = CCWin.SkinControl.DrawStyle.Img;
             this.buttonBillScan.Font = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
             this.buttonBillScan.ForeColor = System.Drawing.Color.White;
-            this.buttonBillScan.Location = new System.Drawing.Point(467, 14);
+            this.buttonBillScan.Location = new System.Drawing.Point(437, 14);
             this.buttonBillScan.MouseBack = SelnoDex.Properties.Resources.login_back;
             this.buttonBillScan.Name = "buttonBillScan";
             this.buttonBillScan.NormlBack = SelnoDex.Properties.Resources.login_norml;
@@ -292,7 +292,7 @@ namespace SelnoDex.Forms.Catalogue
             this.buttonSave.DrawType = CCWin.SkinControl.DrawStyle.Img;
             this.buttonSave.Font = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
             this.buttonSave.ForeColor = System.Drawing.Color.White;
-            this.buttonSave.Location = new System.Drawing.Point(567, 14);
+            this.buttonSave.Location = new System.Drawing.Point(537, 14);
             this.buttonSave.MouseBack = SelnoDex.Properties.Resources.login_back;
             this.buttonSave.Name = "buttonSave";
             this.buttonSave.NormlBack = SelnoDex.Properties.Resources.login_norml;
@@ -324,7 +324,7 @@ namespace SelnoDex.Forms.Catalogue
             // 
             // CreateCatalogueForm
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(10F, 21F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(73)))), ((int)(((byte)(93)))));
             this.BackgroundImage = SelnoDex.Properties.Resources.mainback;
@@ -338,6 +338,7 @@ namespace SelnoDex.Forms.Catalogue
             this.Controls.Add(this.splitContainer1);
             this.EffectCaption = CCWin.TitleType.EffectTitle;
             this.EffectWidth = 0;
+            this.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

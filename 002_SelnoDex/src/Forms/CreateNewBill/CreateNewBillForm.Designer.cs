@@ -87,7 +87,7 @@ namespace SelnoDex.Forms.CreateNewBill
             this.splitContainer1.Panel2.Controls.Add(this.splitContainer2);
             this.splitContainer1.Panel2.Controls.Add(this.splitter1);
             this.splitContainer1.Size = new System.Drawing.Size(1100, 650);
-            this.splitContainer1.SplitterDistance = 330;
+            this.splitContainer1.SplitterDistance = 360;
             this.splitContainer1.SplitterWidth = 3;
             this.splitContainer1.TabIndex = 0;
             this.splitContainer1.IsSplitterFixed = true;
@@ -98,7 +98,7 @@ namespace SelnoDex.Forms.CreateNewBill
             this.labelBillType.ForeColor = System.Drawing.Color.FromArgb(89, 87, 87);
             this.labelBillType.Location = new System.Drawing.Point(0, 0);
             this.labelBillType.Name = "labelBillType";
-            this.labelBillType.Size = new System.Drawing.Size(330, 50);
+            this.labelBillType.Size = new System.Drawing.Size(360, 50);
             this.labelBillType.TabIndex = 0;
             this.labelBillType.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
@@ -107,7 +107,7 @@ namespace SelnoDex.Forms.CreateNewBill
             this.line1.ForeColor = System.Drawing.Color.FromArgb(224, 224, 224);
             this.line1.Location = new System.Drawing.Point(15, 50);
             this.line1.Name = "line1";
-            this.line1.Size = new System.Drawing.Size(300, 2);
+            this.line1.Size = new System.Drawing.Size(330, 2);
             this.line1.TabIndex = 0;
             // 
             // panelItems
@@ -115,11 +115,12 @@ namespace SelnoDex.Forms.CreateNewBill
             this.panelItems.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left)));
             this.panelItems.AutoScroll = true;
             this.panelItems.Controls.Add(this.labelAddCatalogueItem);
+            this.panelItems.Font = new System.Drawing.Font("微软雅黑", 9F);
             this.panelItems.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
             this.panelItems.Location = new System.Drawing.Point(0, 60);
             this.panelItems.Name = "panelItems";
             this.panelItems.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
-            this.panelItems.Size = new System.Drawing.Size(330, 460);
+            this.panelItems.Size = new System.Drawing.Size(360, 460);
             this.panelItems.TabIndex = 1;
             this.panelItems.WrapContents = false;
             // 
@@ -159,7 +160,7 @@ namespace SelnoDex.Forms.CreateNewBill
             this.line2.ForeColor = System.Drawing.Color.FromArgb(224, 224, 224);
             this.line2.Location = new System.Drawing.Point(15, 530);
             this.line2.Name = "line2";
-            this.line2.Size = new System.Drawing.Size(300, 2);
+            this.line2.Size = new System.Drawing.Size(330, 2);
             this.line2.TabIndex = 0;
             // 
             // checkBoxUploadLater
@@ -186,7 +187,7 @@ namespace SelnoDex.Forms.CreateNewBill
             this.skinButtonSave.DrawType = CCWin.SkinControl.DrawStyle.Img;
             this.skinButtonSave.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.skinButtonSave.ForeColor = System.Drawing.Color.White;
-            this.skinButtonSave.Location = new System.Drawing.Point(115, 590);
+            this.skinButtonSave.Location = new System.Drawing.Point(130, 590);
             this.skinButtonSave.MouseBack = null;
             this.skinButtonSave.Name = "skinButtonSave";
             this.skinButtonSave.NormlBack = null;
@@ -223,7 +224,7 @@ namespace SelnoDex.Forms.CreateNewBill
             this.splitContainer2.Panel1.Controls.Add(this.splitter2);
             this.splitContainer2.Panel2.BackColor = System.Drawing.Color.White;
             this.splitContainer2.Panel2.Controls.Add(this.splitContainer3);
-            this.splitContainer2.Size = new System.Drawing.Size(767, 650);
+            this.splitContainer2.Size = new System.Drawing.Size(737, 650);
             this.splitContainer2.SplitterDistance = 230;
             this.splitContainer2.SplitterWidth = 3;
             this.splitContainer2.TabIndex = 0;
@@ -247,7 +248,7 @@ namespace SelnoDex.Forms.CreateNewBill
             this.galvaraLabel1.ForeColor = System.Drawing.Color.FromArgb(150, 150, 150);
             this.galvaraLabel1.Location = new System.Drawing.Point(420, 15);
             this.galvaraLabel1.Name = "galvaraLabel1";
-            this.galvaraLabel1.Size = new System.Drawing.Size(330, 60);
+            this.galvaraLabel1.Size = new System.Drawing.Size(300, 60);
             this.galvaraLabel1.TabIndex = 1;
             this.galvaraLabel1.Text = "将票据拖到左侧可设为单据，双击单据可查看大图";
             // 
@@ -340,7 +341,7 @@ namespace SelnoDex.Forms.CreateNewBill
             this.splitContainer3.Panel2.BackColor = System.Drawing.Color.White;
             this.splitContainer3.Panel2.Controls.Add(this.radListViewAtt);
             this.splitContainer3.Panel2.Controls.Add(this.labelAttachmentsCount);
-            this.splitContainer3.Size = new System.Drawing.Size(767, 417);
+            this.splitContainer3.Size = new System.Drawing.Size(737, 417);
             this.splitContainer3.SplitterDistance = 260;
             this.splitContainer3.SplitterWidth = 3;
             this.splitContainer3.TabIndex = 0;
@@ -379,7 +380,7 @@ namespace SelnoDex.Forms.CreateNewBill
             this.labelBillsCount.ForeColor = System.Drawing.Color.FromArgb(89, 87, 87);
             this.labelBillsCount.Name = "labelBillsCount";
             this.labelBillsCount.Padding = new System.Windows.Forms.Padding(20, 0, 0, 0);
-            this.labelBillsCount.Size = new System.Drawing.Size(767, 30);
+            this.labelBillsCount.Size = new System.Drawing.Size(737, 30);
             this.labelBillsCount.TabIndex = 2;
             this.labelBillsCount.Text = "票据：0";
             this.labelBillsCount.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -418,7 +419,7 @@ namespace SelnoDex.Forms.CreateNewBill
             this.labelAttachmentsCount.ForeColor = System.Drawing.Color.FromArgb(89, 87, 87);
             this.labelAttachmentsCount.Name = "labelAttachmentsCount";
             this.labelAttachmentsCount.Padding = new System.Windows.Forms.Padding(20, 0, 0, 0);
-            this.labelAttachmentsCount.Size = new System.Drawing.Size(767, 30);
+            this.labelAttachmentsCount.Size = new System.Drawing.Size(737, 30);
             this.labelAttachmentsCount.TabIndex = 1;
             this.labelAttachmentsCount.Text = "附件：0";
             this.labelAttachmentsCount.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
