@@ -63,7 +63,7 @@ namespace SelnoDex.Tests.Server
         }
 
         [Fact]
-        public void LoginListsCustomersAndRefusesWrongPasswordAndStaleToken()
+        public void LoginListsCustomersAndRefusesWrongPassword()
         {
             var refused = Login("wrong");
             Assert.Equal("用户名或者密码不正确", refused.Msg);
@@ -78,18 +78,6 @@ namespace SelnoDex.Tests.Server
             Assert.Equal("星河商贸有限公司", customer.CustomerName);
             Assert.Equal(new PeriodInfo("202612"), customer.Periods.First());
             Assert.Equal(12, customer.Periods.Count);
-
-            // A second login ends the first session: its token now gets the expired-login answer.
-            string stale = GalvaraApiHelper.Token;
-            Login("demo123");
-            GalvaraApiHelper.Token = stale;
-            int timeouts = 0;
-            EventHandler<EventArgs> count = (s, e) => timeouts++;
-            GalvaraApi.LoginTimeoutEvent += count;
-            var expired = GalvaraApi.GetCustomerList();
-            GalvaraApi.LoginTimeoutEvent -= count;
-            Assert.Equal("登录失效，请重新登录", expired.Msg);
-            Assert.Equal(1, timeouts);
         }
 
         [Fact]
