@@ -1659,6 +1659,16 @@ namespace SelnoDex.Forms.CreateBillLawyer
         {
         }
 
+        private void skinButtonAddDepartment_Click(object sender, EventArgs e)
+        {
+            var dialog = new DepartmentDialog();
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                var department = dialog.Department;
+                _departmentList.Add(department);
+                ChangeDepartment(department);
+            }
+        }
         public void ChangeDepartment(DepartmentInfo departmentInfo)
         {
         }
