@@ -18,44 +18,59 @@ namespace SelnoDex.Forms.Common
 {
     /// <summary>
     /// 移动票据: moves bills of the current period to the root, an auxiliary folder, a directory or
-    /// a document. The container the bills are in now is not offered.
+    /// a document. The container the bills are in now is not offered. The forms that move a
+    /// directory's or a document's image paths derive from it and file the bills their own way.
     /// </summary>
     public class SelectAuxiliaryForm : CCSkinMain
     {
         private System.ComponentModel.IContainer components;
         private CCWin.SkinControl.SkinLabel skinLabelTitle;
-        private Telerik.WinControls.UI.RadDropDownList radDropDownListTarget;
-        private CCWin.SkinControl.SkinButton skinButtonSave;
+        protected Telerik.WinControls.UI.RadDropDownList radDropDownListTarget;
+        protected CCWin.SkinControl.SkinButton skinButtonSave;
+        protected readonly CustomerInfoEx Customer;
+        protected readonly PeriodInfo Period;
         private readonly List<BillInfo> _bills;
 
         /// <param name="container">The AuxiliaryInfo or GalvaRaDirectoryInfo that is open, or null at the root.</param>
         public SelectAuxiliaryForm(CustomerInfoEx customer, PeriodInfo period, object container, List<BillInfo> bills)
+            : this(customer, period, container, container != null)
+        {
+            _bills = bills;
+        }
+
+        /// <param name="container">The AuxiliaryInfo, GalvaRaDirectoryInfo or DocumentInfo the bills are in, or null.</param>
+        /// <param name="offerRoot">Whether the root is offered as a target.</param>
+        protected SelectAuxiliaryForm(CustomerInfoEx customer, PeriodInfo period, object container, bool offerRoot)
         {
             InitializeComponent();
             this.Icon = CommonUtil.LogoIcon;
             CommonUtil.SetButtonStyle(skinButtonSave);
-            _bills = bills;
-            if (container != null)
+            Customer = customer;
+            Period = period;
+            if (offerRoot)
             {
                 AddTarget("根目录", null);
             }
             foreach (var aux in DataProvider.SelectAuxiliaries(customer, period))
             {
-                if (!(container is AuxiliaryInfo && ((AuxiliaryInfo)container).Id == aux.Id))
+                if (!(container is AuxiliaryInfo current && current.Id == aux.Id))
                 {
                     AddTarget("辅助核算：" + aux.Name, aux);
                 }
             }
             foreach (var dir in DataProvider.SelectDirectory(customer, period))
             {
-                if (!(container is GalvaRaDirectoryInfo && ((GalvaRaDirectoryInfo)container).Id == dir.Id))
+                if (!(container is GalvaRaDirectoryInfo current && current.Id == dir.Id))
                 {
                     AddTarget("目录：" + dir.Name, dir);
                 }
             }
             foreach (var document in DataProvider.SelectDocuments(customer, period))
             {
-                AddTarget("单据：" + document.Name, document);
+                if (!(container is DocumentInfo current && current.Id == document.Id))
+                {
+                    AddTarget("单据：" + document.Name, document);
+                }
             }
             radDropDownListTarget.SelectedIndex = radDropDownListTarget.Items.Count > 0 ? 0 : -1;
             skinButtonSave.Click += SkinButtonSave_Click;
@@ -74,8 +89,28 @@ namespace SelnoDex.Forms.Common
                 return;
             }
             // The root item carries no target, which moves the bills out of every container.
-            DataProvider.ChangeLocation(_bills, item.Tag as AuxiliaryInfo, item.Tag as DocumentInfo, item.Tag as GalvaRaDirectoryInfo);
+            MoveTo(item.Tag as AuxiliaryInfo, item.Tag as DocumentInfo, item.Tag as GalvaRaDirectoryInfo);
             this.DialogResult = DialogResult.OK;
+        }
+
+        protected virtual void MoveTo(AuxiliaryInfo aux, DocumentInfo document, GalvaRaDirectoryInfo directory)
+        {
+            DataProvider.ChangeLocation(_bills, aux, document, directory);
+        }
+
+        /// <summary>
+        /// Inserts image files that are not stored yet into the chosen target.
+        /// </summary>
+        protected void InsertInto(List<string> files, AuxiliaryInfo aux, DocumentInfo document, GalvaRaDirectoryInfo directory)
+        {
+            if (directory != null)
+            {
+                DataProvider.InsertBillsFromFile(Customer, Period, directory, files);
+            }
+            else
+            {
+                DataProvider.InsertBillsFromFile(Customer, Period, aux, document, files);
+            }
         }
 
         protected override void Dispose(bool disposing)
