@@ -641,7 +641,7 @@ namespace DorsaVo
                 report.SetParameterValue("公司名称", getMingXiZhangEntity.customerName);
                 report.SetParameterValue("日期范围", getMingXiZhangEntity.startPeriod + "-" + getMingXiZhangEntity.endPeriod);
 
-                Invoke(new System.Action(() =>
+                Invoke(new Action(() =>
                 {
                     report.Show();
                     skinLabelPageCount.Text = previewControlMingXiZhang.PageCount.ToString();
@@ -667,7 +667,7 @@ namespace DorsaVo
                     originalPage.TopMargin = Convert.ToInt32(radSpinEditorTopSpan.Value);
                     originalPage.LeftMargin = Convert.ToInt32(radSpinEditorLeftSpan.Value);
                 }
-                this.BeginInvoke(new System.Action(() =>
+                this.BeginInvoke(new Action(() =>
                 {
                     var en = new EnvironmentSettings();
                     en.ReportSettings.ShowProgress = false;

@@ -1285,7 +1285,7 @@ namespace DorsaVo
             // The preview is prepared against the XPS writer; the print button replaces it with
             // the chosen printer before printing.
             report.PrintSettings.Printer = "Microsoft XPS Document Writer";
-            Invoke(new System.Action(() =>
+            Invoke(new Action(() =>
             {
                 report.Show();
             }));
@@ -1307,7 +1307,7 @@ namespace DorsaVo
                 page.RightMargin = model.RightMargin;
                 page.BottomMargin = model.BottomMargin;
             }
-            Invoke(new System.Action(() =>
+            Invoke(new Action(() =>
             {
                 enviro.ReportSettings.ShowProgress = true;
                 report.Preview.RefreshReport();

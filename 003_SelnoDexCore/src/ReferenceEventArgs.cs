@@ -1,64 +1,18 @@
-using System;
-using System.ComponentModel;
-
 /// <summary>
-/// Completion arguments of the update service's asynchronous calls (Reference.cs); the results are untyped.
+/// Completion arguments of the update service's asynchronous calls, named by the delegates of Reference.cs.
 /// </summary>
-public class SoapCompletedEventArgs : AsyncCompletedEventArgs
-{
-    private readonly object[] results;
+public class getSoftwareCompletedEventArgs : System.EventArgs { }
 
-    internal SoapCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
-    {
-        this.results = results;
-    }
+public class getAllSoftwareInfoCompletedEventArgs : System.EventArgs { }
 
-    public object Result
-    {
-        get
-        {
-            RaiseExceptionIfNecessary();
-            return results[0];
-        }
-    }
-}
+public class SendApplogsCompletedEventArgs : System.EventArgs { }
 
-public class getSoftwareCompletedEventArgs : SoapCompletedEventArgs
-{
-    internal getSoftwareCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
-}
+public class getSoftwareUpateInfoCompletedEventArgs : System.EventArgs { }
 
-public class getAllSoftwareInfoCompletedEventArgs : SoapCompletedEventArgs
-{
-    internal getAllSoftwareInfoCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
-}
+public class getSoftwareUpateCompletedEventArgs : System.EventArgs { }
 
-public class SendApplogsCompletedEventArgs : SoapCompletedEventArgs
-{
-    internal SendApplogsCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
-}
+public class GetSoftwareFileSizeAndMD5CompletedEventArgs : System.EventArgs { }
 
-public class getSoftwareUpateInfoCompletedEventArgs : SoapCompletedEventArgs
-{
-    internal getSoftwareUpateInfoCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
-}
+public class GetUpdateFileSizeAndMD5CompletedEventArgs : System.EventArgs { }
 
-public class getSoftwareUpateCompletedEventArgs : SoapCompletedEventArgs
-{
-    internal getSoftwareUpateCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
-}
-
-public class GetSoftwareFileSizeAndMD5CompletedEventArgs : SoapCompletedEventArgs
-{
-    internal GetSoftwareFileSizeAndMD5CompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
-}
-
-public class GetUpdateFileSizeAndMD5CompletedEventArgs : SoapCompletedEventArgs
-{
-    internal GetUpdateFileSizeAndMD5CompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
-}
-
-public class HelloWorldCompletedEventArgs : SoapCompletedEventArgs
-{
-    internal HelloWorldCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { }
-}
+public class HelloWorldCompletedEventArgs : System.EventArgs { }

@@ -1,5 +1,6 @@
 // Stand-in for the bookkeeping service: its state (users, customers, ledgers, auxiliary data, uploads)
 // and the answers to the programs' API calls, over HttpListener. Paths come from SelnoDex.Core's resources.
+// It has nothing that collates bills: the statistics answer "collat" 0 for every month.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -89,17 +90,13 @@ namespace LedgerServer
             Route(Res.GetBillStatisticsUrl, Statistics);
             Route(Res.GetAuxiliaryCategoryListUrl, c => new JArray(S.Categories.Select(t => CategoryJson(t, Cust(c)))));
             Route(Res.AddAuxInfoUrl, AddAuxItem);
-            Route(Res.DelAuxInfoUrl, DelAuxItem);
-            Route(Res.AddAuxCategoryUrl, AddCategory);
             Route(Res.GetAuxFolderUrl, c => new JArray(Cust(c).Folders.Select(FolderJson)));
-            Route(Res.AddAuxFolderUrl, AddFolder);
             Route(Res.DelAuxFolderUrl, DelFolder);
             Route(Res.GetCustomDirectory, c => new JArray(Cust(c).Dirs.Where(d => d.Period == Str(c, "period")).Select(DirJson)));
             Route(Res.AddCustomDirectory, AddDirectory);
             Route(Res.GetEmployeeListUrl, Employees);
             Route(Res.AddEmployeeUrl, AddEmployee);
             Route(Res.ChangeDepartmentUrl, ChangeStaff);
-            Route(Res.GetSubjectListUrl, SubjectList);
             Route(Res.GetPingZhengUrl, c => Serve(c, PrintData.Vouchers(this, Cust(c), c.Body)));
             Route(Res.GetMingXiZhangData, c => Serve(c, PrintData.SubsidiaryLedger(this, Cust(c), c.Body)));
             Route(Res.GetSubjectbalanceData, c => Serve(c, PrintData.SubjectBalances(this, Cust(c), c.Body)));
@@ -381,43 +378,9 @@ namespace LedgerServer
             return ItemJson(item);
         }
 
-        object DelAuxItem(Call c)
-        {
-            var customer = Cust(c);
-            if (S.Items.RemoveAll(i => i.CustomerId == customer.Id && i.Id.ToString() == Str(c, "id")) +
-                S.Staff.RemoveAll(s => s.CustomerId == customer.Id && s.Id.ToString() == Str(c, "id")) == 0)
-                throw new Fail("辅助核算项目不存在");
-            return null;
-        }
-
-        object AddCategory(Call c)
-        {
-            Cust(c);
-            if (S.Categories.Any(t => t.Name == Str(c, "categoryName")))
-                throw new Fail("辅助核算类别已存在");
-            var category = new Category { Id = NewId(), Name = Str(c, "categoryName"), Isadd = 1 };
-            S.Categories.Add(category);
-            return CategoryJson(category, c.Customer);
-        }
-
         static JObject FolderJson(Folder f)
         {
             return new JObject { ["id"] = f.Id, ["folder_name"] = f.Name, ["folder_ids"] = f.Ids, ["fdbid"] = f.Id };
-        }
-
-        object AddFolder(Call c)
-        {
-            var customer = Cust(c);
-            var ids = Str(c, "ids").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).OrderBy(s => s.Length).ThenBy(s => s).ToList();
-            var names = ids.Select(id => S.Items.FirstOrDefault(i => i.CustomerId == customer.Id && i.Id.ToString() == id)?.Name
-                ?? S.Staff.FirstOrDefault(s => s.CustomerId == customer.Id && s.Id.ToString() == id)?.Name).ToList();
-            if (ids.Count == 0 || names.Contains(null))
-                throw new Fail("辅助核算项目不存在");
-            string joined = string.Join(",", ids);
-            var folder = customer.Folders.FirstOrDefault(f => f.Ids == joined);
-            if (folder == null)
-                customer.Folders.Add(folder = new Folder { Id = NewId().ToString(), Name = string.Join("_", names), Ids = joined });
-            return FolderJson(folder);
         }
 
         object DelFolder(Call c)
@@ -507,21 +470,6 @@ namespace LedgerServer
         }
 
         internal bool IsLeaf(Subject s) { return !S.Subjects.Any(o => o.Code != s.Code && o.Code.StartsWith(s.Code)); }
-
-        object SubjectList(Call c)
-        {
-            Cust(c);
-            return new JArray(S.Subjects.Select(s =>
-            {
-                var parent = S.Subjects.Where(p => p.Code != s.Code && s.Code.StartsWith(p.Code)).OrderByDescending(p => p.Code.Length).FirstOrDefault();
-                return new JObject
-                {
-                    ["account_code"] = s.Code, ["account_name"] = s.Name, ["full_name"] = parent == null ? s.Name : parent.Name + "-" + s.Name,
-                    ["dc"] = s.Dc == "借" ? 1 : -1, ["depth"] = (s.Code.Length - 2) / 2, ["is_leaf_node"] = IsLeaf(s) ? 1 : 0,
-                    ["parent_code"] = parent?.Code ?? "", ["root_code"] = s.Code.Substring(0, 4), ["voucher_enable"] = IsLeaf(s)
-                };
-            }));
-        }
 
         // Keeps the zip for the two GETs of DownFileHelper and answers its absolute address.
         object Serve(Call c, byte[] zip)

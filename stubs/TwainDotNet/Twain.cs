@@ -76,11 +76,6 @@ namespace TwainDotNet
             get { return new[] { FolderSourceName }; }
         }
 
-        public string DefaultSourceName
-        {
-            get { return FolderSourceName; }
-        }
-
         public void SetScanSource(string name)
         {
             if (name != FolderSourceName)

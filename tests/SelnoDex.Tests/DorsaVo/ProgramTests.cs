@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -16,6 +14,7 @@ using Newtonsoft.Json.Linq;
 using SelnoDex.Core.Api;
 using SelnoDex.Core.Common;
 using Xunit;
+using static SelnoDex.Tests.Support;
 
 namespace SelnoDex.Tests.DorsaVo
 {
@@ -145,13 +144,8 @@ namespace SelnoDex.Tests.DorsaVo
         /// </summary>
         private void Run<T>(string printType, string data, Action<T> check) where T : Form
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _ledger = new Ledger("http://127.0.0.1:" + port + "/", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LedgerServer.seed.json"), Path.Combine(_dir, "server"));
-            _ledger.Start();
-            typeof(GalvaraApiHelper).GetField("StrServerName").SetValue(null, "http://127.0.0.1:" + port);
+            _ledger = StartServer(Path.Combine(_dir, "server"), out string url);
+            typeof(GalvaraApiHelper).GetField("StrServerName").SetValue(null, url);
             var login = JObject.Parse(GalvaraApiHelper.Login("demo", "demo123"))["data"];
             string link = Link(printType, data, (string)login["token"], (string)login["uid"]);
 
@@ -230,17 +224,6 @@ namespace SelnoDex.Tests.DorsaVo
         private static string[] Column(DataTable table, string name)
         {
             return table.Rows.Cast<DataRow>().Select(r => (string)r[name]).ToArray();
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            for (var type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                    return (T)field.GetValue(owner);
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
         }
     }
 }

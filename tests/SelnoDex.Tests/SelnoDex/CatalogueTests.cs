@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -28,11 +26,12 @@ using SelnoDex.Providers.DataProviders;
 using SelnoDex.Utils;
 using Telerik.WinControls.UI;
 using Xunit;
+using static SelnoDex.Tests.Support;
 using DropDownList = SelnoDex.Controls.DropDownList;
 
 namespace SelnoDex.Tests.SelnoDex
 {
-    // Jobs 36-41: catalogues (directories) made from the fixed tree, custom entries, an opened directory
+    // Jobs 36-40: catalogues (directories) made from the fixed tree, custom entries, an opened directory
     // and new auxiliary items, through CatalogueForm and CreateCatalogueForm as MainForm opens them, on
     // the server stand-in (customer 101, period 202612). Pages are scanned from a folder by the
     // scanner stand-in; the store is a throw-away user id, removed afterwards.
@@ -48,13 +47,7 @@ namespace SelnoDex.Tests.SelnoDex
 
             public Desk()
             {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                Server = "http://127.0.0.1:" + port;
-                _ledger = new Ledger(Server + "/", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LedgerServer.seed.json"), Path.Combine(Files, "server"));
-                _ledger.Start();
+                _ledger = StartServer(Path.Combine(Files, "server"), out Server);
             }
 
             public void Dispose()
@@ -102,43 +95,6 @@ namespace SelnoDex.Tests.SelnoDex
             Environment.SetEnvironmentVariable(TwainDotNet.Twain.FolderVariable, null);
             if (_config == null) File.Delete(_scanner + ".config"); else File.WriteAllText(_scanner + ".config", _config);
             GalvaraApiHelper.AppType = _appType;
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        static void Click(Control control)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
-        static void Until(Func<bool> condition)
-        {
-            var end = DateTime.Now.AddSeconds(15);
-            while (!condition())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        // Answers the next dialog of type T once it shows, from inside its modal loop.
-        static void WhenShown<T>(Action<T> answer) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 20 };
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
-                {
-                    timer.Dispose();
-                    answer(form);
-                }
-            };
-            timer.Start();
         }
 
         static bool Shown(string message)
@@ -369,17 +325,6 @@ namespace SelnoDex.Tests.SelnoDex
             Assert.Equal(DialogResult.OK, form.DialogResult);
             form.Close();
             Assert.Equal(new[] { item.Id.ToString() }, Stored(form.DirectoryInfo).Auxiliaries);
-        }
-
-        [Fact]
-        public void AuxiliaryFoldersFollowTheServerAndAreDeleted()
-        {
-            DataProvider.SyncAuxiliaries("101", GalvaraApi.GetAuxiliaryFolder("101").Data);
-            var folder = DataProvider.SelectAuxiliaries(Global.Customer, Global.Period).Single(a => a.Name == "春季展会");
-            Assert.Equal("0", GalvaraApi.DelAuxFolder("101", folder.Id).Code);
-            DataProvider.DeleteAuxiliary("101", folder);
-            Assert.Empty(GalvaraApi.GetAuxiliaryFolder("101").Data);
-            Assert.Empty(DataProvider.SelectAuxiliaries(Global.Customer, Global.Period));
         }
     }
 }

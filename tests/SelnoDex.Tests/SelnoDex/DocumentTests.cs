@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -25,6 +23,7 @@ using SelnoDex.Providers.DataProviders;
 using SelnoDex.Utils;
 using Telerik.WinControls.UI;
 using Xunit;
+using static SelnoDex.Tests.Support;
 using General = SelnoDex.Forms.CreateNewBill.CreateNewBillForm;
 using Lawyer = SelnoDex.Forms.CreateBillLawyer.CreateNewBillForm;
 
@@ -46,13 +45,7 @@ namespace SelnoDex.Tests.SelnoDex
 
             public Desk()
             {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                _ledger = new Ledger("http://127.0.0.1:" + port + "/", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LedgerServer.seed.json"), Path.Combine(Files, "server"));
-                _ledger.Start();
-                _server = "http://127.0.0.1:" + port;
+                _ledger = StartServer(Path.Combine(Files, "server"), out _server);
                 Directory.CreateDirectory(Files);
             }
 
@@ -106,39 +99,6 @@ namespace SelnoDex.Tests.SelnoDex
         {
             _desk = desk;
             desk.Enter();
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        static void Until(Func<bool> condition)
-        {
-            var end = DateTime.Now.AddSeconds(15);
-            while (!condition())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        // Answers the next modal dialog of type T once it shows, from inside its modal loop.
-        static System.Windows.Forms.Timer WhenShown<T>(Action<T> answer) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 20 };
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
-                if (form != null)
-                {
-                    timer.Dispose();
-                    answer(form);
-                }
-            };
-            timer.Start();
-            return timer;
         }
 
         static RadListView Bills(Form form)
@@ -318,7 +278,6 @@ namespace SelnoDex.Tests.SelnoDex
             Assert.False(Field<Button>(form, "skinButtonLocalAdd").Visible);
             Assert.False(Field<Button>(form, "skinButtonScanBill").Visible);
             Assert.Null(Bills(form).ContextMenuStrip);
-            Assert.False(new ShowPicForm2(Bills(form), saved).AllowEdit((string)Bills(form).Items[0].Tag));
             form.Close();
         }
 

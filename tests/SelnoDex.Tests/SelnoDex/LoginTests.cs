@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -13,6 +11,7 @@ using SelnoDex.Forms.Login;
 using SelnoDex.Providers;
 using SelnoDex.Utils;
 using Xunit;
+using static SelnoDex.Tests.Support;
 
 namespace SelnoDex.Tests.SelnoDex
 {
@@ -27,13 +26,8 @@ namespace SelnoDex.Tests.SelnoDex
 
         public LoginTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _ledger = new Ledger("http://127.0.0.1:" + port + "/", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LedgerServer.seed.json"), Path.Combine(_dir, "server"));
-            _ledger.Start();
-            typeof(GalvaraApiHelper).GetField("StrServerName").SetValue(null, "http://127.0.0.1:" + port);
+            _ledger = StartServer(Path.Combine(_dir, "server"), out string url);
+            typeof(GalvaraApiHelper).GetField("StrServerName").SetValue(null, url);
             // As Portal does: the program's relative paths start at the exe's folder.
             Environment.CurrentDirectory = CommonUtil.GetCurrentDirectory();
             File.Delete(UtilCommon.RememberUserDataFile);
@@ -47,22 +41,6 @@ namespace SelnoDex.Tests.SelnoDex
             foreach (string path in Directory.GetFileSystemEntries(Path.Combine(CommonUtil.GetCurrentDirectory(), "data"), "10001*"))
             {
                 if (Directory.Exists(path)) Directory.Delete(path, true); else File.Delete(path);
-            }
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        static void Until(Func<bool> condition)
-        {
-            var end = DateTime.Now.AddSeconds(15);
-            while (!condition())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(10);
             }
         }
 

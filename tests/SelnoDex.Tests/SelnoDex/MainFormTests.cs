@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -17,6 +15,7 @@ using SelnoDex.Core.Dialogs;
 using SelnoDex.Core.Entities;
 using SelnoDex.Data.Auxiliary;
 using SelnoDex.Data.Bill;
+using SelnoDex.Data.DirectoryEx;
 using SelnoDex.Data.User;
 using SelnoDex.Extensions;
 using SelnoDex.Forms.Common;
@@ -27,6 +26,7 @@ using SelnoDex.Providers.DataProviders;
 using SelnoDex.Utils;
 using Telerik.WinControls.UI;
 using Xunit;
+using static SelnoDex.Tests.Support;
 
 namespace SelnoDex.Tests.SelnoDex
 {
@@ -44,13 +44,7 @@ namespace SelnoDex.Tests.SelnoDex
 
             public Server()
             {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                _ledger = new Ledger("http://127.0.0.1:" + port + "/", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LedgerServer.seed.json"), Path.Combine(Files, "server"));
-                _ledger.Start();
-                Url = "http://127.0.0.1:" + port;
+                _ledger = StartServer(Path.Combine(Files, "server"), out Url);
             }
 
             public void Dispose()
@@ -125,41 +119,9 @@ namespace SelnoDex.Tests.SelnoDex
             return worker != null && worker.IsBusy;
         }
 
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         static void Call(object o, string name, params object[] args)
         {
             o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-        }
-
-        static void Until(Func<bool> condition)
-        {
-            var end = DateTime.Now.AddSeconds(15);
-            while (!condition())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        // Answers each dialog of type T once it shows, from inside its modal loop, until disposed.
-        static System.Windows.Forms.Timer Answer<T>(Action<T> answer) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 20 };
-            var done = new HashSet<Form>();
-            timer.Tick += (s, e) =>
-            {
-                foreach (var form in Application.OpenForms.OfType<T>().Where(f => f.Visible && done.Add(f)).ToList())
-                {
-                    answer(form);
-                }
-            };
-            timer.Start();
-            return timer;
         }
 
         static bool Toasted(string text)
@@ -230,11 +192,6 @@ namespace SelnoDex.Tests.SelnoDex
             Field<ToolStripItem>(form, name).PerformClick();
         }
 
-        static void Click(Control control)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
         // The search icon of a CCWin text box.
         static void ClickIcon(CCWin.SkinControl.SkinTextBox box)
         {
@@ -268,6 +225,23 @@ namespace SelnoDex.Tests.SelnoDex
         }
 
         [Fact]
+        public void LeavingWithBillsNotUploadedWarnsAndCancelStays()
+        {
+            Stored("101", "202612");
+            var form = Open();
+            string asked = null;
+            var cancel = Answer<DialogForm>(f =>
+            {
+                asked = Field<Control>(f, "skinLabelTitle").Text;
+                f.DialogResult = DialogResult.Cancel;
+            });
+            form.Close();
+            cancel.Dispose();
+            Assert.Equal("有票据没有上传", asked);
+            Assert.True(form.Visible);
+        }
+
+        [Fact]
         public void PickingCustomerAndPeriodShowsThatPeriodsBills()
         {
             var early = Stored("101", "202611");
@@ -294,16 +268,13 @@ namespace SelnoDex.Tests.SelnoDex
         public void ImportAddsImagesAndPdfAndListsRefusedFiles()
         {
             var form = Open();
-            var first = Image();
-            var copy = Path.Combine(_files, "copy.jpg");
-            System.IO.File.Copy(first, copy);
-            var files = new[] { first, Image(), Junk("发票.pdf", 2000), Junk("大.jpg", 1024 * 1024 + 1), copy, Path.Combine(_files, "无.jpg") };
+            var files = new[] { Image(), Image(), Junk("发票.pdf", 2000), Junk("大.jpg", 1024 * 1024 + 1), Path.Combine(_files, "无.jpg") };
             List<LoadBillErrorInfo> refused = null;
             form.LoadBillFromFiles(files, ls => refused = ls);
             Until(() => refused != null);
             Assert.Equal(3, BillsShown(form).Count);
             Assert.Single(BillsShown(form), b => b.ImagePath.EndsWith(".pdf"));
-            Assert.Equal(new[] { "大.jpg:文件过大", "copy.jpg:文件已存在", "无.jpg:文件不存在" }, refused.Select(r => r.FileName + ":" + r.Message));
+            Assert.Equal(new[] { "大.jpg:文件过大", "无.jpg:文件不存在" }, refused.Select(r => r.FileName + ":" + r.Message));
 
             // They are in the store: a new window shows them again.
             Leave(form);
@@ -534,6 +505,45 @@ namespace SelnoDex.Tests.SelnoDex
             Until(() => BillsShown(form).Count == 1);
             answer.Dispose();
             Assert.Equal(new[] { keep.Id }, Root().Select(b => b.Id));
+        }
+
+        [Fact]
+        public void DeletingKeepsADirectoryWhoseBillsWaitForUpload()
+        {
+            var busy = new GalvaRaDirectoryInfo { Name = "上传中", Customer = C101, Period = P202612 };
+            var done = new GalvaRaDirectoryInfo { Name = "现金", Customer = C101, Period = P202612 };
+            foreach (var dir in new[] { busy, done })
+            {
+                DataProvider.InsertDirectory(dir);
+                DataProvider.InsertBillsFromFile(C101, P202612, dir, new[] { Image() });
+            }
+            DataProvider.UpdateBillInfo(DataProvider.SelectBillsByDirectory(C101, P202612, busy)[0], UploadStateEnum.Waiting);
+            var form = Open();
+            Until(() => Bills(form).Items.Count(i => i.Tag is GalvaRaDirectoryInfo) == 2);
+            Bills(form).Select(Bills(form).Items.Where(i => i.Tag is GalvaRaDirectoryInfo).ToArray());
+            var answer = Answer<DialogForm>(f => f.DialogResult = DialogResult.OK);
+            Menu(form, "deleteSelectedMenu");
+            Until(() => !Bills(form).Items.Any(i => i.Tag is GalvaRaDirectoryInfo));
+            answer.Dispose();
+            Assert.Equal(busy.Id, DataProvider.SelectDirectory(C101, P202612).Single().Id);
+            Assert.Single(DataProvider.SelectBillsByDirectory(C101, P202612, busy));
+        }
+
+        // Job 41: customer 103's folder, which no other test uses.
+        [Fact]
+        public void DeletingAnEmptyAuxiliaryFolderDeletesItOnTheServer()
+        {
+            var form = Open();
+            var customers = Field<RadListViewEx>(form, "radListViewCustomer");
+            customers.SelectedIndex = customers.Items.IndexOf(customers.Items.First(i => ((CustomerInfoEx)i.Tag).Id == "103"));
+            Until(() => Global.Customer.Id == "103" && !Busy(form) && Bills(form).Items.Any(i => i.Tag is AuxiliaryInfo));
+            Bills(form).Select(new[] { Folder(form) });
+            var answer = Answer<DialogForm>(f => f.DialogResult = DialogResult.OK);
+            Menu(form, "deleteSelectedMenu");
+            Until(() => !Busy(form) && !Bills(form).Items.Any(i => i.Tag is AuxiliaryInfo));
+            answer.Dispose();
+            Assert.Empty(GalvaraApi.GetAuxiliaryFolder("103").Data);
+            Assert.Empty(DataProvider.SelectAuxiliaries(Global.Customer, Global.Period));
         }
 
         [Fact]

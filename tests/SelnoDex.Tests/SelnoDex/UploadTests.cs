@@ -23,6 +23,7 @@ using SelnoDex.Providers;
 using SelnoDex.Providers.DataProviders;
 using Telerik.WinControls.UI;
 using Xunit;
+using static SelnoDex.Tests.Support;
 
 namespace SelnoDex.Tests.SelnoDex
 {
@@ -99,7 +100,7 @@ namespace SelnoDex.Tests.SelnoDex
                 Customer = C102, Period = P202612, ManagerId = "251", Manager = "陈静", ImagePath = DataProvider.CopyToImageFolder(Image()), TotalCount = 3
             }, new List<string> { Image(), Image() }, new List<string> { Image() });
             int before = UploadedOnServer();
-            var folder = GalvaraApi.AddAuxFolder("102", "203").Data;
+            var folder = GalvaraApi.GetAuxiliaryFolder("102").Data.Single();
             var form = Open102();
             DataProvider.ChangeLocation(new List<BillInfo> { bill }, folder, null, null);
             var idle = form.pictureBoxUpload.Image;
