@@ -45,14 +45,10 @@ namespace SelnoDex.Controls
         public class InnerMessageFilter : IMessageFilter
         {
             public SearchBox SearchBox { get; set; }
-            private readonly IntPtr _handle;
 
             public InnerMessageFilter(SearchBox searchBox)
             {
                 SearchBox = searchBox;
-                // Reading Handle here forces the control's window handle to be created during
-                // construction.
-                _handle = searchBox.Handle;
             }
 
             public bool PreFilterMessage(ref Message msg)
@@ -61,7 +57,7 @@ namespace SelnoDex.Controls
                 {
                     // Clicks on the control itself or on either layer of its text box leave it
                     // open. A click on any other window hides it.
-                    if (msg.HWnd != _handle 
+                    if (msg.HWnd != SearchBox.Handle 
                         && msg.HWnd != SearchBox.skinTextBoxSearch.Handle
                         && msg.HWnd != SearchBox.skinTextBoxSearch.SkinTxt.Handle
                         && SearchBox.Visible)

@@ -252,9 +252,9 @@ namespace SelnoDex.Forms
 
         private void radGridViewFileList_RowsChanged(object sender, GridViewCollectionChangedEventArgs e)
         {
-            // RowsChanged can fire from Watch on a non-UI thread, so the label is set through
-            // Invoke. This blocks the caller until the UI thread runs it.
-            this.Invoke(()=> {
+            // RowsChanged can fire from Watch on a non-UI thread, or before the window has a handle
+            // (OnLoad sets the label then), so the label is set through the Invoke extension.
+            ControlExtension.Invoke(this, ()=> {
                 this.labelCount.Text = string.Format("共{0}张票据", radGridViewFileList.RowCount);
             });
         }

@@ -66,7 +66,9 @@ namespace SelnoDex.Core.Common
 
         public static string GetAllUsersDesktopFolderPath()
         {
-            return Environment.GetFolderPath(Environment.SpecialFolder.CommonDesktopDirectory);
+            // Mono has no all-users desktop: the user's own desktop (created if missing) stands in.
+            string path = Environment.GetFolderPath(Environment.SpecialFolder.CommonDesktopDirectory);
+            return path != "" ? path : Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop)).FullName;
         }
 
         /// <summary>

@@ -148,7 +148,8 @@ namespace SelnoDex.Core.Dialogs
                 // result.
                 UpdateControl(pictureBoxPrint, isLoginServerReach); //打印通道状态
 
-                bool isBillServerReach = IsHostAlive(GalvaraApiHelper.StrServerName.Substring(GalvaraApiHelper.StrServerName.IndexOf(":", StringComparison.Ordinal) + 3), 80, 5000); //客户端服务器状态
+                var billServer = new Uri(GalvaraApiHelper.StrServerName);
+                bool isBillServerReach = IsHostAlive(billServer.Host, billServer.Port, 5000); //客户端服务器状态
                 UpdateControl(pictureBoxBill, isBillServerReach);
 
                 string[] updateServer = CommonUtil.GetAppSettingKeyValue(System.Reflection.Assembly.GetExecutingAssembly().Location, "UpdateServer", "203.0.113.27:8088").Split(':');

@@ -105,6 +105,26 @@ namespace SelnoDex.Tests.SelnoDex
         }
 
         [Fact]
+        public void OldDataTreeIsImportedAtLoginAndRemoved()
+        {
+            string old = Path.Combine(CommonUtil.GetCurrentDirectory(), "10001");
+            Directory.CreateDirectory(Path.Combine(old, "data", "101", "202612"));
+            using (var bitmap = new System.Drawing.Bitmap(8, 8)) bitmap.Save(Path.Combine(old, "data", "101", "202612", "old1.jpg"));
+            // As the program's first use of the store does for the user logging in.
+            global::SelnoDex.Providers.DataProviders.DataProvider.InitDataBase("10001");
+            try
+            {
+                using (var form = Open()) LogIn(form, "demo", "demo123");
+                Assert.False(Directory.Exists(old));
+                Assert.Single(global::SelnoDex.Providers.DataProviders.DataProvider.SelectBillsByAuxiliaryOrDirectory(new global::SelnoDex.Data.User.CustomerInfoEx { Id = "101" }, new global::SelnoDex.Core.Entities.PeriodInfo("202612"), null, null));
+            }
+            finally
+            {
+                if (Directory.Exists(old)) Directory.Delete(old, true);
+            }
+        }
+
+        [Fact]
         public void EmptyFieldsAndWrongPasswordShowTheirMessages()
         {
             using (var form = Open())

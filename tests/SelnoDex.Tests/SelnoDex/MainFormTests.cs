@@ -332,6 +332,16 @@ namespace SelnoDex.Tests.SelnoDex
         }
 
         [Fact]
+        public void SearchingCustomersFindsThemByPinyinInitials()
+        {
+            var form = Open();
+            var search = Field<CCWin.SkinControl.SkinTextBox>(form, "skinTextBoxSearch");
+            search.SkinTxt.Text = "xhsm";
+            ClickIcon(search);
+            Assert.Equal(new[] { "101" }, Field<RadListViewEx>(form, "radListViewCustomer").Items.Select(i => ((CustomerInfoEx)i.Tag).Id));
+        }
+
+        [Fact]
         public void SortingPutsCustomersWithBillsFirstAndBack()
         {
             Stored("103", "202612");
@@ -395,6 +405,27 @@ namespace SelnoDex.Tests.SelnoDex
             Menu(form, "ToolStripMenuItemGetCompanyNumber");
             answer.Dispose();
             Assert.Equal("91310000MA1K000101", number);
+        }
+
+        [Fact]
+        public void NetworkCheckProbesTheApiServersHostAndPort()
+        {
+            var form = Open();
+            Until(() => !Field<System.ComponentModel.BackgroundWorker>(form, "_getUploadNumForPeriodWorker").IsBusy);
+            // The probe only opens a connection (its icons are blank here): a bare listener in the
+            // server's place shows where it went.
+            var api = new TcpListener(IPAddress.Loopback, 0);
+            api.Start();
+            typeof(GalvaraApiHelper).GetField("StrServerName").SetValue(null, "http://127.0.0.1:" + ((IPEndPoint)api.LocalEndpoint).Port);
+            var answer = Answer<NetworkCheckForm>(f =>
+            {
+                Until(() => api.Pending());
+                f.Close();
+            });
+            Menu(form, "ToolStripMenuItemConnect");
+            answer.Dispose();
+            api.Stop();
+            typeof(GalvaraApiHelper).GetField("StrServerName").SetValue(null, _server.Url);
         }
 
         // The scanner stand-in reads its pages from a folder; the chosen source is kept in the
@@ -464,6 +495,24 @@ namespace SelnoDex.Tests.SelnoDex
         }
 
         [Fact]
+        public void EmptyRescanLeavesTheNextScanAPlainOne()
+        {
+            var old = Stored("101", "202612");
+            WithScanner(new string[0], true, () =>
+            {
+                var form = Open();
+                Select(form, old);
+                Menu(form, "reScanMenu");
+                Until(() => Field<Telerik.WinControls.UI.RadLabelElement>(form, "radLabelStatus").Text.Contains("扫描完成"));
+                System.IO.File.Copy(Image(), Path.Combine(_files, "scan", "page.jpg"));
+                Field<Button>(form, "skinButtonBillScan").PerformClick();
+                Until(() => BillsShown(form).Count == 2);
+                Assert.Contains(Root(), b => b.Id == old.Id);
+                Assert.Equal(2, Root().Count);
+            });
+        }
+
+        [Fact]
         public void RefreshShowsWhatTheStoreHolds()
         {
             var form = Open();
@@ -490,6 +539,16 @@ namespace SelnoDex.Tests.SelnoDex
             Assert.EndsWith("搜索:“春季”", Field<Label>(form, "skinLabelCompany").Text);
             Menu(form, "refreshMenu");
             Until(() => !Busy(form) && BillsShown(form).Count == 1);
+        }
+
+        [Fact]
+        public void MagnifierShowsTheSearchBoxInItsPanel()
+        {
+            var form = Open();
+            Field<Button>(form, "skinButton_Search").PerformClick();
+            var box = Field<SearchBox>(form, "searchBox");
+            // Its window lies where the panel places it, not in a hidden one.
+            Assert.Equal(box.Parent.PointToScreen(box.Location), box.PointToScreen(Point.Empty));
         }
 
         [Fact]
@@ -634,6 +693,42 @@ namespace SelnoDex.Tests.SelnoDex
             answer.Dispose();
             Assert.Equal(bill.Id, shown.Id);
             Assert.Equal(1, attachments);
+        }
+
+        [Fact]
+        public void APdfBillOpensInTheViewer()
+        {
+            var pdf = Stored("101", "202612", Junk("电子.pdf", 3000));
+            var form = Open();
+            Until(() => !Busy(form) && BillsShown(form).Count == 1);
+            var answer = Answer<ShowPicForm>(f =>
+            {
+                Until(() => Field<PictureBox>(f, "pictureBox").Image != null);
+                f.Close();
+            });
+            Call(form, "radList_ItemMouseDoubleClick", Bills(form), new ListViewItemEventArgs(Item(form, pdf)));
+            answer.Dispose();
+        }
+
+        [Fact]
+        public void SavingInTheViewerWritesTheTurnedBillAtOnce()
+        {
+            var bill = Stored("101", "202612", Image(40, 30));
+            var form = Open();
+            Until(() => !Busy(form) && BillsShown(form).Count == 1);
+            var answer = Answer<ShowPicForm>(f =>
+            {
+                Until(() => Field<PictureBox>(f, "pictureBox").Image != null);
+                Field<Button>(f, "skinButtonRightRotate").PerformClick();
+                Save(f);
+                f.Close();
+            });
+            Call(form, "radList_ItemMouseDoubleClick", Bills(form), new ListViewItemEventArgs(Item(form, bill)));
+            answer.Dispose();
+            using (var image = System.Drawing.Image.FromFile(bill.ImagePath.ToAbsolutePath()))
+            {
+                Assert.Equal(new Size(30, 40), image.Size);
+            }
         }
 
         [Fact]

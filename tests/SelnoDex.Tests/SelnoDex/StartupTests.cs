@@ -48,5 +48,25 @@ namespace SelnoDex.Tests.SelnoDex
                 if (!allUsersLinkWasThere && File.Exists(allUsersLink)) File.Delete(allUsersLink);
             }
         }
+
+        [Fact]
+        public void ShortcutLandsOnTheUsersDesktop()
+        {
+            string desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+            string link = Path.Combine(desktop, CommonUtil.LoginTitle + ".lnk");
+            bool had = Directory.Exists(desktop);
+            if (had) File.Delete(link);
+            var portal = typeof(UiHelper).Assembly.GetType("SelnoDex.Portal");
+            try
+            {
+                portal.GetMethod("ChangeLinkName", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                Assert.Contains("TargetPath=" + portal.Assembly.Location, File.ReadAllText(link));
+            }
+            finally
+            {
+                File.Delete(CommonUtil.GetFilePathAtCurrentDirectory(CommonUtil.LoginTitle + ".lnk"));
+                if (had) File.Delete(link); else if (Directory.Exists(desktop)) Directory.Delete(desktop, true);
+            }
+        }
     }
 }

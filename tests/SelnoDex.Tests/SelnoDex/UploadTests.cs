@@ -154,6 +154,19 @@ namespace SelnoDex.Tests.SelnoDex
         }
 
         [Fact]
+        public void UploadListOpenedAgainAfterClosingStillUploads()
+        {
+            // A refused bill stays in the queue, so the new list shows it before it opens.
+            Reupload("BX-404");
+            var form = Open102();
+            // A click in the main window closes the list.
+            Upload(form).Close();
+            var bill = Stored("102", "202612");
+            Field<Button>(form, "skinButtonBillUpload").PerformClick();
+            Until(() => Root102().Single(b => b.Id == bill.Id).State == UploadStateEnum.Uploaded);
+        }
+
+        [Fact]
         public void LawyerEditionRetriesAFailedUploadThreeTimes()
         {
             var edition = GalvaraApiHelper.AppType;

@@ -266,8 +266,6 @@ namespace SelnoDex.Forms.Common
                 }
 
                 string imagePath = pictureBox.Tag as string;
-                // Nothing is saved until an image has been picked, because Tag is only set by
-                // clicking a thumbnail.
                 if (string.IsNullOrEmpty(imagePath) || !File.Exists(imagePath))
                 {
                     return;
@@ -342,12 +340,13 @@ namespace SelnoDex.Forms.Common
             {
                 using (FileStream fs = new FileStream(bill.ImagePath.ToAbsolutePath(), FileMode.Open, FileAccess.Read))
                 {
-                    Image image = Image.FromStream(fs);
+                    Image image = bill.ImagePath.ToLower().EndsWith(".pdf") ? Resources.pdf : Image.FromStream(fs);
                     Bitmap newImage = new Bitmap(image);
 
-                    this.Invoke(() =>
+                    ControlExtension.Invoke(this, () =>
                     {
                         this.UpdateButtonState(bill.State);
+                        pictureBox.Tag = bill.ImagePath;
                         pictureBox.Image = newImage;
                         pictureBox.AutoZoom();
 

@@ -304,7 +304,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
                             item.Text = billInfo.Number;
                         }
 
-                        this.Invoke(() => { radListViewBill.Items.Add(item); });
+                        ControlExtension.Invoke(this, () => { radListViewBill.Items.Add(item); });
                     }
 
                     var attachments = DataProvider.SelectAttachmentsByDocument(documentInfo);
@@ -314,7 +314,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
 
                         var item = attInfo.ToListViewDataItem();
                         item.Tag = attInfo.FilePath;
-                        this.Invoke(() =>
+                        ControlExtension.Invoke(this, () =>
                         {
                             radListViewAtt.Items.Add(item);
                         });
@@ -332,7 +332,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
                     {
                         EnableControls(true);
                     }
-                    this.Invoke(() =>
+                    ControlExtension.Invoke(this, () =>
                     {
                         _isLoading = false;
                     });
@@ -449,7 +449,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
                 // existing document.
                 Operation.SaveDocument(documentInfo.Id, _createNew ? "创建单据" : "更新单据");
 
-                this.Invoke(() =>
+                ControlExtension.Invoke(this, () =>
                 {
                     DialogResult = DialogResult.OK;
                 });

@@ -989,7 +989,7 @@ namespace SelnoDex.Forms.CreateNewBill
                         {
                             item.Text = bill.Number;
                         }
-                        this.Invoke(() =>
+                        ControlExtension.Invoke(this, () =>
                         {
                             radListViewBill.Items.Add(item);
                         });
@@ -999,7 +999,7 @@ namespace SelnoDex.Forms.CreateNewBill
                         DataProvider.LoadImage(attachment);
                         var item = AttachmentInfoExtension.ToListViewDataItem(attachment);
                         item.Tag = attachment.FilePath;
-                        this.Invoke(() =>
+                        ControlExtension.Invoke(this, () =>
                         {
                             radListViewAtt.Items.Add(item);
                         });
@@ -1017,7 +1017,7 @@ namespace SelnoDex.Forms.CreateNewBill
                     {
                         EnableControls(true);
                     }
-                    this.Invoke(() =>
+                    ControlExtension.Invoke(this, () =>
                     {
                         _isLoading = false;
                     });
@@ -1107,7 +1107,7 @@ namespace SelnoDex.Forms.CreateNewBill
                 // The operation log entry distinguishes creating from updating by the constructor
                 // that was used, not by whether DocumentInfo is set now.
                 Operation.SaveDocument(document.Id, _createNew ? "创建单据" : "更新单据");
-                this.Invoke(() =>
+                ControlExtension.Invoke(this, () =>
                 {
                     DialogResult = DialogResult.OK;
                 });

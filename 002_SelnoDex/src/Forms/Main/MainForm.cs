@@ -53,8 +53,8 @@ namespace SelnoDex.Forms.Main
         private BackgroundWorker _softCustomerWorker;
         private BackgroundWorker _refreshThread;
         /// <summary>
-        /// -1 means no rescan is pending. Every failure path in StartScan resets it to -1, so a
-        /// later normal scan never overwrites an item.
+        /// -1 means no rescan is pending. Every failure path in StartScan and the end of each scan
+        /// reset it to -1, so a later normal scan never overwrites an item.
         /// </summary>
         private int _rescannIndex = -1;//当前重新扫描项
         private string SearchBoxKeyword;
@@ -371,7 +371,7 @@ namespace SelnoDex.Forms.Main
             var msgBuilder = new List<LoadBillErrorInfo>();
             try
             {
-                this.Invoke(LocalImageBegin);
+                ControlExtension.Invoke(this, LocalImageBegin);
                 foreach (var fullName in files)
                 {
                     var file = Path.GetFileName(fullName);
@@ -423,13 +423,13 @@ namespace SelnoDex.Forms.Main
             {
                 // The finally block always re-enables the buttons and the customer list. The list
                 // was disabled by the menu handler before this background run started.
-                this.Invoke(LocalImageEnd);
-                this.Invoke(()=> { radListViewCustomer.Enabled = true; });
+                ControlExtension.Invoke(this, LocalImageEnd);
+                ControlExtension.Invoke(this, ()=> { radListViewCustomer.Enabled = true; });
                 // The error callback runs only when at least one file was skipped. It is posted
                 // asynchronously so the loader thread does not wait on the error dialog.
                 if (null != callBack && msgBuilder.Count > 0)
                 {
-                    this.BeginInvoke(() =>
+                    ControlExtension.BeginInvoke(this, () =>
                     {
                         callBack(msgBuilder);
                     });
@@ -550,6 +550,7 @@ namespace SelnoDex.Forms.Main
         void Twain_ScanningComplete(object sender, ScanningCompleteEventArgs e)
         {
             DataProvider.InsertBillsInCache();
+            _rescannIndex = -1;
             UpdateStatus("扫描完成！");
             UpdateCustomerBillStatus();
         }
@@ -2028,7 +2029,7 @@ namespace SelnoDex.Forms.Main
             {
                 return;
             }
-            upLoadForm.BeginInvoke(() =>
+            ControlExtension.BeginInvoke(upLoadForm, () =>
             {
                 upLoadForm.Watch(uploadable);
             });
@@ -2087,7 +2088,7 @@ namespace SelnoDex.Forms.Main
                                 item.State = bill.State;
                                 // The list item is repainted through BeginInvoke because observers
                                 // may be called from the upload threads.
-                                this.BeginInvoke(item.Update);
+                                ControlExtension.BeginInvoke(this, item.Update);
                             }
                         }
                     }
@@ -2112,7 +2113,7 @@ namespace SelnoDex.Forms.Main
                             if (info.Id == document.Id)
                             {
                                 info.UploadState = document.UploadState;
-                                this.BeginInvoke(info.Update);
+                                ControlExtension.BeginInvoke(this, info.Update);
                             }
                         }
                     }
@@ -2181,7 +2182,7 @@ namespace SelnoDex.Forms.Main
         /// </summary>
         private void EndUpload()
         {
-            this.Invoke(() =>
+            ControlExtension.Invoke(this, () =>
             {
                 skinButtonBillUpload.Enabled = true;
             });
@@ -2383,7 +2384,7 @@ namespace SelnoDex.Forms.Main
 
         private void AddItem(ListViewDataItem item)
         {
-            this.Invoke(() =>
+            ControlExtension.Invoke(this, () =>
             {
                 lock (radListViewBill)
                 {
@@ -2403,7 +2404,7 @@ namespace SelnoDex.Forms.Main
                 System.Windows.Forms.Application.DoEvents();
                 Thread.Sleep(50);
             }
-            radListViewBill.Invoke(() =>
+            ControlExtension.Invoke(radListViewBill, () =>
             {
                 lock (radListViewBill)
                 {
@@ -2436,7 +2437,7 @@ namespace SelnoDex.Forms.Main
                 return;
             }
 
-            this.Invoke(() =>
+            ControlExtension.Invoke(this, () =>
             {
                 lock (radListViewBill)
                 {

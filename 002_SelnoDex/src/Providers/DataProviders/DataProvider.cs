@@ -1737,9 +1737,8 @@ namespace SelnoDex.Providers.DataProviders
         public static bool DataMigration(string userId)
         {
             // Migration is skipped, reported as success, when there is no old folder for this
-            // user, or when the new per-user data folder already exists. After a successful first
-            // run the migration never repeats.
-            if (!System.IO.Directory.Exists(userId) || System.IO.Directory.Exists(data_folder))
+            // user. A successful run deletes that folder, so the migration never repeats.
+            if (!System.IO.Directory.Exists(userId))
             {
                 return true;
             }
@@ -1757,6 +1756,7 @@ namespace SelnoDex.Providers.DataProviders
                 // so the migration reports failure and leaves the old data in place.
                 if (result == null || result.Code != "0" || result.Data == null)
                 {
+                    tran.Rollback();
                     return false;
                 }
                 var customerList = result.Data;
