@@ -172,6 +172,7 @@ namespace DorsaVo
                 || radDropDownListWb.Text != CommonUtil.GetAppSettingKeyValue(Assembly.GetExecutingAssembly().Location, "PingzhengPrintWb")
                 || radDropDownListPaperSize.Text == "A4两版"
                 || radDropDownListPaperSize.Text == "A4三版"
+                || CommonUtil.GetAppSettingKeyValue(Assembly.GetExecutingAssembly().Location, "PingzhengPageSet").StartsWith("A4")
                 )
             {
                 SetTypeface();

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Globalization;
@@ -343,9 +342,14 @@ namespace FastReport
                     e.PageSettings.Landscape = false;
                     e.PageSettings.PaperSize = new PaperSize("Custom", (int)(page.PaperWidth / 0.254f), (int)(page.PaperHeight / 0.254f));
                 };
+                // Mono's printer graphics work in points whatever the page unit, and size the whole job
+                // by the default page settings alone.
+                var first = PreparedPages.GetPage(0);
+                document.DefaultPageSettings.PaperSize = new PaperSize("Custom", (int)(first.PaperWidth / 0.254f), (int)(first.PaperHeight / 0.254f));
                 document.PrintPage += (s, e) =>
                 {
-                    e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+                    e.Graphics.PageUnit = GraphicsUnit.Point;
+                    e.Graphics.Transform = new System.Drawing.Drawing2D.Matrix(72 / 25.4f, 0, 0, 72 / 25.4f, 0, 0);
                     PageLine.Draw(e.Graphics, PreparedPages.GetPage(index));
                     e.HasMorePages = ++index < PreparedPages.Count;
                 };
@@ -354,17 +358,27 @@ namespace FastReport
         }
 
         /// <summary>
-        /// Opens the template file with the program the system has for it and waits for it to close;
-        /// true when the file was changed meanwhile.
+        /// Shows the template file's text in a small modal editor whose 保存 button writes it back to
+        /// the file and closes it; true when the file was changed.
         /// </summary>
         public bool Design()
         {
-            var written = File.GetLastWriteTimeUtc(FileName);
-            using (var editor = Process.Start(FileName))
+            var text = File.ReadAllText(FileName);
+            using (var editor = new Form { Text = "修改打印模板 - " + Path.GetFileName(FileName), Size = new Size(760, 560), StartPosition = FormStartPosition.CenterScreen, ShowInTaskbar = false })
             {
-                editor?.WaitForExit();
+                var box = new TextBox { Multiline = true, ScrollBars = ScrollBars.Both, WordWrap = false, Dock = DockStyle.Fill, Text = text };
+                var save = new Button { Text = "保存", Dock = DockStyle.Bottom, Height = 32 };
+                save.Click += (s, e) =>
+                {
+                    File.WriteAllText(FileName, box.Text);
+                    editor.Close();
+                };
+                editor.Controls.Add(box);
+                editor.Controls.Add(save);
+                editor.Shown += (s, e) => box.Select(0, 0);
+                editor.ShowDialog();
             }
-            return File.GetLastWriteTimeUtc(FileName) != written;
+            return File.ReadAllText(FileName) != text;
         }
 
         private static float Number(XmlElement node, string name, float value)

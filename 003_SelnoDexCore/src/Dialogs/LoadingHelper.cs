@@ -1,13 +1,12 @@
 using System;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 using SelnoDex.Core.Properties;
 
 namespace SelnoDex.Core.Dialogs
 {
     /// <summary>
-    /// 加载中提示。窗体在自己的界面线程上运行，任何线程都可显示或关闭；
+    /// 加载中提示。窗体在程序的界面线程上显示，任何线程都可显示或关闭；
     /// 已显示时再显示、未显示时关闭都不做任何事。
     /// </summary>
     public static class LoadingHelper
@@ -35,9 +34,9 @@ namespace SelnoDex.Core.Dialogs
                         }
                     }
                 };
-                var thread = new Thread(() => Application.Run(form)) { IsBackground = true };
-                thread.SetApartmentState(ApartmentState.STA);
-                thread.Start();
+                // Shown on the program's UI thread (its first form's): Mono's X11 driver shares one
+                // hover timer among all threads and dies when windows run on a second UI thread.
+                Application.OpenForms[0].BeginInvoke(new Action(form.Show));
             }
         }
 

@@ -137,6 +137,40 @@ namespace SelnoDex.Tests.DorsaVo
             });
         }
 
+        [Fact]
+        public void TemplateSavedInTheEditorShowsInTheRefreshedPreview()
+        {
+            Run("voucher", "{\"beginPeriod\":\"2026-12\",\"endPeriod\":\"2026-12\",\"vids\":[],\"customerName\":\"" + Customer + "\"}", (PinZhengPrintForm form) =>
+            {
+                var link = Field<Control>(form, "skinLabelModifiTemplate");
+                form.BeginInvoke(new System.Action(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(link, new object[] { EventArgs.Empty })));
+                var editor = Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text.StartsWith("修改打印模板")));
+                editor.Invoke(new System.Action(() =>
+                {
+                    var text = editor.Controls.OfType<TextBox>().Single();
+                    text.Text = text.Text.Replace("BottomMargin=\"10\"", "BottomMargin=\"40\"");
+                    editor.Controls.OfType<Button>().Single().PerformClick();
+                }));
+                Wait(() => (bool)form.Invoke(new Func<bool>(() => Report(form).PreparedPages.Count > 0 && Report(form).PreparedPages.GetPage(0).BottomMargin == 40)));
+            });
+        }
+
+        [Fact]
+        public void RefreshBackFromA4TwoUpFetchesTheVouchersAgain()
+        {
+            Run("voucher", "{\"beginPeriod\":\"2026-12\",\"endPeriod\":\"2026-12\",\"vids\":[],\"customerName\":\"" + Customer + "\"}", (PinZhengPrintForm form) =>
+            {
+                var paper = Field<Control>(form, "radDropDownListPaperSize");
+                form.Invoke(new System.Action(() => paper.Text = "A4两版"));
+                Click(form, "RefreshButton");
+                Assert.True(Table(form, "Table2").Columns.Contains("voucher_title_number1"));
+
+                form.Invoke(new System.Action(() => paper.Text = "210*120"));
+                Click(form, "RefreshButton");
+                Assert.Equal(new[] { "记-1", "记-2", "记-2", "记-3" }, Column(Table(form, "Table2"), "voucher_title_number"));
+            });
+        }
+
         private const string LedgerData = "{\"startPeriod\":\"2026-12\",\"endPeriod\":\"2026-12\",\"showZero\":0,\"showSub\":0,\"showFcur\":0,\"IsOpenForeignCurrency\":0,\"customerName\":\"" + Customer + "\"}";
 
         /// <summary>
