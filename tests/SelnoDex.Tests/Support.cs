@@ -1,13 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using LedgerServer;
+using SelnoDex.Core.Common;
 using Xunit;
 
 namespace SelnoDex.Tests
@@ -26,6 +28,29 @@ namespace SelnoDex.Tests
             var ledger = new Ledger(url + "/", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LedgerServer.seed.json"), dataDir);
             ledger.Start();
             return ledger;
+        }
+
+        // Removes a user's store beside the exe: data/<uid>.db and the folder data/<uid>/.
+        public static void RemoveStore(string uid)
+        {
+            foreach (string path in Directory.GetFileSystemEntries(Path.Combine(CommonUtil.GetCurrentDirectory(), "data"), uid + "*"))
+            {
+                if (Directory.Exists(path)) Directory.Delete(path, true); else File.Delete(path);
+            }
+        }
+
+        // Writes a small JPEG of the colour numbered n, so that no two numbers share an MD5.
+        public static string WriteImage(string path, int n, int width = 40, int height = 30)
+        {
+            using (var bitmap = new Bitmap(width, height))
+            {
+                using (var g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(Color.FromArgb(n * 40 % 256, n * 90 % 256, n * 150 % 256));
+                }
+                bitmap.Save(path, ImageFormat.Jpeg);
+            }
+            return path;
         }
 
         // A field of the object's class or of one of its bases.

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -9,7 +8,6 @@ using System.Windows.Forms;
 using DorsaVo;
 using FastReport;
 using LedgerServer;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SelnoDex.Core.Api;
 using SelnoDex.Core.Common;
@@ -142,7 +140,7 @@ namespace SelnoDex.Tests.DorsaVo
             Run("voucher", "{\"beginPeriod\":\"2026-12\",\"endPeriod\":\"2026-12\",\"vids\":[],\"customerName\":\"" + Customer + "\"}", (PinZhengPrintForm form) =>
             {
                 var link = Field<Control>(form, "skinLabelModifiTemplate");
-                form.BeginInvoke(new System.Action(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(link, new object[] { EventArgs.Empty })));
+                form.BeginInvoke(new System.Action(() => Support.Click(link)));
                 var editor = Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text.StartsWith("修改打印模板")));
                 editor.Invoke(new System.Action(() =>
                 {

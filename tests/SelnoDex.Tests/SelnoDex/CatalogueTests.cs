@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using CCWin.SkinControl;
 using LedgerServer;
@@ -54,10 +51,7 @@ namespace SelnoDex.Tests.SelnoDex
             {
                 _ledger.Stop();
                 Directory.Delete(Files, true);
-                foreach (string path in Directory.GetFileSystemEntries(Path.Combine(CommonUtil.GetCurrentDirectory(), "data"), Uid + "*"))
-                {
-                    if (Directory.Exists(path)) Directory.Delete(path, true); else File.Delete(path);
-                }
+                RemoveStore(Uid);
             }
         }
 
@@ -131,14 +125,7 @@ namespace SelnoDex.Tests.SelnoDex
             }
             for (int i = 0; i < pages; i++)
             {
-                using (var bitmap = new Bitmap(40, 30))
-                {
-                    using (var g = Graphics.FromImage(bitmap))
-                    {
-                        g.Clear(Color.FromArgb(++_images * 40 % 256, _images * 90 % 256, _images * 150 % 256));
-                    }
-                    bitmap.Save(Path.Combine(_pages, i + ".jpg"), ImageFormat.Jpeg);
-                }
+                WriteImage(Path.Combine(_pages, i + ".jpg"), ++_images);
             }
             int count = Bills(form).Items.Count + pages;
             Field<Button>(form, "buttonBillScan").PerformClick();

@@ -1,9 +1,6 @@
 using System;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using LedgerServer;
 using SelnoDex.API;
@@ -70,26 +67,14 @@ namespace SelnoDex.Tests.SelnoDex
             // A small JPEG of its own colour, so no two share an MD5.
             public string Image()
             {
-                var path = Path.Combine(Files, ++_images + ".jpg");
-                using (var bitmap = new Bitmap(40, 30))
-                {
-                    using (var g = Graphics.FromImage(bitmap))
-                    {
-                        g.Clear(Color.FromArgb(_images * 40 % 256, _images * 90 % 256, _images * 150 % 256));
-                    }
-                    bitmap.Save(path, ImageFormat.Jpeg);
-                }
-                return path;
+                return WriteImage(Path.Combine(Files, ++_images + ".jpg"), _images);
             }
 
             public void Dispose()
             {
                 _ledger.Stop();
                 Directory.Delete(Files, true);
-                foreach (string path in Directory.GetFileSystemEntries(Path.Combine(CommonUtil.GetCurrentDirectory(), "data"), _uid + "*"))
-                {
-                    if (Directory.Exists(path)) Directory.Delete(path, true); else File.Delete(path);
-                }
+                RemoveStore(_uid);
             }
         }
 
@@ -127,7 +112,7 @@ namespace SelnoDex.Tests.SelnoDex
         {
             var catalogue = Field<FlowLayoutPanel>(form, "panelItems").Controls.OfType<CatalogueItemControlLong>().First(c => c.Title.Replace(" ", "") == title);
             var label = Field<Controls.DropDownList>(catalogue, "dropDownList").Children.OfType<Label>().First(l => l.Text == text);
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { EventArgs.Empty });
+            Click(label);
         }
 
         // 保存: either the form closes with OK, or it stays and shows the message.

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using LedgerServer;
 using SelnoDex.API;
@@ -38,10 +37,7 @@ namespace SelnoDex.Tests.SelnoDex
             _ledger.Stop();
             Directory.Delete(_dir, true);
             File.Delete(UtilCommon.RememberUserDataFile);
-            foreach (string path in Directory.GetFileSystemEntries(Path.Combine(CommonUtil.GetCurrentDirectory(), "data"), "10001*"))
-            {
-                if (Directory.Exists(path)) Directory.Delete(path, true); else File.Delete(path);
-            }
+            RemoveStore("10001");
         }
 
         // The window as Portal makes it, after its Load has read the remembered accounts.
@@ -62,7 +58,7 @@ namespace SelnoDex.Tests.SelnoDex
             Field<Control>(form, "skinTextBoxUserName").Text = user;
             Field<Control>(form, "skinTextBoxUserPwd").Text = password;
             Field<CheckBox>(form, "skinCheckBoxRemPwd").Checked = remember;
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Button>(form, "skinButtonLogin"), new object[] { EventArgs.Empty });
+            Click(Field<Button>(form, "skinButtonLogin"));
             Until(() => !Field<System.ComponentModel.BackgroundWorker>(form, "_loginWorker").IsBusy);
             Application.DoEvents();
             return Field<Control>(form, "skinLabelLoginMessage").Text;

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using LedgerServer;
 using SelnoDex.API;
@@ -87,10 +85,7 @@ namespace SelnoDex.Tests.SelnoDex
         public void Dispose()
         {
             foreach (var form in _forms) Leave(form);
-            foreach (string path in Directory.GetFileSystemEntries(Path.Combine(CommonUtil.GetCurrentDirectory(), "data"), _uid + "*"))
-            {
-                if (Directory.Exists(path)) Directory.Delete(path, true); else File.Delete(path);
-            }
+            RemoveStore(_uid);
         }
 
         // Opens the main window and waits until the first customer's list is loaded.
@@ -144,16 +139,7 @@ namespace SelnoDex.Tests.SelnoDex
         // A small JPEG of its own colour, so no two share an MD5.
         string Image(int width = 40, int height = 30)
         {
-            var path = Path.Combine(_files, ++_images + ".jpg");
-            using (var bitmap = new Bitmap(width, height))
-            {
-                using (var g = Graphics.FromImage(bitmap))
-                {
-                    g.Clear(Color.FromArgb(_images * 40 % 256, _images * 90 % 256, _images * 150 % 256));
-                }
-                bitmap.Save(path, ImageFormat.Jpeg);
-            }
-            return path;
+            return WriteImage(Path.Combine(_files, ++_images + ".jpg"), _images, width, height);
         }
 
         string Junk(string name, int size)
@@ -600,8 +586,11 @@ namespace SelnoDex.Tests.SelnoDex
             Until(() => Global.Customer.Id == "103" && !Busy(form) && Bills(form).Items.Any(i => i.Tag is AuxiliaryInfo));
             Bills(form).Select(new[] { Folder(form) });
             var answer = Answer<DialogForm>(f => f.DialogResult = DialogResult.OK);
+            var listing = Field<System.ComponentModel.BackgroundWorker>(form, "_refreshThread");
             Menu(form, "deleteSelectedMenu");
-            Until(() => !Busy(form) && !Bills(form).Items.Any(i => i.Tag is AuxiliaryInfo));
+            // A deleted folder makes the delete list the bills again.
+            Until(() => Field<System.ComponentModel.BackgroundWorker>(form, "_refreshThread") != listing && !Busy(form));
+            Assert.DoesNotContain(Bills(form).Items, i => i.Tag is AuxiliaryInfo);
             answer.Dispose();
             Assert.Empty(GalvaraApi.GetAuxiliaryFolder("103").Data);
             Assert.Empty(DataProvider.SelectAuxiliaries(Global.Customer, Global.Period));

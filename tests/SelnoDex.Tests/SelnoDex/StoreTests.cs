@@ -4,10 +4,7 @@ using System.Data.SQLite;
 using System.IO;
 using SelnoDex.Core.Common;
 using SelnoDex.Core.Entities;
-using SelnoDex.Data.Attachment;
-using SelnoDex.Data.Auxiliary;
 using SelnoDex.Data.Bill;
-using SelnoDex.Data.DirectoryEx;
 using SelnoDex.Data.Document;
 using SelnoDex.Data.User;
 using SelnoDex.Providers;
@@ -15,6 +12,7 @@ using SelnoDex.Providers.DataProviders;
 using SelnoDex.Providers.Operation;
 using SelnoDex.Utils;
 using Xunit;
+using static SelnoDex.Tests.Support;
 
 namespace SelnoDex.Tests.SelnoDex
 {
@@ -40,10 +38,7 @@ namespace SelnoDex.Tests.SelnoDex
         public void Dispose()
         {
             Directory.Delete(source, true);
-            foreach (string path in Directory.GetFileSystemEntries(Path.Combine(CommonUtil.GetCurrentDirectory(), "data"), uid + "*"))
-            {
-                if (Directory.Exists(path)) Directory.Delete(path, true); else File.Delete(path);
-            }
+            RemoveStore(uid);
         }
 
         // As login and the next start do: the user id is set, then the first use of DataProvider

@@ -12,7 +12,6 @@ using SelnoDex.Core.Common;
 using SelnoDex.Data.User;
 using SelnoDex.Controls;
 using SelnoDex.Data.Bill;
-using SelnoDex.Data.Common;
 using SelnoDex.Data.Document;
 using SelnoDex.Extensions;
 using SelnoDex.Data.DirectoryEx;
