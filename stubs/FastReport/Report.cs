@@ -283,7 +283,8 @@ namespace FastReport
                 // Each column gets a share of the width after its longest text (wide characters counting
                 // twice) and a gap of one character.
                 var weights = header.Select((h, i) => 1f + Math.Min(24, Math.Max(2, rows.Select(r => r[i]).Concat(new[] { h }).Max(TextWidth)))).ToArray();
-                var widths = weights.Select(w => width * w / weights.Sum()).ToArray();
+                var total = weights.Sum();
+                var widths = weights.Select(w => width * w / total).ToArray();
                 lines.Add(new PageLine(width, false, ""));
                 lines.Add(new PageLine(width, true, source.Name));
                 lines.Add(new PageLine(widths, true, header));
@@ -338,14 +339,12 @@ namespace FastReport
                 var index = 0;
                 document.QueryPageSettings += (s, e) =>
                 {
-                    var page = PreparedPages.GetPage(index);
                     e.PageSettings.Landscape = false;
-                    e.PageSettings.PaperSize = new PaperSize("Custom", (int)(page.PaperWidth / 0.254f), (int)(page.PaperHeight / 0.254f));
+                    e.PageSettings.PaperSize = Paper(PreparedPages.GetPage(index));
                 };
                 // Mono's printer graphics work in points whatever the page unit, and size the whole job
                 // by the default page settings alone.
-                var first = PreparedPages.GetPage(0);
-                document.DefaultPageSettings.PaperSize = new PaperSize("Custom", (int)(first.PaperWidth / 0.254f), (int)(first.PaperHeight / 0.254f));
+                document.DefaultPageSettings.PaperSize = Paper(PreparedPages.GetPage(0));
                 document.PrintPage += (s, e) =>
                 {
                     e.Graphics.PageUnit = GraphicsUnit.Point;
@@ -355,6 +354,12 @@ namespace FastReport
                 };
                 document.Print();
             }
+        }
+
+        // The page's size in hundredths of an inch.
+        private static PaperSize Paper(ReportPage page)
+        {
+            return new PaperSize("Custom", (int)(page.PaperWidth / 0.254f), (int)(page.PaperHeight / 0.254f));
         }
 
         /// <summary>

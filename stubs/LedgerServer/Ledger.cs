@@ -121,7 +121,7 @@ namespace LedgerServer
         // The client's path rule (GalvaraApiHelper.DoWork): print and book calls at the root, the rest under /openapi/upload/.
         string Route(string api, Func<Call, object> handler)
         {
-            bool root = api.StartsWith("books") || api.StartsWith("print") || api.StartsWith("v5") || api.Contains("print");
+            bool root = api.StartsWith("books") || api.StartsWith("v5") || api.Contains("print");
             string path = (root ? "/" : "/openapi/upload/") + api;
             _routes[path] = handler;
             return path;
@@ -326,9 +326,14 @@ namespace LedgerServer
             var customer = Cust(c);
             if (Str(c, "company_id") != c.User.CompanyId)
                 throw new Fail("公司不匹配");
-            if (!Months(customer.InitPeriod, customer.CurrentPeriod).Contains(Str(c, "uploadPeriod")))
-                throw new Fail("期间不在账期内：" + Str(c, "uploadPeriod"));
+            InBooks(customer, Str(c, "uploadPeriod"));
             return null;
+        }
+
+        static void InBooks(Customer customer, string period)
+        {
+            if (!Months(customer.InitPeriod, customer.CurrentPeriod).Contains(period ?? ""))
+                throw new Fail("期间不在账期内：" + period);
         }
 
         object Statistics(Call c)
@@ -357,7 +362,7 @@ namespace LedgerServer
             var attr = new JObject();
             if (!string.IsNullOrEmpty(i.Type))
                 attr["type"] = i.Type;
-            return new JObject { ["id"] = i.Id, ["name"] = i.Name, ["category"] = S.Categories.First(t => t.Id == i.Category).Name, ["attr_arr"] = attr };
+            return new JObject { ["id"] = i.Id, ["name"] = i.Name, ["category"] = CategoryName(i), ["attr_arr"] = attr };
         }
 
         object AddAuxItem(Call c)
@@ -421,12 +426,14 @@ namespace LedgerServer
             return staff;
         }
 
-        // 部门 is category 3; "" and "0" mean none.
+        string CategoryName(Item i) { return S.Categories.First(t => t.Id == i.Category).Name; }
+
+        // "" and "0" mean no department.
         string Department(Customer customer, string id)
         {
             if (string.IsNullOrEmpty(id) || id == "0")
                 return "0";
-            if (!S.Items.Any(i => i.CustomerId == customer.Id && i.Category == 3 && i.Id.ToString() == id))
+            if (!S.Items.Any(i => i.CustomerId == customer.Id && CategoryName(i) == "部门" && i.Id.ToString() == id))
                 throw new Fail("部门不存在：" + id);
             return id;
         }
@@ -434,7 +441,7 @@ namespace LedgerServer
         object Employees(Call c)
         {
             var customer = Cust(c);
-            Func<string, JObject> list = name => new JObject(S.Items.Where(i => i.CustomerId == customer.Id && S.Categories.First(t => t.Id == i.Category).Name == name)
+            Func<string, JObject> list = name => new JObject(S.Items.Where(i => i.CustomerId == customer.Id && CategoryName(i) == name)
                 .Select(i => new JProperty(i.Id.ToString(), i.Name)));
             return new JObject
             {
@@ -462,7 +469,7 @@ namespace LedgerServer
                 throw new Fail("员工不存在");
             if (c.Body["departmentId"] != null)
                 staff.DepartmentId = Department(customer, Str(c, "departmentId"));
-            else if (S.Items.Any(i => i.CustomerId == customer.Id && i.Id.ToString() == Str(c, "position") && S.Categories.First(t => t.Id == i.Category).Name == "职位"))
+            else if (S.Items.Any(i => i.CustomerId == customer.Id && i.Id.ToString() == Str(c, "position") && CategoryName(i) == "职位"))
                 staff.Position = Str(c, "position");
             else
                 throw new Fail("职位不存在");
@@ -485,8 +492,7 @@ namespace LedgerServer
             var f = c.Form;
             if (c.File == null || c.File.Length == 0)
                 throw new Fail("未收到文件");
-            if (!Months(customer.InitPeriod, customer.CurrentPeriod).Contains(f["uploadPeriod"] ?? ""))
-                throw new Fail("期间不在账期内：" + f["uploadPeriod"]);
+            InBooks(customer, f["uploadPeriod"]);
             var up = new Upload
             {
                 CustomerId = customer.Id, Period = f["uploadPeriod"], FolderId = f["folderId"], Type = f["type"], BillCategory = f["billCategory"],

@@ -70,12 +70,12 @@ namespace LedgerServer
                 row("期初余额", from, "", "期初余额", 0, 0, from);
                 foreach (string p in Ledger.Months(from, to))
                 {
-                    foreach (var t in lines.Where(t => t.Item1.Period == p))
+                    var month = lines.Where(t => t.Item1.Period == p).ToList();
+                    foreach (var t in month)
                     {
                         balance += Sign(s) * (t.Item2.Debit - t.Item2.Credit);
                         row("", t.Item1.Date, "记-" + t.Item1.No, t.Item2.Exp, t.Item2.Debit, t.Item2.Credit, p);
                     }
-                    var month = lines.Where(t => t.Item1.Period == p).ToList();
                     row("本期合计", p, "", "本期合计", month.Sum(t => t.Item2.Debit), month.Sum(t => t.Item2.Credit), p);
                     var year = Lines(c, s, x => In(x, p.Substring(0, 4) + "01", p)).ToList();
                     row("本年累计", p, "", "本年累计", year.Sum(t => t.Item2.Debit), year.Sum(t => t.Item2.Credit), p);
