@@ -8,6 +8,11 @@ using SelnoDex.Core.Common;
 using SelnoDex.Core.Dialogs;
 using SelnoDex.Core.Entities;
 using SelnoDex.Core.Extensions;
+using SelnoDex.Controls;
+using SelnoDex.Data.Attachment;
+using SelnoDex.Data.Bill;
+using SelnoDex.Data.Common;
+using SelnoDex.Data.Document;
 using SelnoDex.Data.User;
 using SelnoDex.Extensions;
 using SelnoDex.Properties;
@@ -161,5 +166,69 @@ namespace SelnoDex.Utils
         }
 
         #endregion
+
+        /// <summary>
+        /// Upload notifications for the document shown on a document form. The document's own state
+        /// locks the form once it leaves Normal; uploaded bills and attachments get the mark and
+        /// their number. Items are matched by the path in their Tag.
+        /// </summary>
+        public static void ShowDocumentUpload(Control form, DocumentInfo shown, RadListViewEx bills, RadListViewEx attachments, Control save, UploadableBase uploadable)
+        {
+            if (uploadable is UploadableDocumentInfo)
+            {
+                var document = ((UploadableDocumentInfo)uploadable).Document;
+                if (document.Id != shown.Id)
+                {
+                    return;
+                }
+                ControlExtension.BeginInvoke(form, () =>
+                {
+                    shown.UploadState = document.UploadState;
+                    if (document.UploadState != UploadStateEnum.Normal)
+                    {
+                        bills.ContextMenuStrip = null;
+                        attachments.ContextMenuStrip = null;
+                        save.Enabled = false;
+                    }
+                });
+                return;
+            }
+            RadListViewEx list;
+            string path, number = null;
+            if (uploadable is UploadableBillInfo)
+            {
+                var bill = ((UploadableBillInfo)uploadable).Bill;
+                if (bill.DocumentInfo == null || bill.DocumentInfo.Id != shown.Id || bill.State != UploadStateEnum.Uploaded)
+                {
+                    return;
+                }
+                list = bills;
+                path = bill.ImagePath;
+                number = bill.Number;
+            }
+            else if (uploadable is UploadableAttachmentInfo)
+            {
+                var attachment = ((UploadableAttachmentInfo)uploadable).Attachment;
+                if (attachment.Document == null || attachment.Document.Id != shown.Id || attachment.UploadState != UploadStateEnum.Uploaded)
+                {
+                    return;
+                }
+                list = attachments;
+                path = attachment.FilePath;
+            }
+            else
+            {
+                return;
+            }
+            ControlExtension.BeginInvoke(form, () =>
+            {
+                var item = list.Items.FirstOrDefault(i => path.Equals(i.Tag));
+                if (item != null && item.Image != null)
+                {
+                    item.Image = item.Image.DrawMark();
+                    item.Text = number ?? item.Text;
+                }
+            });
+        }
     }
 }

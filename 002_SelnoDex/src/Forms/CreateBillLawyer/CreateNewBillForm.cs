@@ -958,61 +958,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
         /// </summary>
         private void Uploader_Observer(UploadableBase uploadable)
         {
-            if (uploadable is UploadableDocumentInfo)
-            {
-                var document = ((UploadableDocumentInfo)uploadable).Document;
-                if (document.Id != DocumentInfo.Id)
-                {
-                    return;
-                }
-                ControlExtension.BeginInvoke(this, () =>
-                {
-                    DocumentInfo.UploadState = document.UploadState;
-                    if (document.UploadState != UploadStateEnum.Normal)
-                    {
-                        radListViewBill.ContextMenuStrip = null;
-                        radListViewAtt.ContextMenuStrip = null;
-                        skinButtonSave.Enabled = false;
-                    }
-                });
-                return;
-            }
-            RadListViewEx list;
-            string path, number = null;
-            if (uploadable is UploadableBillInfo)
-            {
-                var bill = ((UploadableBillInfo)uploadable).Bill;
-                if (bill.DocumentInfo == null || bill.DocumentInfo.Id != DocumentInfo.Id || bill.State != UploadStateEnum.Uploaded)
-                {
-                    return;
-                }
-                list = radListViewBill;
-                path = bill.ImagePath;
-                number = bill.Number;
-            }
-            else if (uploadable is UploadableAttachmentInfo)
-            {
-                var attachment = ((UploadableAttachmentInfo)uploadable).Attachment;
-                if (attachment.Document == null || attachment.Document.Id != DocumentInfo.Id || attachment.UploadState != UploadStateEnum.Uploaded)
-                {
-                    return;
-                }
-                list = radListViewAtt;
-                path = attachment.FilePath;
-            }
-            else
-            {
-                return;
-            }
-            ControlExtension.BeginInvoke(this, () =>
-            {
-                var item = list.Items.FirstOrDefault(i => path.Equals(i.Tag));
-                if (item != null && item.Image != null)
-                {
-                    item.Image = item.Image.DrawMark();
-                    item.Text = number ?? item.Text;
-                }
-            });
+            UiHelper.ShowDocumentUpload(this, DocumentInfo, radListViewBill, radListViewAtt, skinButtonSave, uploadable);
         }
 
         /// <summary>
