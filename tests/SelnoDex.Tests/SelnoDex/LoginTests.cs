@@ -82,15 +82,22 @@ namespace SelnoDex.Tests.SelnoDex
         public void OldDataTreeIsImportedAtLoginAndRemoved()
         {
             string old = Path.Combine(CommonUtil.GetCurrentDirectory(), "10001");
-            Directory.CreateDirectory(Path.Combine(old, "data", "101", "202612"));
-            using (var bitmap = new System.Drawing.Bitmap(8, 8)) bitmap.Save(Path.Combine(old, "data", "101", "202612", "old1.jpg"));
+            string customer = Path.Combine(old, "data", "101");
+            Directory.CreateDirectory(Path.Combine(customer, "202611"));
+            Directory.CreateDirectory(Path.Combine(customer, "202612", "春季展会"));
+            foreach (string file in new[] { Path.Combine("202611", "old1.jpg"), Path.Combine("202612", "old2.jpg"), Path.Combine("202612", "春季展会", "old3.jpg") })
+                using (var bitmap = new System.Drawing.Bitmap(8, 8)) bitmap.Save(Path.Combine(customer, file));
             // As the program's first use of the store does for the user logging in.
             global::SelnoDex.Providers.DataProviders.DataProvider.InitDataBase("10001");
             try
             {
                 using (var form = Open()) LogIn(form, "demo", "demo123");
                 Assert.False(Directory.Exists(old));
-                Assert.Single(global::SelnoDex.Providers.DataProviders.DataProvider.SelectBillsByAuxiliaryOrDirectory(new global::SelnoDex.Data.User.CustomerInfoEx { Id = "101" }, new global::SelnoDex.Core.Entities.PeriodInfo("202612"), null, null));
+                // Both months are imported, and the file under 春季展会 (folder 301 in the seed) sits in that folder.
+                var info = new global::SelnoDex.Data.User.CustomerInfoEx { Id = "101" };
+                foreach (string period in new[] { "202611", "202612" })
+                    Assert.Single(global::SelnoDex.Providers.DataProviders.DataProvider.SelectBillsByAuxiliaryOrDirectory(info, new global::SelnoDex.Core.Entities.PeriodInfo(period), null, null));
+                Assert.Single(global::SelnoDex.Providers.DataProviders.DataProvider.SelectBillsByAuxiliaryOrDirectory(info, new global::SelnoDex.Core.Entities.PeriodInfo("202612"), new global::SelnoDex.Data.Auxiliary.AuxiliaryInfo { Id = "301" }, null));
             }
             finally
             {

@@ -1800,6 +1800,7 @@ namespace SelnoDex.Providers.DataProviders
                         var auxList = auxResult.Data;
                         foreach (var auxInfo in auxList)
                         {
+                            DeleteAuxiliary(customerId, auxInfo);
                             InsertAuxiliary(customerId, auxInfo);
                         }
                         foreach (var auxFolder in System.IO.Directory.GetDirectories(subFolder))
