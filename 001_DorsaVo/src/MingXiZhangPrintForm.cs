@@ -137,12 +137,13 @@ namespace DorsaVo
                 // BackgroundWorker_DoWork goes through GalvaraApiHelper.
                 GalvaraApiHelper.Token = para.token;
                 GalvaraApiHelper.Uid = para.uid.ToString();
-                // showFcur always starts false here. PublicCommonPrint copies the toggle state
+                // showFcur follows IsOpenForeignCurrency here, so foreign amounts are fetched
+                // whenever the toggle can be switched on. PublicCommonPrint copies the toggle state
                 // into it later.
                 getMingXiZhangEntity = new GetMingXiZhangEntity
                 {
                     showZero = para.data.showZero == 1,
-                    showFcur = false,
+                    showFcur = para.data.IsOpenForeignCurrency == 1,
                     showSub = para.data.showSub == 1,
                     startPeriod = para.data.startPeriod,
                     endPeriod = para.data.endPeriod,
@@ -351,7 +352,7 @@ namespace DorsaVo
                         {
                             // Text5 and Text13 keep the font set in the template. Every other text
                             // object gets "font,sizept", e.g. "微软雅黑,9pt".
-                            if (textnode.Attributes != null && textnode.Attributes["Name"].Value != "Text5" && textnode.Attributes["Name"].Value != "Text13")
+                            if (textnode.Attributes != null && textnode.Attributes["Font"] != null && textnode.Attributes["Name"].Value != "Text5" && textnode.Attributes["Name"].Value != "Text13")
                             {
                                 textnode.Attributes["Font"].Value = radDropDownListFont.Text + "," + radDropDownListFontSize.Text + "pt";
                             }
