@@ -876,7 +876,7 @@ namespace SelnoDex.API
                     var project = auxiliaryCategoryList.Data?.Find(i => i.Name == "项目");
                     // Project items keep the auxiliary id so that uploads can refer back to it. If
                     // there is no "项目" category, Items is null.
-                    var xiangMu = project?.Data.Select(i => new CatalogueItemInfo(i.Name) { AuxId = i.Id.ToString() }).ToList();
+                    var xiangMu = project?.Data?.Select(i => new CatalogueItemInfo(i.Name) { AuxId = i.Id.ToString() }).ToList();
 
                     string returnJson;
                     var result = GetCustomCatalogue(SelnoDex.Providers.Global.Customer.Id, SelnoDex.Providers.Global.Period.ToString(), out returnJson);
@@ -1070,7 +1070,7 @@ namespace SelnoDex.API
                 // One retry is made after a one-second pause.
                 Result testResult = JsonConvert.DeserializeObject<Result>(json);
                 CheckTimeOut(testResult);
-                if (testResult.Data.Equals("create_directory"))
+                if ("create_directory".Equals(testResult.Data))
                 {
                     System.Threading.Thread.Sleep(1000);
                     json = GalvaraApiHelper.GetCustomCatalogue(customerId, period);
@@ -1079,7 +1079,7 @@ namespace SelnoDex.API
                 // list with the same code and message. The caller then sees no folders instead of
                 // a parse error.
                 testResult = JsonConvert.DeserializeObject<Result>(json);
-                if (testResult.Data.Equals("create_directory"))
+                if ("create_directory".Equals(testResult.Data))
                 {
                     // Code and message are spliced in without quotes, so this only forms valid
                     // JSON when both are numeric or empty. Otherwise the deserialise below throws
