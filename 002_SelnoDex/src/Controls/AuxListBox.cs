@@ -64,6 +64,7 @@ namespace SelnoDex.Controls
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
             if (AuxiliaryType == null) return;
             foreach (var item in AuxiliaryType.Data)
             {
