@@ -242,9 +242,15 @@ namespace SelnoDex.Core.Controls
                 }
                 this.OriginalImage = value;
                 Init();
+                this.Graphics?.Dispose();
+                var oldBitmap = base.Image;
                 var bitmap = new Bitmap(value.Width, value.Height);
                 this.Graphics = Graphics.FromImage(bitmap);
                 base.Image = bitmap;
+                if (oldBitmap != null && !ReferenceEquals(oldBitmap, value))
+                {
+                    oldBitmap.Dispose();
+                }
             }
         }
 
