@@ -146,14 +146,14 @@ namespace SelnoDex.Utils
         public static string RememberUserDataFile = GetCurrentDirectory() + "Data.bin";
 
         /// <summary>
-        /// Despite the name, this returns true when no entry ends in ".pdf". The match is
-        /// case-sensitive, and an empty list returns true.
+        /// Despite the name, this returns true when no entry ends in ".pdf". The match ignores case,
+        /// and an empty list returns true.
         /// </summary>
         public static bool IsExistPdf(List<string> fileList)
         {
             return fileList.Where((d) =>
             {
-                return d.EndsWith(".pdf");
+                return d.ToLower().EndsWith(".pdf");
             }).Count().Equals(0);
         }
     }

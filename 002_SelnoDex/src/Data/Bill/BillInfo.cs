@@ -126,7 +126,7 @@ namespace SelnoDex.Data.Bill
             bill.Md5 = Md5Helper.ComputeFileMd5(bill.ImagePath.ToAbsolutePath());
 
             // A PDF gets its thumbnail from the bundled pdf resource instead of from the file.
-            bill.ThumbnailImage = bill.ImagePath.EndsWith(".pdf") ? ThumbnailProvider.GetThumbnailImage(Resources.pdf) : ThumbnailProvider.GetThumbnailImage(bill.ImagePath.ToAbsolutePath());
+            bill.ThumbnailImage = bill.ImagePath.ToLower().EndsWith(".pdf") ? ThumbnailProvider.GetThumbnailImage(Resources.pdf) : ThumbnailProvider.GetThumbnailImage(bill.ImagePath.ToAbsolutePath());
 
             return bill;
         }
@@ -177,7 +177,7 @@ namespace SelnoDex.Data.Bill
                 var o = (BillInfo)obj;
                 // Bills are equal when either Id or Md5 matches, so one file imported twice under
                 // different Ids compares equal.
-                return Id == o.Id || Md5 == o.Md5;
+                return Id == o.Id || (!string.IsNullOrEmpty(Md5) && Md5 == o.Md5);
             }
 
             return false;

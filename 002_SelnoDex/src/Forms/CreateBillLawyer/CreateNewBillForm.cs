@@ -1666,7 +1666,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
             rightRotationMenu.Visible = selectedCount > 0;
             // Any PDF in the selection hides the set-as-document entry, because the main image
             // must be a picture.
-            if (!radListViewBill.SelectedItems.Where(d => ((string)d.Tag).EndsWith(".pdf")).Count().Equals(0))
+            if (!radListViewBill.SelectedItems.Where(d => ((string)d.Tag).ToLower().EndsWith(".pdf")).Count().Equals(0))
             {
                 setDocumentMenu.Visible = false;
             }

@@ -601,7 +601,7 @@ namespace SelnoDex.Forms.CreateNewBill
             rightRotationMenu.Visible = selectCount > 0;
             // Any PDF in the selection hides "set as main document", since only an image can be
             // the main document.
-            if (!radListViewBill.SelectedItems.Where(d => ((string)d.Tag).EndsWith(".pdf")).Count().Equals(0))        //如果选中的存在PDF文件，则不显示设为主票据菜单
+            if (!radListViewBill.SelectedItems.Where(d => ((string)d.Tag).ToLower().EndsWith(".pdf")).Count().Equals(0))        //如果选中的存在PDF文件，则不显示设为主票据菜单
             {
                 setDocumentMenu.Visible = false;
             }

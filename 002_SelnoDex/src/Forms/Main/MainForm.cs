@@ -1064,7 +1064,7 @@ namespace SelnoDex.Forms.Main
             }
             deleteSelectedMenu.Visible = bList.Count + aList.Count + dList.Count + dirList.Count > 0;
             movePeriodMenu.Visible = bList.Count > 0 && aList.Count == 0 && dList.Count == 0 && dirList.Count == 0 && Global.Directory == null;
-            var pdfBillInfos = bList.Where(d => d.ImagePath.EndsWith(".pdf"));
+            var pdfBillInfos = bList.Where(d => d.ImagePath.ToLower().EndsWith(".pdf"));
             if (bList.Count > 0)
             {
                 if (!pdfBillInfos.Count().Equals(0)) //包含pdf
