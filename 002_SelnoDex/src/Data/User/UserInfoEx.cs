@@ -31,9 +31,10 @@ namespace SelnoDex.Data.User
         {
             get
             {
-                // Every read first runs CreateCustomerForBill, which appends a copy of each entry
+                // While the list is empty, a read first runs CreateCustomerForBill, which appends a copy of each entry
                 // in CustomerList to the list.
-                CreateCustomerForBill();
+                if (_customerListForBill.Count == 0)
+                    CreateCustomerForBill();
                 return _customerListForBill;
             }
             set { _customerListForBill = value; }
