@@ -36,23 +36,24 @@ public static class BillInfoExtension
         billInfo.UpdateEvent += bill =>
         {
             // A bill with no thumbnail gets no badges.
-            if (item.Image == null)
+            if (billInfo.ThumbnailImage == null)
             {
                 return;
             }
-            // Badges are drawn straight onto the item's current image, not onto a copy.
-            var grph = Graphics.FromImage(item.Image);
+            // Badges are drawn onto a fresh copy of the thumbnail, so the thumbnail stays clean.
+            var image = new Bitmap(billInfo.ThumbnailImage);
+            var grph = Graphics.FromImage(image);
 
             if (bill.State == UploadStateEnum.Uploaded)
             {
-                DrawMark(item.Image, grph);
+                DrawMark(image, grph);
                 //显示上传后的编号
                 item.Text = bill.Number;
             }
 
             if (bill.TotalCount > 0)
             {
-                DrawCount(item.Image, grph, bill.TotalCount.ToString());
+                DrawCount(image, grph, bill.TotalCount.ToString());
             }
 
             // This runs after the uploaded branch, so a re-upload number replaces the uploaded
@@ -60,12 +61,13 @@ public static class BillInfoExtension
             if (!string.IsNullOrEmpty(bill.ReuploadNumber))
             {
                 item.Text = bill.ReuploadNumber;
-                DrawNumber(item.Image, grph);
+                DrawNumber(image, grph);
             }
 
             grph.Save();
-            // The same image is assigned again so the item takes up the pixels just drawn on it.
-            item.Image = item.Image;
+            grph.Dispose();
+            // The drawn copy is assigned so the item takes up the pixels just drawn on it.
+            item.Image = image;
         };
         //初始化更新图片
         billInfo.Update();
