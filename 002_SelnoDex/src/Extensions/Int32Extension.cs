@@ -73,8 +73,14 @@ public static class Int32Extension
                 result += "万";
             }
             // Parsing the remainder as int drops leading zeros, so the recursion works on the
-            // shorter number's own length.
-            result += (int.Parse(strNum.Substring(1, strNum.Length - 1))).ToChinese();
+            // shorter number's own length. Skipped places inside the number give one "零".
+            var rest = strNum.Substring(1, strNum.Length - 1);
+            var restNum = int.Parse(rest);
+            if (restNum != 0 && restNum.ToString().Length < rest.Length)
+            {
+                result += "零";
+            }
+            result += restNum.ToChinese();
         }
         return result;
     }
