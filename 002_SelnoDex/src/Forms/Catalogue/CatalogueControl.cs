@@ -122,6 +122,13 @@ namespace SelnoDex.Forms.Catalogue {
             this.labelNew.MouseUp += LabelNew_MouseUp;
             this.buttonGroup.ItemSelected += ButtonGroup_ItemSelected;
             this.galvaraComboBox.SelectedIndexChanged += GalvaraComboBox_SelectedIndexChanged;
+            this.Disposed += CatalogueControl_Disposed;
+        }
+
+        private void CatalogueControl_Disposed(object sender, EventArgs e) {
+            if (!string.IsNullOrEmpty(GroupName) && ControlCache.ContainsKey(GroupName)) {
+                ControlCache[GroupName].Remove(this);
+            }
         }
 
         ~CatalogueControl() {
@@ -154,6 +161,7 @@ namespace SelnoDex.Forms.Catalogue {
         }
 
         private void Button_Click(object sender, EventArgs e) {
+            this.SelectedItem = ((RadioButton)sender).Text;
             if (string.IsNullOrEmpty(GroupName) || !ControlCache.ContainsKey(GroupName)) {
                 return;
             }
@@ -174,7 +182,6 @@ namespace SelnoDex.Forms.Catalogue {
                     cc.SelectedPayModeSubItem = null;
                 }
             }
-            this.SelectedItem = ((RadioButton)sender).Text;
         }
 
         private void UpdateRadioButtons() {
