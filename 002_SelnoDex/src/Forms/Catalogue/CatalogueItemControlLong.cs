@@ -43,9 +43,13 @@ namespace SelnoDex.Forms.Catalogue
             // it.
             string value = textBoxValue.Text.Trim();
             bool flag = false;
-            foreach (var item in items) {
+            foreach (var item in items ?? new List<object>()) {
                 if (item.ToString().Equals(value)) {
                     flag = true;
+                    if (!Equals(textBoxValue.Tag?.ToString(), value)) {
+                        textBoxValue.Tag = item;
+                        this.SelectItemChanged?.Invoke(this, new EventArgs());
+                    }
                 }
             }
             if (!flag) {
@@ -65,10 +69,10 @@ namespace SelnoDex.Forms.Catalogue
                 // Reserve 17px for a scrollbar once there are more than 3 items. With the 226px
                 // width from the constructor, 4 items give labels 226-4-17=205px and 3 items give
                 // 222px.
-                int wid = items.Count > 3 ? 17 : 0;
+                int wid = items?.Count > 3 ? 17 : 0;
                 // Rows are 25px high, starting 1px down, so row n sits at 1+25n.
                 int top = 1;
-                foreach (var item in items) {
+                foreach (var item in items ?? new List<object>()) {
                     Label label = new Label();
                     label.Text = item?.ToString();
                     label.Tag = item;
@@ -107,9 +111,9 @@ namespace SelnoDex.Forms.Catalogue
             } else {
                 dropDownList.Children.Clear();
                 // The scrollbar allowance counts all items, not just the filtered ones.
-                int wid = items.Count > 3 ? 17 : 0;
+                int wid = items?.Count > 3 ? 17 : 0;
                 int top = 1;
-                foreach (var item in items) {
+                foreach (var item in items ?? new List<object>()) {
                     // Substring match, case-sensitive.
                     if (item.ToString().Contains(text)) {
                         Label label = new Label();
@@ -157,9 +161,9 @@ namespace SelnoDex.Forms.Catalogue
                 return;
             }
             dropDownList.Children.Clear();
-            int wid = items.Count > 3 ? 17 : 0;
+            int wid = items?.Count > 3 ? 17 : 0;
             int top = 1;
-            foreach (var item in items) {
+            foreach (var item in items ?? new List<object>()) {
                 Label label = new Label();
                 label.Text = item?.ToString();
                 label.Tag = item;
@@ -305,8 +309,8 @@ namespace SelnoDex.Forms.Catalogue
         /// </summary>
         public object SelectedItem {
             get {
-                // The selected item lives in Tag. Only a click, this setter, or an unmatched focus
-                // loss changes it; typing alone does not.
+                // The selected item lives in Tag. A click, this setter, or a focus loss changes it;
+                // typing alone does not.
                 return this.textBoxValue.Tag;
             }
             set {
