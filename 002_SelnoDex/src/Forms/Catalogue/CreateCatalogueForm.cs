@@ -532,8 +532,16 @@ namespace SelnoDex.Forms.Catalogue
                 }
                 // The new item is also added to the cached type's data, so the lookup by name in
                 // SaveDirectory can find it.
+                if (type.Data == null)
+                {
+                    type.Data = new List<AuxiliaryItem>();
+                }
                 type.Data.Add(item);
                 control.SelectedItem = item.Name;
+                if (control.Items == null)
+                {
+                    control.Items = new List<object>();
+                }
                 control.Items.Add(item.Name);
                 // Items is assigned back to itself after the list has changed in place.
                 control.Items = control.Items;
@@ -943,6 +951,7 @@ namespace SelnoDex.Forms.Catalogue
                 }
             }
 
+            var originalName = DirectoryInfo.Name;
             var trans = DataProvider.BeginTransaction();
             try
             {
@@ -968,7 +977,10 @@ namespace SelnoDex.Forms.Catalogue
             catch (Exception e)
             {
                 trans.Rollback();
+                DirectoryInfo.Name = originalName;
+                DialogResult = DialogResult.None;
                 Logger.Error(e);
+                DialogHelper.ShowToast(this, "保存目录失败，请稍后重试！");
             }
         }
 

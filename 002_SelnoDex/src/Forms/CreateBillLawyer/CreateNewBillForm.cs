@@ -1496,8 +1496,16 @@ namespace SelnoDex.Forms.CreateBillLawyer
                 // The new item is added to the shared category data first, so the save-time lookup
                 // by name finds it. The Items list is then reassigned to itself so the control
                 // refreshes.
+                if (auxiliaryType.Data == null)
+                {
+                    auxiliaryType.Data = new List<AuxiliaryItem>();
+                }
                 auxiliaryType.Data.Add(auxiliaryItem);
                 item.SelectedItem = auxiliaryItem.Name;
+                if (item.Items == null)
+                {
+                    item.Items = new List<object>();
+                }
                 item.Items.Add(auxiliaryItem.Name);
                 item.Items = item.Items;
             }

@@ -454,8 +454,16 @@ namespace SelnoDex.Forms.CreateNewBill
                 {
                     return;
                 }
+                if (type.Data == null)
+                {
+                    type.Data = new List<AuxiliaryItem>();
+                }
                 type.Data.Add(add);
                 item.SelectedItem = add.Name;
+                if (item.Items == null)
+                {
+                    item.Items = new List<object>();
+                }
                 item.Items.Add(add.Name);
                 item.Items = item.Items;
             }
