@@ -433,8 +433,7 @@ namespace SelnoDex.Forms.Catalogue
 
 		public List<ProjectInfo> GetResult()
 		{
-			// In multi-row mode each row is cast directly, so every row needs a selected project
-			// first.
+			// In multi-row mode rows without a selected project are left out.
 			if (!OnlyOne())
 			{
 				var catalogueItems = new List<ProjectInfo>();
@@ -443,7 +442,11 @@ namespace SelnoDex.Forms.Catalogue
 					var catalogueItem = (r as CatalogueItemControl2);
 					if (catalogueItem != null)
 					{
-						var item = (AuxiliaryItem) catalogueItem.SelectedItem;
+						var item = catalogueItem.SelectedItem as AuxiliaryItem;
+						if (item == null)
+						{
+							continue;
+						}
 						var itemNew = new ProjectInfo();
 						itemNew.Id = item.Id;
 						itemNew.Name = item.Name;
@@ -500,12 +503,23 @@ namespace SelnoDex.Forms.Catalogue
 					var item = new CatalogueItemControl2();
 					item.Title = ctrl.GetTitle();
 					item.Padding = new Padding(0);
-					// Percentage goes through the text box only; these rows get no event handlers
-					// and neither the add button nor the last-row lock is restored here.
+					// Rows are wired like those added by the add button; the add button and the
+					// last-row lock are restored after the loop.
 					item.textBoxPercent.Text = projectInfo.Percentage.ToString("F2");
+					item.Percentage = projectInfo.Percentage;
+					item.Items = ctrl.ProjectItems.Cast<object>().ToList();
 					item.SelectedItem = projectInfo.Item;
+					item.CloseButtonClick += ctrl.CatalogueItemControl_CloseButtonClick;
+					item.PercentageChanged += ctrl.CatalogueItemControl_PercentageChanged;
+					item.SelectItemChanged += ctrl.CatalogueItemControl_SelectItemChanged;
+					item.AddButtonClick += ctrl.CatalogueItemControl_AddButtonClick;
 					ctrl.Controls.Add(item);
 				}
+
+				ctrl.Controls.Add(ctrl.pictureBoxAdd);
+				ctrl.ChangeAddIcon(false);
+				ctrl.UpdateItems();
+				ctrl.UpdateLastItem();
 			}
 			return ctrl;
 		}
