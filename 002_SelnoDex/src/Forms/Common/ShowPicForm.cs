@@ -266,7 +266,7 @@ namespace SelnoDex.Forms.Common
                 }
 
                 string imagePath = pictureBox.Tag as string;
-                if (string.IsNullOrEmpty(imagePath) || !File.Exists(imagePath))
+                if (string.IsNullOrEmpty(imagePath) || !File.Exists(imagePath) || imagePath.ToLower().EndsWith(".pdf"))
                 {
                     return;
                 }
