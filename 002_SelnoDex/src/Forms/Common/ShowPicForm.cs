@@ -345,15 +345,15 @@ namespace SelnoDex.Forms.Common
 
                     ControlExtension.Invoke(this, () =>
                     {
+                        if (bill != CurrentBill) return;
                         this.UpdateButtonState(bill.State);
                         pictureBox.Tag = bill.ImagePath;
                         pictureBox.Image = newImage;
                         pictureBox.AutoZoom();
 
                         this.ShowMainBill(newImage);
-                        // CurrentBill is used here, not the captured bill. It has already been set
-                        // above, so both refer to the same bill unless navigation changes it
-                        // before this runs.
+                        // A load that navigation has overtaken returns above, so CurrentBill is
+                        // the captured bill here.
                         this.ShowAtt(CurrentBill);
                     });
                     image.Dispose();

@@ -228,6 +228,7 @@ namespace SelnoDex.Forms.Common
                 var newImage = pictureBox.ShowPic(bill, (float)(pictureBox.Width - 2), (float)(pictureBox.Height - 2));
                 Invoke(new EventHandler((o, eventArgs) =>
                 {
+                    if (!string.Equals(bill, CurrentBill)) return;
                     UpdateButtonState(bill);
                     pictureBox.Image = newImage;
                     pictureBox.AutoZoom();
