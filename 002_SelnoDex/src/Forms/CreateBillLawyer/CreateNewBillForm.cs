@@ -287,6 +287,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
             // progressively.
             Task.RunInBackground(() =>
             {
+                var loadFailed = false;
                 try
                 {
                     var bills = DataProvider.SelectBillsByDocument(_customerInfo, _periodInfo, documentInfo);
@@ -323,12 +324,17 @@ namespace SelnoDex.Forms.CreateBillLawyer
                 catch (Exception ee)
                 {
                     _log.Error(ee.Message);
+                    loadFailed = true;
+                    this.Invoke(() =>
+                    {
+                        DialogHelper.ShowToast(this, "加载票据或附件失败，请重新打开单据！");
+                    });
                 }
                 finally
                 {
-                    // Editing is re-enabled only for documents that have not started uploading.
-                    // Others stay read-only after the load.
-                    if (documentInfo.UploadState == UploadStateEnum.Normal)
+                    // Editing is re-enabled only for documents that have not started uploading
+                    // and loaded completely. Others stay read-only after the load.
+                    if (documentInfo.UploadState == UploadStateEnum.Normal && !loadFailed)
                     {
                         EnableControls(true);
                     }
@@ -1444,7 +1450,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
                 DepartmentCatalogueItemControl = catalogueItemControl;
                 catalogueItemControl.SelectItemChanged += (sender, e) =>
                 {
-                    CurrentDepartment = (DepartmentInfo)catalogueItemControl.SelectedItem;
+                    CurrentDepartment = catalogueItemControl.SelectedItem as DepartmentInfo;
                 };
                 catalogueItemControl.CloseButtonClick += (sender, e) =>
                 {
@@ -1457,7 +1463,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
                 JobCatalogueItemControl = catalogueItemControl;
                 catalogueItemControl.SelectItemChanged += (sender, e) =>
                 {
-                    CurrentJobInfo = (JobInfo)catalogueItemControl.SelectedItem;
+                    CurrentJobInfo = catalogueItemControl.SelectedItem as JobInfo;
 
                 };
                 catalogueItemControl.CloseButtonClick += (sender, e) =>

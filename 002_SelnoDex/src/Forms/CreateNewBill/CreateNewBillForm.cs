@@ -418,7 +418,7 @@ namespace SelnoDex.Forms.CreateNewBill
                 DepartmentCatalogueItemControl = catalogueItemControl;
                 catalogueItemControl.SelectItemChanged += (sender, e) =>
                                                           {
-                                                              CurrentDepartment = (DepartmentInfo)catalogueItemControl.SelectedItem;
+                                                              CurrentDepartment = catalogueItemControl.SelectedItem as DepartmentInfo;
                                                           };
                 catalogueItemControl.CloseButtonClick += (sender, e) =>
                                                          {
@@ -984,6 +984,7 @@ namespace SelnoDex.Forms.CreateNewBill
             _isLoading = true;
             Task.RunInBackground(() =>
             {
+                var loadFailed = false;
                 try
                 {
                     foreach (var bill in DataProvider.SelectBillsByDocument(_customerInfo, _periodInfo, documentInfo))
@@ -1016,12 +1017,17 @@ namespace SelnoDex.Forms.CreateNewBill
                 catch (Exception ex)
                 {
                     _log.Error(ex.Message);
+                    loadFailed = true;
+                    this.Invoke(() =>
+                    {
+                        DialogHelper.ShowToast(this, "加载票据或附件失败，请重新打开单据！");
+                    });
                 }
                 finally
                 {
-                    // Controls are re-enabled only for Normal documents, even when loading failed.
+                    // Controls are re-enabled only for Normal documents that loaded completely.
                     // Otherwise the form stays read-only.
-                    if (documentInfo.UploadState == UploadStateEnum.Normal)
+                    if (documentInfo.UploadState == UploadStateEnum.Normal && !loadFailed)
                     {
                         EnableControls(true);
                     }
