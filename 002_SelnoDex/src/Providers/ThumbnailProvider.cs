@@ -163,9 +163,9 @@ namespace SelnoDex.Providers
                 }
                 return image;
             }
-            // Disposing at the end of the block releases the handle the Bitmap keeps on the file.
+            // The file is read into memory first, so the Bitmap keeps no handle on it.
             // Saving is done to ToAbsolutePath() of the same path.
-            using (Bitmap b = new Bitmap(imagePath))
+            using (Bitmap b = new Bitmap(new MemoryStream(File.ReadAllBytes(imagePath))))
             {
                 b.RotateFlip(type);
                 b.Save(imagePath.ToAbsolutePath(), ImageFormat.Jpeg);
