@@ -26,9 +26,9 @@ namespace SelnoDex.Utils
         public static string GetCurrentDataDirectory()
         {
             var i = GetCurrentDirectory();
-            // Data lives in <app dir>\<UserId>\data. When UserId is unset this becomes "\data"
+            // Data lives in <app dir>\<UserId>\data. When UserId is unset this becomes "data"
             // under the app directory.
-            i = Path.Combine(i, UserId + "\\data");
+            i = Path.Combine(i, UserId ?? string.Empty, "data");
             if (!Directory.Exists(i))
             {
                 Directory.CreateDirectory(i);
