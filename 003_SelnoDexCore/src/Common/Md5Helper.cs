@@ -67,6 +67,7 @@ namespace SelnoDex.Core.Common
                 // The hash covers this JPEG re-encoding, so it need not match the hash of the
                 // image's source file.
                 img.Save(ms, ImageFormat.Jpeg);
+                ms.Position = 0;
 
                 byte[] bs = MD5.Create().ComputeHash(ms);
                 ms.Close();
