@@ -137,8 +137,8 @@ namespace SelnoDex.Core.Data
                 // 根据传入的 command 参数确定要执行的命令类型（SELECT、DELETE、UPDATE、INSERT）
                 // 根据命令类型设置适配器的相应属性
                 SQLiteDataAdapter da = new SQLiteDataAdapter();
-                // Fill reads through SelectCommand. For Insert, Update or Delete, only the
-                // matching adapter property is set here.
+                // Fill reads through SelectCommand, which is set just before Fill for every
+                // command type. The matching adapter property is also set here.
                 switch (command)
                 {
                     case SdaCmd.Select:
@@ -157,6 +157,7 @@ namespace SelnoDex.Core.Data
 
                 // 使用适配器填充 DataSet，将数据写入本地的 DataSet 中
                 // 第一个表的名称由 tabName 参数指定，将使用该名称作为默认表名
+                da.SelectCommand = dbCommand;
                 da.Fill(ds, tabName);
 
                 // When the connection was closed before Fill, Fill opens and closes it itself, so
