@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using CCWin.SkinControl;
 using LedgerServer;
 using SelnoDex.API;
 using SelnoDex.Core.Api;
@@ -12,6 +13,7 @@ using SelnoDex.Data.Bill;
 using SelnoDex.Data.Document;
 using SelnoDex.Data.User;
 using SelnoDex.Extensions;
+using SelnoDex.Forms.Auxiliary;
 using SelnoDex.Forms.Catalogue;
 using SelnoDex.Forms.Common;
 using SelnoDex.Forms.Main;
@@ -107,12 +109,16 @@ namespace SelnoDex.Tests.SelnoDex
             Field<ToolStripMenuItem>(form, "setDocumentMenu").PerformClick();
         }
 
+        static Controls.DropDownList DropDown(Form form, string title)
+        {
+            var catalogue = Field<FlowLayoutPanel>(form, "panelItems").Controls.OfType<CatalogueItemControlLong>().First(c => c.Title.Replace(" ", "") == title);
+            return Field<Controls.DropDownList>(catalogue, "dropDownList");
+        }
+
         // A click on an entry of a catalogue's drop-down.
         static void Pick(Form form, string title, string text)
         {
-            var catalogue = Field<FlowLayoutPanel>(form, "panelItems").Controls.OfType<CatalogueItemControlLong>().First(c => c.Title.Replace(" ", "") == title);
-            var label = Field<Controls.DropDownList>(catalogue, "dropDownList").Children.OfType<Label>().First(l => l.Text == text);
-            Click(label);
+            Click(DropDown(form, title).Children.OfType<Label>().First(l => l.Text == text));
         }
 
         // 保存: either the form closes with OK, or it stays and shows the message.
@@ -162,11 +168,17 @@ namespace SelnoDex.Tests.SelnoDex
             Assert.True(File.Exists(saved.ImagePath.ToAbsolutePath()));
             Assert.Equal(2, DataProvider.SelectBillsByDocument(Global.Customer, Global.Period, saved).Count);
 
+            // Split over two projects, it reopens and saves again with the split kept.
+            var projects = GalvaraApi.GetAuxiliaryCategoryList("101").Data.Single(c => c.Name == "项目");
+            projects.Data.Add(GalvaraApi.AddAuxiliaryItem("101", "秋季展会", projects.Id, null).Data);
+            saved.ProjectInfos = projects.Data.Select((p, i) => new ProjectInfo { Id = p.Id, Name = p.Name, Item = p, Percentage = i == 0 ? 60f : 40f }).ToList();
             var form = Open(new General(Global.Customer, Global.Period, saved));
             Until(() => Bills(form).Items.Count == 2);
             Assert.Equal(saved.ImagePath, Field<RadPanel>(form, "radPanelMainBill").Tag);
             Assert.True(Field<Button>(form, "skinButtonSave").Visible);
+            Save(form);
             form.Close();
+            Assert.Equal(new[] { 60f, 40f }, Stored(saved).ProjectInfos.Select(p => p.Percentage));
         }
 
         [Fact]
@@ -247,6 +259,25 @@ namespace SelnoDex.Tests.SelnoDex
             Save(form);
             form.Close();
             Assert.Equal("104", GalvaraApi.DocumentApi.GetEmployeeList("101").Single(e => e.Name == "赵磊").DepartmentId);
+        }
+
+        [Fact]
+        public void DepartmentAddedInTheFormCanBeChosen()
+        {
+            var form = Open(new General(Global.Customer, Global.Period, DocumentKind.Borrower));
+            Add(form, _desk.Image(), _desk.Image());
+            SetMain(form, 0);
+            Pick(form, "员工", "王敏");
+            WhenShown<AuxDialog>(dialog =>
+            {
+                Field<SkinTextBox>(dialog, "skinTextBoxValue").Text = "市场部";
+                Field<Button>(dialog, "skinButtonSave").PerformClick();
+            });
+            Click(Field<Label>(DropDown(form, "部门"), "labelAdd"));
+            Pick(form, "部门", "市场部");
+            Save(form);
+            form.Close();
+            Assert.Equal("市场部", Stored(form.DocumentInfo).Department);
         }
 
         [Fact]

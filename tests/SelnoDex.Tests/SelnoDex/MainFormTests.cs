@@ -702,13 +702,17 @@ namespace SelnoDex.Tests.SelnoDex
             var pdf = Stored("101", "202612", Junk("电子.pdf", 3000));
             var form = Open();
             Until(() => !Busy(form) && BillsShown(form).Count == 1);
+            var content = File.ReadAllBytes(pdf.ImagePath.ToAbsolutePath());
             var answer = Answer<ShowPicForm>(f =>
             {
                 Until(() => Field<PictureBox>(f, "pictureBox").Image != null);
+                // 保存 leaves the PDF as it is: the viewer shows only its placeholder.
+                Save(f);
                 f.Close();
             });
             Call(form, "radList_ItemMouseDoubleClick", Bills(form), new ListViewItemEventArgs(Item(form, pdf)));
             answer.Dispose();
+            Assert.Equal(content, File.ReadAllBytes(pdf.ImagePath.ToAbsolutePath()));
         }
 
         [Fact]
