@@ -16,7 +16,7 @@ using static SelnoDex.Tests.Support;
 
 namespace SelnoDex.Tests.DorsaVo
 {
-    // Jobs 51-57: DorsaVo started by Program.Main with a galvara:// link, against the ledger stand-in run in this process.
+    // DorsaVo started by Program.Main with a galvara:// link, against the ledger stand-in run in this process.
     [Collection("SelnoDex static state")]
     public class ProgramTests : IDisposable
     {

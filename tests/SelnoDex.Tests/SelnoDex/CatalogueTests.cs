@@ -28,7 +28,7 @@ using DropDownList = SelnoDex.Controls.DropDownList;
 
 namespace SelnoDex.Tests.SelnoDex
 {
-    // Jobs 36-40: catalogues (directories) made from the fixed tree, custom entries, an opened directory
+    // Catalogues (directories) made from the fixed tree, custom entries, an opened directory
     // and new auxiliary items, through CatalogueForm and CreateCatalogueForm as MainForm opens them, on
     // the server stand-in (customer 101, period 202612). Pages are scanned from a folder by the
     // scanner stand-in; the store is a throw-away user id, removed afterwards.

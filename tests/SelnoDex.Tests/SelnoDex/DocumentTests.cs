@@ -28,7 +28,7 @@ using Lawyer = SelnoDex.Forms.CreateBillLawyer.CreateNewBillForm;
 
 namespace SelnoDex.Tests.SelnoDex
 {
-    // Jobs 42-46: documents made, saved, reopened and emptied through the two document forms, built
+    // Documents made, saved, reopened and emptied through the two document forms, built
     // as MainForm builds them, on the server stand-in. The user's store is a throw-away user id: the
     // program keeps data/<uid>.db and data/<uid>/ beside the exe, and they are removed afterwards.
     [Collection("SelnoDex static state")]

@@ -14,7 +14,7 @@ using static SelnoDex.Tests.Support;
 
 namespace SelnoDex.Tests.SelnoDex
 {
-    // Jobs 4, 5 and 10: the login window on the server stand-in (seed account demo / demo123, uid 10001),
+    // The login window on the server stand-in (seed account demo / demo123, uid 10001),
     // Data.bin beside the exe, and the expired-login event. The window is not shown: closing it with
     // Cancel ends the process, as the program means it to.
     [Collection("SelnoDex static state")]

@@ -30,7 +30,7 @@ using static SelnoDex.Tests.Support;
 
 namespace SelnoDex.Tests.SelnoDex
 {
-    // Jobs 13-35: the main window as the program opens it after login, on the server stand-in.
+    // The main window as the program opens it after login, on the server stand-in.
     // Each test is a new user with an empty store (data/<uid>.db and data/<uid>/ beside the exe,
     // removed afterwards), and customer 101 with period 202612 is selected when the window opens.
     [Collection("SelnoDex static state")]
@@ -576,7 +576,7 @@ namespace SelnoDex.Tests.SelnoDex
             Assert.Single(DataProvider.SelectBillsByDirectory(C101, P202612, busy));
         }
 
-        // Job 41: customer 103's folder, which no other test uses.
+        // Customer 103's folder, which no other test uses.
         [Fact]
         public void DeletingAnEmptyAuxiliaryFolderDeletesItOnTheServer()
         {

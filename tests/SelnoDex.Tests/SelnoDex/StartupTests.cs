@@ -9,7 +9,7 @@ using Xunit;
 
 namespace SelnoDex.Tests.SelnoDex
 {
-    // Job 3: the start-up steps Portal.Main runs before the login window, in its order. Under Mono the
+    // The start-up steps Portal.Main runs before the login window, in its order. Under Mono the
     // protocol key goes to Mono's registry and the shortcut is the IWshRuntimeLibrary stand-in's file.
     // Both are removed afterwards (the program writes them again at its next start).
     [Collection("SelnoDex static state")]

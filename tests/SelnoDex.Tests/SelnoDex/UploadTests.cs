@@ -26,7 +26,7 @@ using static SelnoDex.Tests.Support;
 
 namespace SelnoDex.Tests.SelnoDex
 {
-    // Jobs 47-50: the upload button of the main window, the progress window it opens and the stand-in
+    // The upload button of the main window, the progress window it opens and the stand-in
     // receiving the files. Same users, store and server as the other main-window tests.
     public partial class MainFormTests
     {
