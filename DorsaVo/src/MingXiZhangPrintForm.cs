@@ -241,8 +241,8 @@ namespace DorsaVo
                 {
                     LoadingHelper.CloseForm();
                     DialogHelper.ShowInfo("提示", "获取打印数据出现错误：" + result.Msg, "确定");
-                    string contextj = JsonConvert.SerializeObject(getMingXiZhangEntity);
-                    Trace.Write("获取打印数据出现错误：" + result.Msg + "," + contextj);
+                    string jsonParam = JsonConvert.SerializeObject(getMingXiZhangEntity);
+                    Trace.Write("获取打印数据出现错误：" + result.Msg + "," + jsonParam);
                     return;
                 }
                 var downFileHelper = new DownFileHelper();
@@ -443,7 +443,7 @@ namespace DorsaVo
                 invdt.Columns.Add("account_code", typeof(string));
                 invdt.Columns.Add("account_name", typeof(string));
                 invdt.Columns.Add("account_period", typeof(string));
-                Hashtable hs = new Hashtable();
+                Hashtable addedAccountCodes = new Hashtable();
                 // More than 500000 entries closes the form without adding any tables.
                 if (subList.ListLength > 500000)
                 {
@@ -483,10 +483,10 @@ namespace DorsaVo
                     invdt.Rows.Add(invRow);
                     // The Hashtable keys on account code, so invdtWithAccountType holds one row
                     // per account.
-                    if (!hs.Contains(srcItem.AccountCode))
+                    if (!addedAccountCodes.Contains(srcItem.AccountCode))
                     {
                         invdtWithAccountType.Rows.Add(invRowWithAccountType);
-                        hs.Add(srcItem.AccountCode, "");
+                        addedAccountCodes.Add(srcItem.AccountCode, "");
                     }
 
                 }
@@ -531,11 +531,11 @@ namespace DorsaVo
                     radDropDownListPrinter.SelectedIndex = radDropDownListPrinter.Items.IndexOf(strPrint);
                 }
             }
-            string[] ds = new string[] { "微软雅黑", "楷体", "宋体" };
+            string[] fontNames = new string[] { "微软雅黑", "楷体", "宋体" };
             InstalledFontCollection fontCollection = new InstalledFontCollection();
             foreach (FontFamily f in fontCollection.Families)
             {
-                if (ds.Contains(f.Name))
+                if (fontNames.Contains(f.Name))
                 {
                     var item = new Telerik.WinControls.UI.RadListDataItem
                     {

@@ -375,7 +375,7 @@ namespace DorsaVo
                         //打印的凭证
                         Voucher voucher = voucherList.List(i).Value;
                         //后一个凭证
-                        Voucher voucher2 = voucherList.List(i - 1).Value;
+                        Voucher pairedVoucher = voucherList.List(i - 1).Value;
                         //先创建表头
                         DataRow drVoucher = dtBt.NewRow();
                         // Column 0 (account_ID) holds the list index; the template uses it to join
@@ -408,17 +408,17 @@ namespace DorsaVo
                         }
                         else
                         {
-                            drVoucher[12] = voucher2.RecieptNumber;
-                            drVoucher[13] = voucher2.VoucherTitleNumber;
-                            drVoucher[14] = voucher2.AccountDate;
-                            drVoucher[15] = voucher2.Sharding;
-                            drVoucher[16] = voucher2.CompanyName;
-                            drVoucher[17] = voucher2.RecordMan;
-                            drVoucher[18] = voucher2.AuditPerson;
-                            drVoucher[19] = voucher2.VoucherMaker;
-                            drVoucher[20] = voucher2.AmountInWords;
-                            drVoucher[21] = voucher2.TotalDebit;
-                            drVoucher[22] = voucher2.TotalCredit;
+                            drVoucher[12] = pairedVoucher.RecieptNumber;
+                            drVoucher[13] = pairedVoucher.VoucherTitleNumber;
+                            drVoucher[14] = pairedVoucher.AccountDate;
+                            drVoucher[15] = pairedVoucher.Sharding;
+                            drVoucher[16] = pairedVoucher.CompanyName;
+                            drVoucher[17] = pairedVoucher.RecordMan;
+                            drVoucher[18] = pairedVoucher.AuditPerson;
+                            drVoucher[19] = pairedVoucher.VoucherMaker;
+                            drVoucher[20] = pairedVoucher.AmountInWords;
+                            drVoucher[21] = pairedVoucher.TotalDebit;
+                            drVoucher[22] = pairedVoucher.TotalCredit;
                         }
                         dtBt.Rows.Add(drVoucher);
 
@@ -429,7 +429,7 @@ namespace DorsaVo
                         int b = -1;
                         if (i != 0)
                         {
-                            b = voucher2.EntriesLength - 1;
+                            b = pairedVoucher.EntriesLength - 1;
                         }
 
                         // Each A4两版 voucher always gets exactly five entry rows (k = 4 down to 0),
@@ -442,13 +442,13 @@ namespace DorsaVo
                             Entry listVoucherEntry = voucher.Entries(j).Value;
 
                             //凭证分录2
-                            Entry listVoucherEntry2 = listVoucherEntry;
+                            Entry pairedEntry = listVoucherEntry;
                             // Entries of the paired voucher are only taken when b has counted down
                             // to the current row k, so a short paired voucher fills the lower rows
                             // and leaves the upper ones blank.
                             if (b >= 0 && b == k)
                             {
-                                listVoucherEntry2 = voucher2.Entries(b).Value;
+                                pairedEntry = pairedVoucher.Entries(b).Value;
                             }
                             drvoucherEntry[0] = i;
 
@@ -484,16 +484,16 @@ namespace DorsaVo
                             }
                             if (b == k)
                             {
-                                drvoucherEntry[11] = listVoucherEntry2.Exp;
-                                drvoucherEntry[12] = listVoucherEntry2.AccountName;
-                                drvoucherEntry[13] = listVoucherEntry2.Debit;
-                                drvoucherEntry[14] = listVoucherEntry2.Credit;
-                                drvoucherEntry[15] = listVoucherEntry2.Exchange;
-                                drvoucherEntry[16] = listVoucherEntry2.Fcur;
-                                drvoucherEntry[17] = listVoucherEntry2.Unit;
-                                drvoucherEntry[18] = listVoucherEntry2.Number;
-                                drvoucherEntry[19] = listVoucherEntry2.UnitPrice;
-                                drvoucherEntry[20] = listVoucherEntry2.OriginMoney;
+                                drvoucherEntry[11] = pairedEntry.Exp;
+                                drvoucherEntry[12] = pairedEntry.AccountName;
+                                drvoucherEntry[13] = pairedEntry.Debit;
+                                drvoucherEntry[14] = pairedEntry.Credit;
+                                drvoucherEntry[15] = pairedEntry.Exchange;
+                                drvoucherEntry[16] = pairedEntry.Fcur;
+                                drvoucherEntry[17] = pairedEntry.Unit;
+                                drvoucherEntry[18] = pairedEntry.Number;
+                                drvoucherEntry[19] = pairedEntry.UnitPrice;
+                                drvoucherEntry[20] = pairedEntry.OriginMoney;
                                 b--;
                             }
                             else
@@ -560,7 +560,7 @@ namespace DorsaVo
                         // radDropDownListFls, so every voucher takes the same height. With 6
                         // selected and 4 entries, two blank rows are added; when a voucher already
                         // has that many or more, the loop does not run.
-                        for (int ivc = Convert.ToInt32(radDropDownListFls.Text) - voucher.EntriesLength; ivc > 0; ivc--)
+                        for (int blankRows = Convert.ToInt32(radDropDownListFls.Text) - voucher.EntriesLength; blankRows > 0; blankRows--)
                         {
                             DataRow drvoucherEntry = dtMx.NewRow();
                             drvoucherEntry[0] = i;
@@ -684,16 +684,14 @@ namespace DorsaVo
                                     {
                                         if (printFrameLine.Status == true)
                                         {
-                                            string tNameNew = objXmlNode.Attributes["Name"].Value;
-                                            if (bt.Count(p => p == tNameNew) == 0)
+                                            if (bt.Count(p => p == tName) == 0)
                                             {
                                                 objXmlNode.Attributes["Border.Lines"].Value = "All";
                                             }
                                         }
                                         else
                                         {
-                                            string tNameNew = objXmlNode.Attributes["Name"].Value;
-                                            if (bt.Count(p => p == tNameNew) == 0)
+                                            if (bt.Count(p => p == tName) == 0)
                                             {
                                                 objXmlNode.Attributes["Border.Lines"].Value = "";
                                             }
@@ -705,27 +703,25 @@ namespace DorsaVo
                                         // attribute is added as empty to every text object and the
                                         // file saved, so later objects in the loop find it
                                         // present.
-                                        XmlNodeList objXmlNodeList3 = objXmlDocument.SelectNodes("//TextObject");
-                                        if (objXmlNodeList3 != null)
+                                        XmlNodeList allTextNodes = objXmlDocument.SelectNodes("//TextObject");
+                                        if (allTextNodes != null)
                                         {
-                                            foreach (var temp in objXmlNodeList3)
+                                            foreach (var textNode in allTextNodes)
                                             {
-                                                ((XmlElement)temp).SetAttribute("Border.Lines", "");
+                                                ((XmlElement)textNode).SetAttribute("Border.Lines", "");
                                             }
                                         }
                                         objXmlDocument.Save(xmlTemplate);
                                         if (printFrameLine.Status == true)
                                         {
-                                            string tNameNew = objXmlNode.Attributes["Name"].Value;
-                                            if (bt.Count(p => p == tNameNew) == 0 && objXmlNode.Attributes["Border.Lines"] != null)
+                                            if (bt.Count(p => p == tName) == 0 && objXmlNode.Attributes["Border.Lines"] != null)
                                             {
                                                 objXmlNode.Attributes["Border.Lines"].Value = "All";
                                             }
                                         }
                                         else
                                         {
-                                            string tNameNew = objXmlNode.Attributes["Name"].Value;
-                                            if (bt.Count(p => p == tNameNew) == 0 && objXmlNode.Attributes["Border.Lines"] != null)
+                                            if (bt.Count(p => p == tName) == 0 && objXmlNode.Attributes["Border.Lines"] != null)
                                             {
                                                 objXmlNode.Attributes["Border.Lines"].Value = "";
                                             }

@@ -17,7 +17,7 @@ namespace DorsaVo.Utils
         public bool Download(string url, string localfile,out string message)
         {
             
-            bool flag = false;
+            bool success = false;
             long startPos = 0;
             message = string.Empty;
             FileStream fs;
@@ -56,31 +56,31 @@ namespace DorsaVo.Utils
                     //指定断开点续传映射
                     httpWebRequest.AddRange((int)startPos);
                 }
-                Stream httpStatus = httpWebRequest.GetResponse().GetResponseStream();
+                Stream responseStream = httpWebRequest.GetResponse().GetResponseStream();
                 // Copies in 512-byte chunks until Read returns 0, the end of the response.
                 byte[] buffer = new byte[512];
-                int dataLen = httpStatus.Read(buffer, 0, buffer.Length); //从输入流中读取数据，下载缓冲开始
+                int dataLen = responseStream.Read(buffer, 0, buffer.Length); //从输入流中读取数据，下载缓冲开始
                 while (dataLen > 0)
                 {
                     fs.Write(buffer, 0, dataLen);
-                    dataLen = httpStatus.Read(buffer, 0, buffer.Length);
+                    dataLen = responseStream.Read(buffer, 0, buffer.Length);
 
                 }
                 fs.Close();
-                httpStatus.Close(); //关闭输出流
+                responseStream.Close(); //关闭输出流
 
                 // True only after the whole stream was written and both streams closed. On failure
                 // the partial file stays on disk and message carries the error.
-                flag = true;
+                success = true;
             }
             catch (Exception ex)
             {
                 fs.Close();
                 Trace.Write("Http方式下载文件失败：" + ex.Message);
                 message = "下载数据文件失败：" + ex.Message;
-                flag = false;
+                success = false;
             }
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -147,15 +147,15 @@ namespace DorsaVo.Utils
             try
             {
                 //文件流读取器
-                ICSharpCode.SharpZipLib.Zip.ZipInputStream s = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(File.Open(zipName.Trim(), FileMode.Open, FileAccess.Read));
+                ICSharpCode.SharpZipLib.Zip.ZipInputStream zipStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(File.Open(zipName.Trim(), FileMode.Open, FileAccess.Read));
                 ICSharpCode.SharpZipLib.Zip.ZipEntry theEntry;
                 string rootDir = " ";
                 // The trailing backslash makes the prefix check match whole folder names: with
                 // target C:\out, baseDir is C:\out\, so C:\output\a.txt is rejected.
                 string baseDir = Path.GetFullPath(fileDirName + "\\");
-                while ((theEntry = s.GetNextEntry()) != null)
+                while ((theEntry = zipStream.GetNextEntry()) != null)
                 {
-                    string _fileDirName = fileDirName;
+                    string entryDir = fileDirName;
                     //从压缩包得到其目录名
                     rootDir = Path.GetDirectoryName(theEntry.Name);
                     //从压缩包得到其文件名
@@ -164,8 +164,8 @@ namespace DorsaVo.Utils
                     if (!String.IsNullOrEmpty(fileName))
                     {
                         string entryPath = Path.GetFullPath(String.IsNullOrEmpty(rootDir)
-                            ? _fileDirName + "\\" + fileName
-                            : _fileDirName + "\\" + rootDir + "\\" + fileName);
+                            ? entryDir + "\\" + fileName
+                            : entryDir + "\\" + rootDir + "\\" + fileName);
                         // Entries whose resolved path leaves the target, such as ..\a.txt, are
                         // logged and skipped instead of written.
                         if (!entryPath.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
@@ -175,25 +175,25 @@ namespace DorsaVo.Utils
                         }
                         if (String.IsNullOrEmpty(rootDir))
                         {
-                            if (!Directory.Exists(_fileDirName))
+                            if (!Directory.Exists(entryDir))
                             {
-                                Directory.CreateDirectory(_fileDirName);
+                                Directory.CreateDirectory(entryDir);
                             }
                         }
                         else
                         {
                             // The entry's own folder path is recreated under the target.
-                            _fileDirName = _fileDirName + "\\" + rootDir;
-                            if (!Directory.Exists(_fileDirName))
+                            entryDir = entryDir + "\\" + rootDir;
+                            if (!Directory.Exists(entryDir))
                             {
-                                Directory.CreateDirectory(_fileDirName);
+                                Directory.CreateDirectory(entryDir);
                             }
                         }
 
                         //创建其文件的写入流
                         if (fileName != String.Empty)
                         {
-                            FileStream streamWriter = File.Create(_fileDirName + "\\" + fileName);
+                            FileStream streamWriter = File.Create(entryDir + "\\" + fileName);
 
                             int size = 2048;
                             byte[] data = new byte[2048];
@@ -203,7 +203,7 @@ namespace DorsaVo.Utils
                                 // A zero-size entry produces an empty file without reading.
                                 if (theEntry.Size == 0)
                                     break;
-                                size = s.Read(data, 0, data.Length);
+                                size = zipStream.Read(data, 0, data.Length);
 
                                 if (size > 0)
                                 {
@@ -219,7 +219,7 @@ namespace DorsaVo.Utils
                     }
 
                 }
-                s.Close();
+                zipStream.Close();
                 return true;
             }
             catch (Exception ex)
