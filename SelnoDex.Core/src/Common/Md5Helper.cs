@@ -61,12 +61,10 @@ namespace SelnoDex.Core.Common
         {
             try
             {
-                Image img = image;
-
                 MemoryStream ms = new MemoryStream();
                 // The hash covers this JPEG re-encoding, so it need not match the hash of the
                 // image's source file.
-                img.Save(ms, ImageFormat.Jpeg);
+                image.Save(ms, ImageFormat.Jpeg);
                 ms.Position = 0;
 
                 byte[] bs = MD5.Create().ComputeHash(ms);

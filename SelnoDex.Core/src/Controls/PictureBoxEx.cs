@@ -162,7 +162,6 @@ namespace SelnoDex.Core.Controls
             float width = Camera.Width;
             float height = Camera.Height;
             float iw = OriginalImage.Width;
-            float ih = OriginalImage.Height;
 
             //坐标旋转270度（顺时针）
             Camera = new RectangleF(py + height / 2f - width / 2f, iw - px - width / 2f - height / 2f, width, height);
@@ -181,10 +180,10 @@ namespace SelnoDex.Core.Controls
             float py = Camera.Y;
             float width = Camera.Width;
             float height = Camera.Height;
-            float iw = OriginalImage.Height;
+            float ih = OriginalImage.Height;
 
             //坐标旋转90度（顺时针）
-            Camera = new RectangleF(iw - py - height / 2f - width / 2f, px + width / 2f - height / 2f, width, height);
+            Camera = new RectangleF(ih - py - height / 2f - width / 2f, px + width / 2f - height / 2f, width, height);
             var type = RotateFlipType.Rotate90FlipNone;
             this.Image.RotateFlip(type);
             this.OriginalImage.RotateFlip(type);

@@ -18,10 +18,10 @@ namespace SelnoDex.Core.Controls
             // actually changes.
             set
             {
-                var v = status;
+                var oldStatus = status;
                 status = value;
                 this.Invalidate();
-                if (v != status)
+                if (oldStatus != status)
                 {
                     RaiseStatusChanged();
                 }

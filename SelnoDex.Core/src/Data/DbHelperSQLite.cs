@@ -801,12 +801,12 @@ namespace SelnoDex.Core.Data
             // Each name is wrapped in brackets with ] doubled, so a]b becomes [a]]b]. A null name
             // becomes an empty name. ifnull turns the NULL that max returns on an empty table into
             // 0. For example, keys 3 and 42 give "42", which becomes 42.
-            DataTable ds = GetDataTable("select ifnull(max([" + (sKeyField ?? string.Empty).Replace("]", "]]") + "]),0) as MaxID from [" + (sTableName ?? string.Empty).Replace("]", "]]") + "]");
-            if (ds != null && ds.Rows.Count > 0)
+            DataTable dt = GetDataTable("select ifnull(max([" + (sKeyField ?? string.Empty).Replace("]", "]]") + "]),0) as MaxID from [" + (sTableName ?? string.Empty).Replace("]", "]]") + "]");
+            if (dt != null && dt.Rows.Count > 0)
             {
                 // Convert.ToInt32 throws outside the int range or for non-integer text such as
                 // "2.5", and that exception is not caught here. Example: max 3000000000 throws.
-                return Convert.ToInt32(ds.Rows[0][0].ToString());
+                return Convert.ToInt32(dt.Rows[0][0].ToString());
             }
             else
             {
@@ -824,12 +824,12 @@ namespace SelnoDex.Core.Data
         public static int GetMaxId(string sKeyField, string sTableName, params SQLiteParameter[] paraList)
         {
             // The parameters are passed through, but the built query has no placeholders for them.
-            DataTable ds = GetDataTable("select ifnull(max([" + (sKeyField ?? string.Empty).Replace("]", "]]") + "]),0) as MaxID from [" + (sTableName ?? string.Empty).Replace("]", "]]") + "]", paraList);
-            if (ds != null && ds.Rows.Count > 0)
+            DataTable dt = GetDataTable("select ifnull(max([" + (sKeyField ?? string.Empty).Replace("]", "]]") + "]),0) as MaxID from [" + (sTableName ?? string.Empty).Replace("]", "]]") + "]", paraList);
+            if (dt != null && dt.Rows.Count > 0)
             {
                 // Same conversion limits as the overload above: values outside the int range throw
                 // to the caller.
-                return Convert.ToInt32(ds.Rows[0][0].ToString());
+                return Convert.ToInt32(dt.Rows[0][0].ToString());
             }
             else
             {
@@ -1125,25 +1125,25 @@ namespace SelnoDex.Core.Data
         public static bool Exists(string strSql)
         {
             // 执行 SQL 语句并获取结果
-            object obj = DbHelperSqlite.GetSingle(strSql);
+            object result = DbHelperSqlite.GetSingle(strSql);
 
             // The first cell must be integer text. int.Parse throws for text such as "1.5" or for
             // values beyond the int range, and nothing here catches it.
-            int index;
+            int count;
             // No rows, a failed query or SQL NULL all count as 0, which means "not found".
-            if (Object.Equals(obj, null) || Object.Equals(obj, System.DBNull.Value))
+            if (Object.Equals(result, null) || Object.Equals(result, System.DBNull.Value))
             {
                 // 如果查询结果为 null 或数据库返回 DBNull.Value，则设置计数器为0
-                index = 0;
+                count = 0;
             }
             else
             {
                 // 否则，将查询结果转换为整数
-                index = int.Parse(obj.ToString());
+                count = int.Parse(result.ToString());
 
             }
             // 如果计数器为0，表示不存在匹配项，返回false；否则，返回true
-            if (index == 0)
+            if (count == 0)
             {
                 // Any non-zero count, including a negative one, gives true below.
                 return false;
@@ -1159,25 +1159,25 @@ namespace SelnoDex.Core.Data
         public static bool Exists(string strSql, params SQLiteParameter[] cmdParms)
         {
             // 执行 SQL 语句并获取结果
-            object obj = DbHelperSqlite.GetSingle(strSql, cmdParms);
+            object result = DbHelperSqlite.GetSingle(strSql, cmdParms);
 
             // Same parsing rules as the parameterless overload: non-integer text throws to the
             // caller.
-            int index;
+            int count;
             // A null result or DBNull is treated as 0, which means "not found".
-            if (Object.Equals(obj, null) || Object.Equals(obj, System.DBNull.Value))
+            if (Object.Equals(result, null) || Object.Equals(result, System.DBNull.Value))
             {
                 // 如果查询结果为 null 或数据库返回 DBNull.Value，则设置计数器为0
-                index = 0;
+                count = 0;
             }
             else
             {
                 // 否则，将查询结果转换为整数
-                index = int.Parse(obj.ToString());
+                count = int.Parse(result.ToString());
 
             }
             // 如果计数器为0，表示不存在匹配项，返回false；否则，返回true
-            if (index == 0)
+            if (count == 0)
             {
                 // Only an exact 0 means "not found". Any other parsed value gives true.
                 return false;

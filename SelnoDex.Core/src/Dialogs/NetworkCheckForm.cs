@@ -120,9 +120,9 @@ namespace SelnoDex.Core.Dialogs
                     return;
                 }
 
-                int error = 0;
+                int flags;
                 // The result feeds the overall verdict only; this check has no icon of its own.
-                bool isNet = InternetHelper.IsConnected(out error);//网络状态
+                bool isNet = InternetHelper.IsConnected(out flags);//网络状态
                 ShowMessage(labelDaiLi, GetProxyStatus() ? GetProxyServer() : "无");//代理状态
                 bool isLocalNetworkOk = IsHostAlive("www.baidu.com", 80, 5000);//局域网状态
                 UpdateControl(pictureBoxLocal, isLocalNetworkOk);
@@ -179,10 +179,10 @@ namespace SelnoDex.Core.Dialogs
             try
             {
                 RegistryKey registry = Registry.CurrentUser;
-                RegistryKey registry2 = registry.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Internet Settings", true);
+                RegistryKey internetSettings = registry.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Internet Settings", true);
                 // Returns null when the key is missing, which ends up shown as an empty proxy
                 // label.
-                var value = registry2?.GetValue("ProxyServer").ToString();
+                var value = internetSettings?.GetValue("ProxyServer").ToString();
                 registry.Close();
                 return value;
             }
@@ -197,9 +197,9 @@ namespace SelnoDex.Core.Dialogs
             try
             {
                 RegistryKey registry = Registry.CurrentUser;
-                RegistryKey registry2 = registry.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Internet Settings", true);
+                RegistryKey internetSettings = registry.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Internet Settings", true);
                 // A missing key or value converts to 0, read as no proxy.
-                int status = Convert.ToInt32(registry2?.GetValue("ProxyEnable"));
+                int status = Convert.ToInt32(internetSettings?.GetValue("ProxyEnable"));
                 registry.Close();
                 return status == 1;
             }
@@ -278,21 +278,21 @@ namespace SelnoDex.Core.Dialogs
                     }
                 }
 
-                string[] tempArray = htmlS.Split(';');
-                for (int i = 0; i < tempArray.Length; i++)
+                string[] fields = htmlS.Split(';');
+                for (int i = 0; i < fields.Length; i++)
                 {
-                    tempArray[i] = tempArray[i].Replace("\r\n", "");
+                    fields[i] = fields[i].Replace("\r\n", "");
                 }
 
                 // The reply is split on ';' and read by fixed position: fields 1, 2, 3, 5, 6 and 7
                 // hold year, month, day, hours, minutes and seconds, each after its "name="
                 // prefix. Any change in that layout throws and falls through to local time.
-                string year = tempArray[1].Substring(tempArray[1].IndexOf("nyear=", StringComparison.Ordinal) + 6);
-                string month = tempArray[2].Substring(tempArray[2].IndexOf("nmonth=", StringComparison.Ordinal) + 7);
-                string day = tempArray[3].Substring(tempArray[3].IndexOf("nday=", StringComparison.Ordinal) + 5);
-                string hrs = tempArray[5].Substring(tempArray[5].IndexOf("nhrs=", StringComparison.Ordinal) + 5);
-                string min = tempArray[6].Substring(tempArray[6].IndexOf("nmin=", StringComparison.Ordinal) + 5);
-                string sec = tempArray[7].Substring(tempArray[7].IndexOf("nsec=", StringComparison.Ordinal) + 5);
+                string year = fields[1].Substring(fields[1].IndexOf("nyear=", StringComparison.Ordinal) + 6);
+                string month = fields[2].Substring(fields[2].IndexOf("nmonth=", StringComparison.Ordinal) + 7);
+                string day = fields[3].Substring(fields[3].IndexOf("nday=", StringComparison.Ordinal) + 5);
+                string hrs = fields[5].Substring(fields[5].IndexOf("nhrs=", StringComparison.Ordinal) + 5);
+                string min = fields[6].Substring(fields[6].IndexOf("nmin=", StringComparison.Ordinal) + 5);
+                string sec = fields[7].Substring(fields[7].IndexOf("nsec=", StringComparison.Ordinal) + 5);
                 DateTime time = DateTime.Parse(year + "-" + month + "-" + day + " " + hrs + ":" + min + ":" + sec);
                 return time;
             }
