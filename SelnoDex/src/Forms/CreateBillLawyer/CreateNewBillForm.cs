@@ -446,9 +446,9 @@ namespace SelnoDex.Forms.CreateBillLawyer
 
                 // The list controls are read from the worker thread here. The bill and attachment
                 // file lists come from each item's Tag path, in list order.
-                var nrBillFiles = radListViewBill.Items.Select(i => i.Tag as string).ToList();
-                var nrAttachmentFiles = radListViewAtt.Items.Select(i => i.Tag as string).ToList();
-                DataProvider.CreateDocument(documentInfo, nrBillFiles, nrAttachmentFiles);
+                var billFiles = radListViewBill.Items.Select(i => i.Tag as string).ToList();
+                var attachmentFiles = radListViewAtt.Items.Select(i => i.Tag as string).ToList();
+                DataProvider.CreateDocument(documentInfo, billFiles, attachmentFiles);
                 DocumentInfo = documentInfo;
 
                 // The operation log text depends on whether the form was opened for a new or an
@@ -599,7 +599,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
                     return false;
                 }
 
-                float tempPercentage = 0;
+                float totalPercentage = 0;
                 foreach (var p in projects)
                 {
                     // Each project must carry a non-zero share. A project left at 0% stops the
@@ -609,11 +609,11 @@ namespace SelnoDex.Forms.CreateBillLawyer
                         DialogHelper.ShowToast(this, $"项目（{p.Name}）的百分比不能为0%!");
                         return false;
                     }
-                    tempPercentage += p.Percentage;
+                    totalPercentage += p.Percentage;
                 }
                 // The percentages are summed as float and compared exactly with 100. 30 + 70
                 // passes; 33.3 + 33.3 + 33.4 passes only if the float sum comes to exactly 100.
-                if (tempPercentage != 100)
+                if (totalPercentage != 100)
                 {
                     DialogHelper.ShowToast(this, "项目百分比总和必须为100!");
                     return false;
@@ -1185,10 +1185,10 @@ namespace SelnoDex.Forms.CreateBillLawyer
         {
             labelAddCatalogueItem.Click += labelAddCatalogueItem_Click;
             //读取辅助核算类型
-            var t = GalvaraApi.GetAuxiliaryCategoryList(Global.Customer.Id);
-            if (t.IsSuccess())
+            var categoryResult = GalvaraApi.GetAuxiliaryCategoryList(Global.Customer.Id);
+            if (categoryResult.IsSuccess())
             {
-                AuxiliaryCache = t.Data;
+                AuxiliaryCache = categoryResult.Data;
                 // Inventory is removed from the cache, so it is never offered in the add menu and
                 // cannot be looked up by name.
                 AuxiliaryCache.RemoveAll(i => i.Name.Trim() == "存货");
@@ -1197,7 +1197,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
             {
                 // On failure, no selectors are created and the save later fails because no
                 // employee is chosen.
-                DialogHelper.ShowToast(this, t?.Msg ?? "获取辅助核算信息出错，请稍后重试！");
+                DialogHelper.ShowToast(this, categoryResult?.Msg ?? "获取辅助核算信息出错，请稍后重试！");
                 return;
             }
 
@@ -1249,8 +1249,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
                 catalogueItemControlLongCostType.SelectedItem = DocumentInfo.CostType == DocumentCostType.Public ? "公共费用" : "个人费用";
                 if (DocumentInfo.Auxiliaries != null)
                 {
-                    List<AuxiliaryItem> items = DocumentInfo.Auxiliaries;
-                    foreach (var item in items)
+                    foreach (var item in DocumentInfo.Auxiliaries)
                     {
                         // Saved dimensions are shown through a stand-alone category with an empty
                         // Data list, since only the name is displayed and the control is disabled.
@@ -2019,7 +2018,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
                 _twain.SetScanSource(scanner);
                 // Scans all pages through the document feeder, single-sided, without the TWAIN
                 // dialog.
-                var scanSettingsOld = new ScanSettings
+                var settings = new ScanSettings
                 {
                     UseDocumentFeeder = true,
                     ShowTwainUI = false,
@@ -2029,7 +2028,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
                     Area = null,
                     ShouldTransferAllPages = true
                 };
-                _twain.StartScanning(scanSettingsOld);
+                _twain.StartScanning(settings);
             }
             catch (Exception ex)
             {

@@ -240,14 +240,14 @@ namespace SelnoDex.Forms.CreateNewBill
                 {
                     foreach (var aux in DocumentInfo.Auxiliaries)
                     {
-                        var ty = new AuxiliaryType
+                        var savedType = new AuxiliaryType
                                  {
                                      Name = aux.Category,
                                      Data = new List<AuxiliaryItem>()
                                  };
                         // Saved values are shown with an empty data list. They are display-only,
                         // and the control is disabled next.
-                        var item = AddCatalogue(ty, aux.Name, false);
+                        var item = AddCatalogue(savedType, aux.Name, false);
                         item.Enabled = false;
                     }
                 }
@@ -449,8 +449,8 @@ namespace SelnoDex.Forms.CreateNewBill
             var auxDialog = new AuxDialog();
             if (auxDialog.ShowDialog(type) == DialogResult.OK)
             {
-                var add = auxDialog.AuxiliaryItem;
-                if (add == null)
+                var auxiliaryItem = auxDialog.AuxiliaryItem;
+                if (auxiliaryItem == null)
                 {
                     return;
                 }
@@ -458,13 +458,13 @@ namespace SelnoDex.Forms.CreateNewBill
                 {
                     type.Data = new List<AuxiliaryItem>();
                 }
-                type.Data.Add(add);
-                item.SelectedItem = add.Name;
+                type.Data.Add(auxiliaryItem);
+                item.SelectedItem = auxiliaryItem.Name;
                 if (item.Items == null)
                 {
                     item.Items = new List<object>();
                 }
-                item.Items.Add(add.Name);
+                item.Items.Add(auxiliaryItem.Name);
                 item.Items = item.Items;
             }
         }
@@ -779,17 +779,17 @@ namespace SelnoDex.Forms.CreateNewBill
         /// </summary>
         private void MoveOutMenu_Click(object sender, EventArgs e)
         {
-            var items = radListViewBill.SelectedItems.Select(i => i.Tag as string).ToList();
-            if (items.Count == 0)
+            var files = radListViewBill.SelectedItems.Select(i => i.Tag as string).ToList();
+            if (files.Count == 0)
             {
                 return;
             }
-            var form = new SelectAuxiliaryFormFordDocument(Global.Customer, Global.Period, DocumentInfo, items);
+            var form = new SelectAuxiliaryFormFordDocument(Global.Customer, Global.Period, DocumentInfo, files);
             if (form.ShowDialog() == DialogResult.OK)
             {
-                foreach (var tag in radListViewBill.SelectedItems.ToList())
+                foreach (var item in radListViewBill.SelectedItems.ToList())
                 {
-                    radListViewBill.Items.Remove(tag);
+                    radListViewBill.Items.Remove(item);
                 }
                 IsNeedRefresh = true;
             }
@@ -803,15 +803,13 @@ namespace SelnoDex.Forms.CreateNewBill
         /// </summary>
         private void Statistics()
         {
-            var items = radListViewBill.Items.Count;
-            var atts1 = radListViewAtt.Items.Count;
-            var total = items + atts1 + 1;
-            var itemsCount = radListViewBill.Items.Count;
-            var attsCount1 = radListViewAtt.Items.Count;
+            var billCount = radListViewBill.Items.Count;
+            var attachmentCount = radListViewAtt.Items.Count;
+            var total = billCount + attachmentCount + 1;
             var sel = radListViewBill.SelectedItems.Count + radListViewAtt.SelectedItems.Count;
             labelTotalCount.Text = $"共：{total}";
-            labelBillsCount.Text = $"票据：{itemsCount}";
-            labelAttachmentsCount.Text = $"附件：{attsCount1}";
+            labelBillsCount.Text = $"票据：{billCount}";
+            labelAttachmentsCount.Text = $"附件：{attachmentCount}";
             labelSelectedCount.Text = $"已选择：{sel}";
         }
         private void MenuAttInit()

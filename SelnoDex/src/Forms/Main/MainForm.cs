@@ -87,7 +87,7 @@ namespace SelnoDex.Forms.Main
             CommonUtil.SetButtonStyle(this.skinButtonLocalImage);
             
             radListViewBill.Items.CollectionChanged += BillItems_CollectionChanged;
-            skinButtonAudit.Click += skinButtonAudit_Click_2;
+            skinButtonAudit.Click += skinButtonAudit_Click;
             this.skinButtonAudit.Text = "新建目录";
             // The search box filters application-wide messages, so it can react to input outside
             // itself.
@@ -114,14 +114,14 @@ namespace SelnoDex.Forms.Main
             var billPath = DataProvider.DataFolder;
             if (Directory.Exists(billPath))
             {
-                var flag = false;
+                var askedToConfirm = false;
                 var closeBtn = LoginExit ? "继续退出" : "继续关闭";
                 // Closing is confirmed first when uploads are in flight, and otherwise when
                 // unuploaded bills exist. Cancelling also clears LoginExit so a later close is a
                 // plain exit.
                 if (Uploader.GetUploadingCount() > 0)
                 {
-                    flag = true;
+                    askedToConfirm = true;
                     DialogForm message = new DialogForm("有票据未上传成功", "您还有票据未上传成功", "退出后将不会继续上传", closeBtn);
                     if (message.ShowDialog() == DialogResult.OK)
                     {
@@ -136,7 +136,7 @@ namespace SelnoDex.Forms.Main
                 }
                 else if (DataProvider.ExistUnUploadBill())
                 {
-                    flag = true;
+                    askedToConfirm = true;
                     DialogForm message = new DialogForm("有票据没有上传", "您还有票据没有上传", "退出后将不会上传票据", closeBtn);
                     if (message.ShowDialog() == DialogResult.OK)
                     {
@@ -151,7 +151,7 @@ namespace SelnoDex.Forms.Main
 
                 }
                 // With nothing pending, the upload pool is stopped without asking.
-                if (!flag)
+                if (!askedToConfirm)
                 {
                     e.Cancel = false;
                     Uploader.UploadableThreadPool.Stop();
@@ -192,7 +192,7 @@ namespace SelnoDex.Forms.Main
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        void skinButtonAudit_Click_2(object sender, EventArgs e)
+        void skinButtonAudit_Click(object sender, EventArgs e)
         {
             if (Global.Customer == null)
             {
@@ -368,7 +368,7 @@ namespace SelnoDex.Forms.Main
         /// </summary>
         public void LoadBillFromFiles(string[] files, System.Action<List<LoadBillErrorInfo>> callBack = null)
         {
-            var msgBuilder = new List<LoadBillErrorInfo>();
+            var errors = new List<LoadBillErrorInfo>();
             try
             {
                 ControlExtension.Invoke(this, LocalImageBegin);
@@ -377,7 +377,7 @@ namespace SelnoDex.Forms.Main
                     var file = Path.GetFileName(fullName);
                     if (!File.Exists(fullName))
                     {
-                        msgBuilder.Add(new LoadBillErrorInfo(file,"文件不存在"));
+                        errors.Add(new LoadBillErrorInfo(file,"文件不存在"));
                         continue;
                     }
                     FileInfo fileInfo = new FileInfo(fullName);
@@ -385,7 +385,7 @@ namespace SelnoDex.Forms.Main
                     // byte more is rejected as too large.
                     if (fileInfo.Length > 1*1024*1024) //1024*1024*1=1M=1048576
                     {
-                        msgBuilder.Add(new LoadBillErrorInfo(file, "文件过大"));
+                        errors.Add(new LoadBillErrorInfo(file, "文件过大"));
                         continue;
                     }
 
@@ -395,7 +395,7 @@ namespace SelnoDex.Forms.Main
                     var md5 = Md5Helper.ComputeFileMd5(fullName);
                     if (DataProvider.Exsit(Global.Customer, Global.Period, md5) || DataProvider.BillCache.Any(b => b.Md5 == md5))
                     {
-                        msgBuilder.Add(new LoadBillErrorInfo(file, "文件已存在"));
+                        errors.Add(new LoadBillErrorInfo(file, "文件已存在"));
                         continue;
                     }
                     // This is a delayed insert. Rows are queued and written by InsertBillsInCache
@@ -427,11 +427,11 @@ namespace SelnoDex.Forms.Main
                 ControlExtension.Invoke(this, ()=> { radListViewCustomer.Enabled = true; });
                 // The error callback runs only when at least one file was skipped. It is posted
                 // asynchronously so the loader thread does not wait on the error dialog.
-                if (null != callBack && msgBuilder.Count > 0)
+                if (null != callBack && errors.Count > 0)
                 {
                     ControlExtension.BeginInvoke(this, () =>
                     {
-                        callBack(msgBuilder);
+                        callBack(errors);
                     });
                 }
             }
@@ -944,7 +944,7 @@ namespace SelnoDex.Forms.Main
             _customerBillWathcer.IncludeSubdirectories = true;
             _customerBillWathcer.NotifyFilter = NotifyFilters.Size | NotifyFilters.LastWrite | NotifyFilters.LastAccess; // Watch for changes in size, LastAccess and LastWrite times.
 
-            _customerBillWathcer.Changed += OnBillCreated;
+            _customerBillWathcer.Changed += OnBillDatabaseChanged;
             _customerBillWathcer.EnableRaisingEvents = true;
         }
 
@@ -956,13 +956,13 @@ namespace SelnoDex.Forms.Main
             }
         }
 
-        private void OnBillCreated(object source, FileSystemEventArgs e)
+        private void OnBillDatabaseChanged(object source, FileSystemEventArgs e)
         {
             try
             {
                 if (InvokeRequired)
                 {
-                    Invoke(new UpdateCustomerStatus(OnBillCreated), source, e);
+                    Invoke(new UpdateCustomerStatus(OnBillDatabaseChanged), source, e);
                 }
                 else
                 {
@@ -1005,9 +1005,9 @@ namespace SelnoDex.Forms.Main
         /// <param name="customerId"></param>
         private bool IsExistBillByCustome(string customerId)
         {
-            int num2 = DataProvider.CountToUpload(new CustomerInfoEx() { Id = customerId});
+            int countToUpload = DataProvider.CountToUpload(new CustomerInfoEx() { Id = customerId});
 
-            return  num2 > 0;
+            return  countToUpload > 0;
         }
 
         #endregion
@@ -1434,36 +1434,36 @@ namespace SelnoDex.Forms.Main
                     return;
                 }
             }
-            var bill = radListViewBill.SelectedItem;
-            var index = radListViewBill.Items.IndexOf(bill);
+            var selectedItem = radListViewBill.SelectedItem;
+            var index = radListViewBill.Items.IndexOf(selectedItem);
             ReScan(index);
         }
 
         private void radList_ItemMouseDoubleClick(object sender, ListViewItemEventArgs e)
         {
-            var item = e.Item.Tag;
-            if (item == null)
+            var tag = e.Item.Tag;
+            if (tag == null)
             {
                 return;
             }
-            if (item is AuxiliaryInfo)
+            if (tag is AuxiliaryInfo)
             {
-                OpenAuxiliaryInfo((AuxiliaryInfo)item);
+                OpenAuxiliaryInfo((AuxiliaryInfo)tag);
                 return;
             }
-            if (item is GalvaRaDirectoryInfo)
+            if (tag is GalvaRaDirectoryInfo)
             {
-                OpenDirectoryInfo((GalvaRaDirectoryInfo)item);
+                OpenDirectoryInfo((GalvaRaDirectoryInfo)tag);
                 return;
             }
-            if (item is BillInfo)
+            if (tag is BillInfo)
             {
-                ShowBillInfo((BillInfo)item);
+                ShowBillInfo((BillInfo)tag);
                 return;
             }
-            if (item is DocumentInfo)
+            if (tag is DocumentInfo)
             {
-                ShowDocumentInfo((DocumentInfo)item);
+                ShowDocumentInfo((DocumentInfo)tag);
                 return;
             }
         }
