@@ -42,10 +42,10 @@ public partial class LoadBillsErrorForm : CCSkinMain
         dialog.ErrorInfoList = list;
         dialog.labelMessage.Text = $"有{list.Count}张票据未添加";
 
-        var obj = dialog.radGridView;
+        var grid = dialog.radGridView;
         // The grid is locked while rows are added, so other code that locks the same grid waits
         // until all rows are in.
-        Monitor.Enter(obj);
+        Monitor.Enter(grid);
         try
         {
             foreach (var item in list)
@@ -57,7 +57,7 @@ public partial class LoadBillsErrorForm : CCSkinMain
         }
         finally
         {
-            Monitor.Exit(obj);
+            Monitor.Exit(grid);
         }
 
         // Modal; returns only after the user closes the dialog.

@@ -54,7 +54,7 @@ namespace SelnoDex.Forms
             }
         }
 
-        void Uploadable_UpdateEvent(UploadableBase obj)
+        void Uploadable_UpdateEvent(UploadableBase uploadable)
         {
             lock (radGridViewFileList)
             {
@@ -64,22 +64,19 @@ namespace SelnoDex.Forms
 
                 // Dispatch goes by concrete type. An upload of any other subtype raises events but
                 // its row is never refreshed.
-                if (obj is UploadableBillInfo)
+                if (uploadable is UploadableBillInfo)
                 {
-                    var uploadable = (UploadableBillInfo)obj;
-                    this.UpdateInfo(uploadable);
+                    this.UpdateInfo((UploadableBillInfo)uploadable);
                 }
 
-                if (obj is UploadableDocumentInfo)
+                if (uploadable is UploadableDocumentInfo)
                 {
-                    var uploadable = (UploadableDocumentInfo)obj;
-                    this.UpdateInfo(uploadable);
+                    this.UpdateInfo((UploadableDocumentInfo)uploadable);
                 }
 
-                if (obj is UploadableAttachmentInfo)
+                if (uploadable is UploadableAttachmentInfo)
                 {
-                    var uploadable = (UploadableAttachmentInfo)obj;
-                    this.UpdateInfo(uploadable);
+                    this.UpdateInfo((UploadableAttachmentInfo)uploadable);
                 }
             }
         }
@@ -176,15 +173,15 @@ namespace SelnoDex.Forms
                     var rows = new List<GridViewRowInfo>();
                     for (var i = 0; i < radGridViewFileList.RowCount; i++)
                     {
-                        var tempR = radGridViewFileList.Rows[i];
-                        var uploadTemp = tempR.Tag as UploadableBase;
+                        var row = radGridViewFileList.Rows[i];
+                        var uploadable = row.Tag as UploadableBase;
 
                         // Only finished rows (Uploaded or Failed) are cleared. Rows still queued
                         // or in progress stay, and so do rows without an upload in Tag.
-                        if (uploadTemp != null && (uploadTemp.UploadState == UploadStateEnum.Uploaded
-                            || uploadTemp.UploadState == UploadStateEnum.Failed))
+                        if (uploadable != null && (uploadable.UploadState == UploadStateEnum.Uploaded
+                            || uploadable.UploadState == UploadStateEnum.Failed))
                         {
-                            rows.Add(tempR);
+                            rows.Add(row);
                         }
                     }
 

@@ -146,15 +146,15 @@ namespace SelnoDex.Forms.Catalogue {
             // px for the check mark.
             rbtn.Width = 145;
 
-            string text1 = text;
-            bool isDown = GetShortText(ref text1, rbtn.Font, rbtn.Width - 20);
-            if (isDown) {
+            string displayText = text;
+            bool isShortened = GetShortText(ref displayText, rbtn.Font, rbtn.Width - 20);
+            if (isShortened) {
                 // Only a shortened label gets a tip, and the tip carries the full text.
                 ToolTip toolTip = new ToolTip();
                 toolTip.SetToolTip(rbtn, text);
                 toolTip.InitialDelay = 20;
             }
-            rbtn.Text = text1;
+            rbtn.Text = displayText;
             rbtn.Click += Button_Click;
             this.Controls.Add(rbtn);
             this.UpdateRadioButtons();

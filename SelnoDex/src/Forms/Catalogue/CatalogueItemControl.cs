@@ -85,7 +85,7 @@ namespace SelnoDex.Forms.Catalogue
                     // With more than 3 items, 17 px are kept free for the scroll bar. At the
                     // constructor's width of 231, each label is 231 - 4 - 17 = 210 px wide, or 227
                     // px with 3 items or fewer.
-                    int itemRightHeight = items.Count > 3 ? 17 : 0; // 是否有滚动条
+                    int scrollWidth = items.Count > 3 ? 17 : 0; // 是否有滚动条
                     int top = 1;
                     foreach (var item in items) {
                         Label label = new Label();
@@ -94,7 +94,7 @@ namespace SelnoDex.Forms.Catalogue
                         // reads the item back through the text box Tag.
                         label.Tag = item;
                         label.Height = 25;
-                        label.Width = dropDownList.Width - 4 - itemRightHeight;
+                        label.Width = dropDownList.Width - 4 - scrollWidth;
                         label.Left = 1;
                         label.Top = top;
                         top += label.Height;

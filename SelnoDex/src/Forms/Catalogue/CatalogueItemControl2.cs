@@ -69,29 +69,29 @@ namespace SelnoDex.Forms.Catalogue
                 {
                     // More than 3 items narrow each row by 17 px. With the 160 px width set in the
                     // constructor, rows are 156 px wide, or 139 px when narrowed.
-                    int num1 = this.items.Count > 3 ? 17 : 0;
-                    int num2 = 1;
-                    foreach (object obj in this.items)
+                    int scrollWidth = this.items.Count > 3 ? 17 : 0;
+                    int top = 1;
+                    foreach (object item in this.items)
                     {
                         // The label is declared inside the loop, so each handler below captures
                         // its own row.
                         System.Windows.Forms.Label label = new System.Windows.Forms.Label();
-                        label.Text = obj != null ? obj.ToString() : (string) null;
-                        label.Tag = obj;
+                        label.Text = item != null ? item.ToString() : null;
+                        label.Tag = item;
                         label.Height = 25;
-                        label.Width = this.dropDownList.Width - 4 - num1;
+                        label.Width = this.dropDownList.Width - 4 - scrollWidth;
                         label.Left = 1;
                         // Rows stack in 25 px steps: tops 1, 26, 51 and so on.
-                        label.Top = num2;
-                        num2 += label.Height;
+                        label.Top = top;
+                        top += label.Height;
                         label.Font = new System.Drawing.Font("微软雅黑", 14f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
                         label.ForeColor = Color.Black;
                         label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
                         label.Padding = new System.Windows.Forms.Padding(5, 0, 0, 5);
                         label.Cursor = System.Windows.Forms.Cursors.Hand;
-                        label.MouseEnter += (EventHandler) ((a, b) => label.BackColor = Color.FromArgb(242, 242, 242));
-                        label.MouseLeave += (EventHandler) ((a, b) => label.BackColor = Color.White);
-                        label.Click += (EventHandler) ((a, b) =>
+                        label.MouseEnter += (a, b) => label.BackColor = Color.FromArgb(242, 242, 242);
+                        label.MouseLeave += (a, b) => label.BackColor = Color.White;
+                        label.Click += (a, b) =>
                         {
                             // The chosen object goes into Tag, which is what SelectedItem returns.
                             // Only this user click raises SelectItemChanged.
@@ -101,8 +101,8 @@ namespace SelnoDex.Forms.Catalogue
                             this.textBoxValue.Focus();
                             if (this.SelectItemChanged != null)
                                 this.SelectItemChanged(this, new System.EventArgs());
-                        });
-                        this.dropDownList.Children.Add((System.Windows.Forms.Control) label);
+                        };
+                        this.dropDownList.Children.Add(label);
                     }
                 }
             }
@@ -118,7 +118,7 @@ namespace SelnoDex.Forms.Catalogue
             // Tag.
             set
             {
-                this.textBoxValue.Text = value != null ? value.ToString() : (string) null;
+                this.textBoxValue.Text = value != null ? value.ToString() : null;
                 this.textBoxValue.Tag = value;
                 this.textBoxValue.Focus();
             }
@@ -149,7 +149,7 @@ namespace SelnoDex.Forms.Catalogue
             set
             {
                 this.textBoxValue.Enabled = value;
-                this.textBoxValue.Icon = value ? (Image) SelnoDex.Properties.Resources.down : (Image) null;
+                this.textBoxValue.Icon = value ? SelnoDex.Properties.Resources.down : null;
             }
         }
 
@@ -220,16 +220,16 @@ namespace SelnoDex.Forms.Catalogue
             this.dropDownList.AutoSize = false;
             this.dropDownList.ShowAddButton = true;
             this.dropDownList.Width = this.textBoxValue.Width;
-            this.dropDownList.AddButtonClick += (EventHandler<System.EventArgs>) ((sender, e) =>
+            this.dropDownList.AddButtonClick += (sender, e) =>
             {
                 if (this.AddButtonClick != null)
-                    this.AddButtonClick((object) this, e);
-            });
-            this.labelClose.Click += (System.EventHandler) ((sender, e) =>
+                    this.AddButtonClick(this, e);
+            };
+            this.labelClose.Click += (sender, e) =>
             {
                 if (this.CloseButtonClick != null)
-                    this.CloseButtonClick((object) this, e);
-            });
+                    this.CloseButtonClick(this, e);
+            };
             this.textBoxPercent.LostFocus += new System.EventHandler(this.TextBoxPercent_LostFocus);
             this.textBoxPercent.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBoxPercent_KeyDown);
         }
@@ -268,7 +268,7 @@ namespace SelnoDex.Forms.Catalogue
             // With no parent, the list is not attached and keeps its old location.
             if (control == null)
                 return;
-            control.Controls.Add((System.Windows.Forms.Control) this.dropDownList);
+            control.Controls.Add(this.dropDownList);
             this.dropDownList.BringToFront();
             this.dropDownList.Left += this.Left;
             this.dropDownList.Top += this.Top;
@@ -296,17 +296,17 @@ namespace SelnoDex.Forms.Catalogue
             float result;
             if (float.TryParse(this.textBoxPercent.Text, out result))
             {
-                if ((double) this._percentage == (double) result)
+                if (this._percentage == result)
                     return;
                 // The 0 to 100 range applies only to typed text. The Percentage setter stores its
                 // value before this check, so 150 is kept and returns at the equality test above.
-                if ((double) result <= 100.0 && (double) result >= 0.0)
+                if (result <= 100f && result >= 0f)
                     this._percentage = result;
             }
             this.textBoxPercent.Text = this._percentage.ToString("F2");
             if (this.PercentageChanged == null)
                 return;
-            this.PercentageChanged((object) this, new System.EventArgs());
+            this.PercentageChanged(this, new System.EventArgs());
         }
 
         protected override void Dispose(bool disposing)
@@ -338,8 +338,8 @@ namespace SelnoDex.Forms.Catalogue
             this.labelTitle.Text = "项 目";
             this.labelTitle.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.textBoxValue.BackColor = System.Drawing.Color.FromArgb(230, 230, 230);
-            this.textBoxValue.DownBack = (System.Drawing.Bitmap) null;
-            this.textBoxValue.Icon = (System.Drawing.Image) SelnoDex.Properties.Resources.aio_setting_normal;
+            this.textBoxValue.DownBack = null;
+            this.textBoxValue.Icon = SelnoDex.Properties.Resources.aio_setting_normal;
             this.textBoxValue.IconIsButton = false;
             this.textBoxValue.IconMouseState = CCWin.SkinClass.ControlState.Normal;
             this.textBoxValue.IsPasswordChat = '\0';
@@ -349,11 +349,11 @@ namespace SelnoDex.Forms.Catalogue
             this.textBoxValue.Margin = new System.Windows.Forms.Padding(0);
             this.textBoxValue.MaxLength = 32767;
             this.textBoxValue.MinimumSize = new System.Drawing.Size(28, 28);
-            this.textBoxValue.MouseBack = (System.Drawing.Bitmap) null;
+            this.textBoxValue.MouseBack = null;
             this.textBoxValue.MouseState = CCWin.SkinClass.ControlState.Normal;
             this.textBoxValue.Multiline = false;
             this.textBoxValue.Name = "textBoxValue";
-            this.textBoxValue.NormlBack = (System.Drawing.Bitmap) null;
+            this.textBoxValue.NormlBack = null;
             this.textBoxValue.Padding = new System.Windows.Forms.Padding(5, 5, 28, 5);
             this.textBoxValue.ReadOnly = false;
             this.textBoxValue.ScrollBars = System.Windows.Forms.ScrollBars.None;
@@ -373,7 +373,7 @@ namespace SelnoDex.Forms.Catalogue
             this.textBoxValue.WaterText = "";
             this.textBoxValue.WordWrap = true;
             this.labelClose.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.labelClose.Image = (System.Drawing.Image) SelnoDex.Properties.Resources.del;
+            this.labelClose.Image = SelnoDex.Properties.Resources.del;
             this.labelClose.Location = new System.Drawing.Point(271, 15);
             this.labelClose.Name = "labelClose";
             this.labelClose.Size = new System.Drawing.Size(17, 17);
@@ -414,11 +414,11 @@ namespace SelnoDex.Forms.Catalogue
             this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = Color.Transparent;
-            this.Controls.Add((System.Windows.Forms.Control) this.textBoxPercent);
-            this.Controls.Add((System.Windows.Forms.Control) this.labelClose);
-            this.Controls.Add((System.Windows.Forms.Control) this.textBoxValue);
-            this.Controls.Add((System.Windows.Forms.Control) this.labelTitle);
-            this.Controls.Add((System.Windows.Forms.Control) this.labelPercent);
+            this.Controls.Add(this.textBoxPercent);
+            this.Controls.Add(this.labelClose);
+            this.Controls.Add(this.textBoxValue);
+            this.Controls.Add(this.labelTitle);
+            this.Controls.Add(this.labelPercent);
             this.Name = "CatalogueItemControl2";
             this.Size = new System.Drawing.Size(292, 45);
             this.ResumeLayout(false);

@@ -42,17 +42,17 @@ namespace SelnoDex.Forms.Catalogue
             // exactly and case-sensitively. Any other text is cleared, and the selected item with
             // it.
             string value = textBoxValue.Text.Trim();
-            bool flag = false;
+            bool matched = false;
             foreach (var item in items ?? new List<object>()) {
                 if (item.ToString().Equals(value)) {
-                    flag = true;
+                    matched = true;
                     if (!Equals(textBoxValue.Tag?.ToString(), value)) {
                         textBoxValue.Tag = item;
                         this.SelectItemChanged?.Invoke(this, new EventArgs());
                     }
                 }
             }
-            if (!flag) {
+            if (!matched) {
                 // Unhook the filter handler while clearing. Otherwise clearing would rebuild the
                 // list and reopen it just as focus leaves.
                 textBoxValue.SkinTxt.TextChanged -= SkinTxt_TextChanged;
@@ -214,14 +214,14 @@ namespace SelnoDex.Forms.Catalogue
         /// </summary>
         void UpdateLocation() {
             dropDownList.Location = new Point(textBoxValue.Location.X, textBoxValue.Location.Y + textBoxValue.Height);
-            Control tmp = this.Parent;
-            while (tmp != null && tmp.Parent != null) {
-                dropDownList.Left = dropDownList.Left + tmp.Left;
-                dropDownList.Top = dropDownList.Top + tmp.Top;
-                tmp = tmp.Parent;
+            Control ancestor = this.Parent;
+            while (ancestor != null && ancestor.Parent != null) {
+                dropDownList.Left = dropDownList.Left + ancestor.Left;
+                dropDownList.Top = dropDownList.Top + ancestor.Top;
+                ancestor = ancestor.Parent;
             }
-            if (tmp != null) {
-                tmp.Controls.Add(dropDownList);
+            if (ancestor != null) {
+                ancestor.Controls.Add(dropDownList);
                 // Keep the list drawn above the ancestor's other children.
                 dropDownList.BringToFront();
                 dropDownList.Left = dropDownList.Left + this.Left;

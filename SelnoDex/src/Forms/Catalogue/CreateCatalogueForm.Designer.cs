@@ -90,7 +90,7 @@ namespace SelnoDex.Forms.Catalogue
             this.labelAddCatalogueItem.TabIndex = 1;
             this.labelAddCatalogueItem.Text = "+ 添加辅助核算";
             this.labelAddCatalogueItem.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.labelAddCatalogueItem.Click += new System.EventHandler(this.galvaraLabel1_Click);
+            this.labelAddCatalogueItem.Click += new System.EventHandler(this.LabelAddCatalogueItem_Click);
             // 
             // dropDownList
             // 

@@ -197,10 +197,10 @@ namespace SelnoDex.Forms.Catalogue
                 var projectAux = _auxiliaryCache.FirstOrDefault(i => i.Name == "项目");
                 if (projectAux != null && projectAux.Data != null)
                 {
-                    var type = AddCatalogue(projectAux, item, false);
+                    var projectControl = AddCatalogue(projectAux, item, false);
                     // The project item is fixed and cannot be changed; the category is then
                     // removed from the cache so it cannot be added again.
-                    type.Enabled = false;
+                    projectControl.Enabled = false;
                 }
                 else
                 {
@@ -250,16 +250,16 @@ namespace SelnoDex.Forms.Catalogue
                 if (DirectoryInfo.Auxiliaries != null)
                 {
                     //添加辅助核算选项
-                    foreach (string s in DirectoryInfo.Auxiliaries)
+                    foreach (string auxiliaryId in DirectoryInfo.Auxiliaries)
                     {
-                        string text=null;
-                        var type = FindAuxiliaryType(s, ref text);
+                        string itemName=null;
+                        var type = FindAuxiliaryType(auxiliaryId, ref itemName);
                         if (type == null)
                         {
                             DialogHelper.ShowToast(this, "未获取到指定的辅助核算信息，请确认是否已删除！");
                             continue;
                         }
-                        var item = AddCatalogue(type, text, false);
+                        var item = AddCatalogue(type, itemName, false);
                         // Categories loaded from a saved directory are shown but cannot be
                         // changed.
                         item.Enabled = false;
@@ -351,7 +351,7 @@ namespace SelnoDex.Forms.Catalogue
             return null;
         }
 
-        private void galvaraLabel1_Click(object sender, EventArgs e)
+        private void LabelAddCatalogueItem_Click(object sender, EventArgs e)
         {
             if (_auxiliaryCache == null)
             {
@@ -554,13 +554,13 @@ namespace SelnoDex.Forms.Catalogue
             control.Visible = false;
             // Controls below the closed item move up by its height to close the gap. Controls
             // anchored only to the bottom stay where they are.
-            foreach (Control grandControl in splitContainer1.Panel1.Controls)
+            foreach (Control other in splitContainer1.Panel1.Controls)
             {
-                if (grandControl.Anchor != AnchorStyles.Bottom)
+                if (other.Anchor != AnchorStyles.Bottom)
                 {
-                    if (grandControl.Top >= control.Bottom)
+                    if (other.Top >= control.Bottom)
                     {
-                        grandControl.Top -= control.Height;
+                        other.Top -= control.Height;
                     }
                 }
             }
@@ -674,7 +674,7 @@ namespace SelnoDex.Forms.Catalogue
                             //操作日志
                             if (IsNew)
                             {
-                                Operation.AddBill(imageFile, (string)null, "目录", "添加电子发票（未保存）");
+                                Operation.AddBill(imageFile, null, "目录", "添加电子发票（未保存）");
                             }
                             else
                             {
@@ -766,7 +766,7 @@ namespace SelnoDex.Forms.Catalogue
                             //操作日志
                             if (IsNew)
                             {
-                                Operation.AddBill(imageFile, (string)null, "目录", "添加票据（未保存）");
+                                Operation.AddBill(imageFile, null, "目录", "添加票据（未保存）");
                             }
                             else
                             {
@@ -878,7 +878,7 @@ namespace SelnoDex.Forms.Catalogue
         private void Twain_TransferImage(object sender, TwainDotNet.TransferImageEventArgs e)
         {
             var path = DataProvider.CopyToImageFolder(e.Image);
-            var sequence = CreateListViewDataItem(path);
+            var item = CreateListViewDataItem(path);
             // The scanner image is disposed only after it has been copied to the image folder and
             // thumbnailed. Both steps still need the bitmap.
             e.Image.Dispose();
@@ -890,11 +890,11 @@ namespace SelnoDex.Forms.Catalogue
             }
             ControlExtension.Invoke(this, new Action(() =>
             {
-                radListView.Items.Add(sequence);
+                radListView.Items.Add(item);
             }));
             if (IsNew)
             {
-                Operation.AddBill(path, (string)null, "目录", "扫描票据（未保存）");
+                Operation.AddBill(path, null, "目录", "扫描票据（未保存）");
             }
             else
             {

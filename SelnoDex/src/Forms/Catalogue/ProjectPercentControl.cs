@@ -228,16 +228,16 @@ namespace SelnoDex.Forms.Catalogue
 				// For example, with rows at 30 and 50 while editing the first, the last gets
 				// 100-80 = 20. If edits push the sum over 100, e.g. to 120, the edited row gives
 				// back 20 and the last row is set to 0.
-				float percentage2 = 100 - percentage;
-				if (percentage2 >= 0)
+				float remainder = 100 - percentage;
+				if (remainder >= 0)
 				{
-					lastItem.textBoxPercent.Text = percentage2.ToString("F2");
-					lastItem.Percentage = percentage2;
+					lastItem.textBoxPercent.Text = remainder.ToString("F2");
+					lastItem.Percentage = remainder;
 				}
 				else
 				{
-					currentItem.textBoxPercent.Text = (currentItem.Percentage + percentage2).ToString("F2");
-					currentItem.Percentage = currentItem.Percentage + percentage2;
+					currentItem.textBoxPercent.Text = (currentItem.Percentage + remainder).ToString("F2");
+					currentItem.Percentage = currentItem.Percentage + remainder;
 
 					lastItem.textBoxPercent.Text = 0.00.ToString("F2");
 					lastItem.Percentage = 0.00F;

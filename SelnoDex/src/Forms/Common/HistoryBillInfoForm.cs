@@ -63,27 +63,27 @@ namespace SelnoDex.Forms.Common
             {
                 if (his.Data != null)
                 {
-                    var ys = 10;
+                    var top = 10;
                     var i = 0;
                     // Cards are flagged true from the current period onward, and every card is
                     // flagged true when the shown year is after the customer's current year. Once
                     // set, the flag stays true for all later keys, so key order decides which
                     // cards are flagged.
-                    var d = int.Parse(skinLabelYear.Text.Trim()) > _customerInfo.CurrentYear;
+                    var highlight = int.Parse(skinLabelYear.Text.Trim()) > _customerInfo.CurrentYear;
                     foreach (var key in his.Data.Keys)
                     {
                         var data = his.Data[key];
                         if (key == _customerInfo.CurrentPeriod)
                         {
-                            d = true;
+                            highlight = true;
                         }
-                        var sdd = new MonthBillUc((i + 1) + "月", data.Local, data.UpLoad, data.Collat, d);
+                        var card = new MonthBillUc((i + 1) + "月", data.Local, data.UpLoad, data.Collat, highlight);
                         // Cards are laid out four per row, with rows 160 apart and columns 180
                         // apart. For example, i=5 gives column 1 at x=210 and row 2 at y=170.
                         if (i % 4 == 0 && i != 0)
-                            ys += 160;
-                        sdd.Location = new System.Drawing.Point(30 + 180 * (i % 4), ys);
-                        skinPanel2.Controls.Add(sdd);
+                            top += 160;
+                        card.Location = new System.Drawing.Point(30 + 180 * (i % 4), top);
+                        skinPanel2.Controls.Add(card);
                         i++;
                     }
                     return;
@@ -101,19 +101,19 @@ namespace SelnoDex.Forms.Common
             // This fallback runs when the response or its data is null, including after the
             // re-login prompt. It draws twelve zero-count cards using the same flag rule, keyed on
             // CurrentMonth.
-            var x = year > _customerInfo.CurrentYear;
-            var ysa = 10;
+            var fallbackHighlight = year > _customerInfo.CurrentYear;
+            var fallbackTop = 10;
             for (var i = 0; i < 12; i++)
             {
                 if (i + 1 == _customerInfo.CurrentMonth)
                 {
-                    x = true;
+                    fallbackHighlight = true;
                 }
-                var sdd = new MonthBillUc((i + 1) + "月", 0, 0, 0, x);
+                var card = new MonthBillUc((i + 1) + "月", 0, 0, 0, fallbackHighlight);
                 if (i % 4 == 0 && i!=0)
-                    ysa += 160;
-                sdd.Location = new System.Drawing.Point(30 + 180 * (i % 4), ysa);
-                skinPanel2.Controls.Add(sdd);
+                    fallbackTop += 160;
+                card.Location = new System.Drawing.Point(30 + 180 * (i % 4), fallbackTop);
+                skinPanel2.Controls.Add(card);
             }
         }
     }

@@ -5,7 +5,7 @@ namespace SelnoDex.Forms.Common
 {
     /// <summary>
     /// One month's card in the history window: local, uploaded and collated bill counts. Cards
-    /// of the current and later months (flag) have a blue title, earlier ones a grey title.
+    /// of the current and later months (highlight) have a blue title, earlier ones a grey title.
     /// </summary>
     public class MonthBillUc : UserControl
     {
@@ -14,11 +14,11 @@ namespace SelnoDex.Forms.Common
         private CCWin.SkinControl.SkinLabel skinLabelUpload;
         private CCWin.SkinControl.SkinLabel skinLabelCollat;
 
-        public MonthBillUc(string monthTitle, int local, int upload, int collat, bool flag)
+        public MonthBillUc(string monthTitle, int local, int upload, int collat, bool highlight)
         {
             InitializeComponent();
             skinLabelMonth.Text = monthTitle;
-            skinLabelMonth.BackColor = flag ? Color.FromArgb(95, 132, 205) : Color.FromArgb(190, 190, 190);
+            skinLabelMonth.BackColor = highlight ? Color.FromArgb(95, 132, 205) : Color.FromArgb(190, 190, 190);
             skinLabelLocal.Text = "本地：" + local + " 张";
             skinLabelUpload.Text = "已上传：" + upload + " 张";
             skinLabelCollat.Text = "已整理：" + collat + " 张";

@@ -181,13 +181,13 @@ namespace SelnoDex.Forms.Common
         public BillInfo Previous()
         {
             BillInfo bill = null;
-            bool enableNext = false;
+            bool shown = false;
             for (int i = this.CurrentIndex - 1; i >= 0; i--)
             {
                 bill = _radList.Items[i].Tag as BillInfo;
                 if (bill != null)
                 {
-                    if (enableNext)
+                    if (shown)
                     {
                         this.IsEnablePrevious = true;
                         return bill;
@@ -195,7 +195,7 @@ namespace SelnoDex.Forms.Common
 
                     this.IsEnableNext = true;
                     ShowCurrent(bill, i);
-                    enableNext = true;
+                    shown = true;
                 }
             }
             this.IsEnablePrevious = false;
@@ -209,13 +209,13 @@ namespace SelnoDex.Forms.Common
         public BillInfo Next()
         {
             BillInfo bill = null;
-            bool enablePrevious = false;
+            bool shown = false;
             for (int i = this.CurrentIndex + 1; i < _radList.Items.Count; i++)
             {
                 bill = _radList.Items[i].Tag as BillInfo;
                 if (bill != null)
                 {
-                    if (enablePrevious)
+                    if (shown)
                     {
                         this.IsEnableNext = true;
                         return bill;
@@ -223,7 +223,7 @@ namespace SelnoDex.Forms.Common
 
                     this.IsEnablePrevious = true;
                     ShowCurrent(bill, i);
-                    enablePrevious = true;
+                    shown = true;
                 }
             }
             this.IsEnableNext = false;
@@ -433,17 +433,15 @@ namespace SelnoDex.Forms.Common
         private static void DrawMark(Graphics graphics, string str, Color backColor)
         {
             Font font = new Font("微软雅黑", 12f);
-            int W = 25;
-            int Width = W;
-            int Height = W;
-            RectangleF ste = new RectangleF(0, 0, Width, Height);
-            graphics.FillRectangle(new SolidBrush(backColor), ste);
+            int size = 25;
+            RectangleF markRect = new RectangleF(0, 0, size, size);
+            graphics.FillRectangle(new SolidBrush(backColor), markRect);
             StringFormat sf = new StringFormat()
              {
                  Alignment = StringAlignment.Center,
                  LineAlignment = StringAlignment.Center
              };
-            graphics.DrawString(str, font, Brushes.White, ste, sf);
+            graphics.DrawString(str, font, Brushes.White, markRect, sf);
         }
 
         private void UpdateButtonState(UploadStateEnum state)

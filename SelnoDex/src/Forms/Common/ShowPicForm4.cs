@@ -225,7 +225,7 @@ namespace SelnoDex.Forms.Common
             Task.RunInBackground(() =>
             {
                 // The 2-pixel inset keeps the fitted image inside the 698×432 box's edges.
-                var newImage = pictureBox.ShowPic(bill, (float)(pictureBox.Width - 2), (float)(pictureBox.Height - 2));
+                var newImage = pictureBox.ShowPic(bill, pictureBox.Width - 2, pictureBox.Height - 2);
                 Invoke(new EventHandler((o, eventArgs) =>
                 {
                     if (!string.Equals(bill, CurrentBill)) return;

@@ -281,7 +281,7 @@ namespace SelnoDex.Forms.Login
                     foreach (var loginName in _userDic.Keys)
                     {
                         var user = _userDic[loginName];
-                        var username = new ToolStripMenuItem()
+                        var menuItem = new ToolStripMenuItem()
                         {
                             TextImageRelation = TextImageRelation.ImageBeforeText,
                             AutoSize = true,
@@ -290,11 +290,11 @@ namespace SelnoDex.Forms.Login
                             Tag = user,
                             TextAlign = ContentAlignment.MiddleLeft
                         };
-                        username.Click += item_Click;
-                        int exi = i;
+                        menuItem.Click += item_Click;
+                        int index = i;
                         Invoke(new MethodInvoker(() =>
                         {
-                            if (exi == 0)
+                            if (index == 0)
                             {
                                 skinTextBoxUserName.SkinTxt.Text = user.UserName;
                                 if (!string.IsNullOrEmpty(user.Password))
@@ -304,7 +304,7 @@ namespace SelnoDex.Forms.Login
                                 }
                             }
                             skinContextMenuStripUser.Height += 30;
-                            skinContextMenuStripUser.Items.Add(username);
+                            skinContextMenuStripUser.Items.Add(menuItem);
                         }));
                         i += 1;
                     }
