@@ -139,12 +139,12 @@ namespace SelnoDex
             var rk = Registry.ClassesRoot;
             try
             {
-                RegistryKey regkeyWireshark = rk.OpenSubKey("galvara");
-                if (!Equals(regkeyWireshark, null))
+                RegistryKey protocolKey = rk.OpenSubKey("galvara");
+                if (!Equals(protocolKey, null))
                 {
                     try
                     {
-                        RegistryKey defaultIcon = regkeyWireshark.OpenSubKey("DefaultIcon");
+                        RegistryKey defaultIcon = protocolKey.OpenSubKey("DefaultIcon");
                         if (Equals(defaultIcon, null))
                         {
                             rk.DeleteSubKeyTree("galvara");
@@ -272,7 +272,7 @@ namespace SelnoDex
 
                     shortCut.TargetPath = System.Reflection.Assembly.GetExecutingAssembly().Location;        //目标路径，当前执行路径
                     shortCut.WorkingDirectory = Environment.CurrentDirectory;    //工作路径
-                    shortCut.WindowStyle = 1;                                   //目标应用程序的窗口状态分为普通、最大化、最小化   [1:普通 ，3：最大化，7：最小化]
+                    shortCut.WindowStyle = WS_SHOWNORMAL;                       //目标应用程序的窗口状态分为普通、最大化、最小化   [1:普通 ，3：最大化，7：最小化]
                     shortCut.Description = CommonUtil.LoginTitle;  //描述	
                     shortCut.IconLocation = CommonUtil.GetFilePathAtCurrentDirectory("logo.ico"); //快捷方式图标
                     shortCut.Save();

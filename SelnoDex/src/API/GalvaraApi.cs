@@ -432,7 +432,6 @@ namespace SelnoDex.API
         {
             try
             {
-                var m_Url = url;
                 // Body signed into x-signature. The values are spliced in without quotes, so cid,
                 // period and folderId must already be JSON literals such as numbers; "2024-05"
                 // would not be valid JSON. The server must rebuild this exact string, so keep the
@@ -449,12 +448,12 @@ namespace SelnoDex.API
                 // and before the stream is closed, or the server sees a truncated body.
                 var endData = Encoding.UTF8.GetBytes("\r\n--" + boundary + "--\r\n");
                 //时间戳
-                var m_QueryString = String.Empty;
+                var queryString = String.Empty;
                 // The same timestamp goes into the query string, the x-timestamp header and the
                 // signature input. Fetch it once so all three match.
                 var timestamp = GalvaraApiHelper.GetTimeStamp();
-                m_QueryString = "?t=" + timestamp;
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create(GalvaraApiHelper.StrServerName + url + m_QueryString);
+                queryString = "?t=" + timestamp;
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create(GalvaraApiHelper.StrServerName + url + queryString);
                 httpWebRequest.ContentType = "multipart/form-data; boundary=" + boundary;
                 httpWebRequest.Method = "POST";
                 httpWebRequest.KeepAlive = true;
@@ -480,7 +479,7 @@ namespace SelnoDex.API
                         strvalue = data;
                         break;
                     case "uri":
-                        strvalue = m_Url;
+                        strvalue = url;
                         break;
                     case "uid":
                         strvalue = GalvaraApiHelper.Uid;
@@ -603,11 +602,11 @@ namespace SelnoDex.API
                 // Each field part has the form "Content-Disposition: form-data; name=...;"
                 // followed by a blank line and the raw value. The value is not escaped, so a CRLF
                 // or boundary text inside a value would break the part.
-                foreach (string key1 in nvc.Keys)
+                foreach (string fieldName in nvc.Keys)
                 {
                     var fromData =
                         Encoding.UTF8.GetBytes(string.Format("Content-Disposition: form-data; name=\"{0}\";\r\n\r\n{1}",
-                        key1, nvc[key1]));
+                        fieldName, nvc[fieldName]));
                     rStream.Write(beginData, 0, beginData.Length);
                     rStream.Write(fromData, 0, fromData.Length);
                 }
@@ -904,7 +903,7 @@ namespace SelnoDex.API
 
                     // Customers with System 3 get the alternative income names below; the codes
                     // 5001 to 5003 stay the same.
-                    var ctrl = SelnoDex.Providers.Global.Customer.System == 3;
+                    var useAlternativeIncomeNames = SelnoDex.Providers.Global.Customer.System == 3;
                     var document = new CatalogueInfo
                     {
                         Caption = "单据",
@@ -997,9 +996,9 @@ namespace SelnoDex.API
                             Title = "收入",
                             Items = new List<CatalogueItemInfo>
                             {
-                                new CatalogueItemInfo(ctrl? "捐赠收入": "主营业务收入", "5001"),
-                                new CatalogueItemInfo(ctrl? "政府补助收入": "其他业务收入", "5002"),
-                                new CatalogueItemInfo(ctrl? "其他收入": "营业外收入","5003")
+                                new CatalogueItemInfo(useAlternativeIncomeNames? "捐赠收入": "主营业务收入", "5001"),
+                                new CatalogueItemInfo(useAlternativeIncomeNames? "政府补助收入": "其他业务收入", "5002"),
+                                new CatalogueItemInfo(useAlternativeIncomeNames? "其他收入": "营业外收入","5003")
                             },
                             PayMode = payMode,
                             CatalogueKind = CatalogueKind.Normal
@@ -1233,12 +1232,12 @@ namespace SelnoDex.API
                     var json = GalvaraApiHelper.GetEmployeeList(customerId);
                     if (string.IsNullOrEmpty(json))
                         return result;
-                    var obj = JsonConvert.DeserializeObject<Result>(json);
-                    CheckTimeOut(obj);
+                    var reply = JsonConvert.DeserializeObject<Result>(json);
+                    CheckTimeOut(reply);
                     // Unlike GetDocumentInfo, "departmentId" is required here; a staff entry
                     // without it throws, and the caller gets whatever was collected before the
                     // failure.
-                    JObject data = obj.Data as JObject;
+                    JObject data = reply.Data as JObject;
                     if (data != null)
                     {
                         var staffList = data["staffList"] as JArray;
@@ -1278,9 +1277,9 @@ namespace SelnoDex.API
                     var json = GalvaraApiHelper.GetDepartmentList(customerId);
                     if (string.IsNullOrEmpty(json))
                         return result;
-                    var obj = JsonConvert.DeserializeObject<Result>(json);
-                    CheckTimeOut(obj);
-                    JObject data = obj.Data as JObject;
+                    var reply = JsonConvert.DeserializeObject<Result>(json);
+                    CheckTimeOut(reply);
+                    JObject data = reply.Data as JObject;
                     if (data != null)
                     {
                         var list = data["departmentList"] as JObject;
@@ -1424,11 +1423,11 @@ namespace SelnoDex.API
                 // separate file before upload, and the server is told with over=1.
                 string sourceLogo = "Images/defaultDocument.jpg";
                 string targetLogo = "Images/defaultDocumentFile.jpg";
-                bool b0 = false;
+                bool isDefaultImage = false;
                 if (document.FilePath == sourceLogo.ToAbsolutePath())
                 {
                     document.FilePath = targetLogo;
-                    b0 = true;
+                    isDefaultImage = true;
                 }
                 SelnoDex.Providers.Operation.Operation.Log(
                     "开始上传", document.Document.Id, "单据", null, null, "开始上传单据");
@@ -1445,9 +1444,9 @@ namespace SelnoDex.API
                     // Staff and department entries are left out because they go as staffId and
                     // departmentId. The remaining ids are sorted numerically, for example 12,3
                     // gives "3,12".
-                    List<string> ls2 = document.Document.Auxiliaries.Where(i => i.Category != "员工" && i.Category != "部门").Select(i => i.Id.ToString()).ToList();
-                    ls2 = ls2.Select(i => int.Parse(i)).OrderBy(i => i).Select(i => i.ToString()).ToList(); //辅助核算条目id
-                    aux_ids = string.Join(",", ls2.ToArray());
+                    List<string> auxIds = document.Document.Auxiliaries.Where(i => i.Category != "员工" && i.Category != "部门").Select(i => i.Id.ToString()).ToList();
+                    auxIds = auxIds.Select(i => int.Parse(i)).OrderBy(i => i).Select(i => i.ToString()).ToList(); //辅助核算条目id
+                    aux_ids = string.Join(",", auxIds.ToArray());
                 }
 
                 string folderId = "-1";
@@ -1464,7 +1463,7 @@ namespace SelnoDex.API
 
                 // Documents always go to folder "-1" with dir code 8000. The server assigns the
                 // real folder and returns it below.
-                Dictionary<string, string> result = UploadHandler(document, url, cid, period, folderId, Convert.ToString(billCategory), costType, reuploadNumber: null, dir_code: dirCode, directory_path: null, aux_ids: aux_ids, af_item: null, settle_type: 0, isDefaultImage: b0, project_items: project_items);
+                Dictionary<string, string> result = UploadHandler(document, url, cid, period, folderId, Convert.ToString(billCategory), costType, reuploadNumber: null, dir_code: dirCode, directory_path: null, aux_ids: aux_ids, af_item: null, settle_type: 0, isDefaultImage: isDefaultImage, project_items: project_items);
                 if (result != null)
                 {
                     document.Document.Number = result["billNo"];

@@ -95,10 +95,9 @@ public static class BillInfoExtension
 
         //计算数字
         var fsize = graphics.MeasureString(count, font);
-        var psize = new SizeF(fsize.Width, fsize.Height);
 
         var fontRect = new RectangleF((img.Width - fsize.Width) / 2, (img.Height - fsize.Height) / 2 + y, fsize.Width, fsize.Height);
-        var rect = new RectangleF((img.Width - psize.Width) / 2, (img.Height - psize.Height) / 2 + y, psize.Width, psize.Height);
+        var rect = new RectangleF((img.Width - fsize.Width) / 2, (img.Height - fsize.Height) / 2 + y, fsize.Width, fsize.Height);
 
         //画背景
         graphics.FillRectangle(new SolidBrush(backColor), rect);

@@ -38,7 +38,7 @@ namespace SelnoDex.Extensions
 
             // Each redraw starts from a fresh copy of the folder image, so old badges never stay
             // under the new count.
-            directory.TotalCountChanged += (GalvaRaDirectoryInfo aux, int count) =>
+            directory.TotalCountChanged += (GalvaRaDirectoryInfo dir, int count) =>
             {
                 Bitmap bitmap = new Bitmap(Properties.Resources._2_03);
                 Graphics graphics = Graphics.FromImage(bitmap);
@@ -64,12 +64,11 @@ namespace SelnoDex.Extensions
             Font font = new Font("微软雅黑", 12F);
             Color color = Color.FromArgb(215, 132, 0);
             SizeF size = graphics.MeasureString(count, font);
-            SizeF increaseSize = new SizeF(size.Width, size.Height);
             int offsetY = 10;
             // For text 20×22 on a 100×100 image, this places the box at (40, 49). The 10-pixel
             // offset moves it below the centre.
             RectangleF originalRect = new RectangleF((img.Width - size.Width) / 2, (img.Height - size.Height) / 2 + offsetY, size.Width, size.Height);
-            RectangleF increaseRect = new RectangleF((img.Width - increaseSize.Width) / 2, (img.Height - increaseSize.Height) / 2 + offsetY, increaseSize.Width, increaseSize.Height);
+            RectangleF increaseRect = new RectangleF((img.Width - size.Width) / 2, (img.Height - size.Height) / 2 + offsetY, size.Width, size.Height);
             graphics.FillRectangle(new SolidBrush(color), increaseRect);
             // Caps sized to the text height are centred on each end, which gives a pill shape. In
             // that example the left cap is at x = 29, the right at x = 49, and each is 22 wide.

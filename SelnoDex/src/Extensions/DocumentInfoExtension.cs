@@ -66,10 +66,9 @@ namespace SelnoDex.Extensions
             Font font = new Font("微软雅黑", 12F);
             Color color = Color.FromArgb(215, 132, 0);
             SizeF size = graphics.MeasureString(count, font);
-            SizeF increaseSize = new SizeF(size.Width, size.Height);
             int offsetY = 10;
             RectangleF originalRect = new RectangleF((img.Width - size.Width) / 2, (img.Height - size.Height) / 2 + offsetY, size.Width, size.Height);
-            RectangleF increaseRect = new RectangleF((img.Width - increaseSize.Width) / 2, (img.Height - increaseSize.Height) / 2 + offsetY, increaseSize.Width, increaseSize.Height);
+            RectangleF increaseRect = new RectangleF((img.Width - size.Width) / 2, (img.Height - size.Height) / 2 + offsetY, size.Width, size.Height);
             graphics.FillRectangle(new SolidBrush(color), increaseRect);
             graphics.FillEllipse(new SolidBrush(color), increaseRect.X - increaseRect.Height / 2, increaseRect.Y, increaseRect.Height, increaseRect.Height);
             graphics.FillEllipse(new SolidBrush(color), increaseRect.X + increaseRect.Width - increaseRect.Height / 2, increaseRect.Y, increaseRect.Height, increaseRect.Height);

@@ -48,27 +48,27 @@ public static class Int32Extension
         }
         if (strNum.Length > 1)
         {
-            var isTwo = strNum.Length == 2;
-            var isHevenTwo = strNum.Length == 6;
-            var isThree = strNum.Length == 3;
-            var isSevenThree = strNum.Length == 7;
-            var isFour = strNum.Length == 4;
-            var isFiveTen = strNum.Length == 5;
+            var isTwoDigits = strNum.Length == 2;
+            var isSixDigits = strNum.Length == 6;
+            var isThreeDigits = strNum.Length == 3;
+            var isSevenDigits = strNum.Length == 7;
+            var isFourDigits = strNum.Length == 4;
+            var isFiveDigits = strNum.Length == 5;
             //十 百 千 万
 
-            if (isTwo || isHevenTwo)
+            if (isTwoDigits || isSixDigits)
             {
                 result += "十";
             }
-            else if (isThree || isSevenThree)
+            else if (isThreeDigits || isSevenDigits)
             {
                 result += "百";
             }
-            else if (isFour)
+            else if (isFourDigits)
             {
                 result += "千";
             }
-            else if (isFiveTen)
+            else if (isFiveDigits)
             {
                 result += "万";
             }

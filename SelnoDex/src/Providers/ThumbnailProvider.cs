@@ -137,18 +137,17 @@ namespace SelnoDex.Providers
         /// <summary>
         /// Scales to fit inside width x height and keeps the aspect ratio. The larger of the two
         /// ratios wins. For example, 1100x370 into 110x74 gives ratios 10 and 5, so the result is
-        /// 110x37. The ratio variable names are swapped relative to what they hold.
+        /// 110x37.
         /// </summary>
         public static Image GetThumbnailImage(Image img, int width, int height)
         {
-            Image result = img;
-            double heightRatio = (result.Width * 1.0) / width;
-            double widthRatio = (result.Height * 1.0) / height;
-            double ratio = heightRatio > widthRatio ? heightRatio : widthRatio;
+            double widthRatio = (img.Width * 1.0) / width;
+            double heightRatio = (img.Height * 1.0) / height;
+            double ratio = widthRatio > heightRatio ? widthRatio : heightRatio;
             // The cast truncates, so a very thin image can come out 0 pixels on one side.
-            width = (int)(result.Width / ratio);
-            height = (int)(result.Height / ratio);
-            return result.GetThumbnailImage(width, height, null, IntPtr.Zero);
+            width = (int)(img.Width / ratio);
+            height = (int)(img.Height / ratio);
+            return img.GetThumbnailImage(width, height, null, IntPtr.Zero);
         }
 
         //旋转

@@ -153,8 +153,8 @@ namespace SelnoDex.Providers
         public static void PreAddToUpload(ref List<BillInfo> billList)
         {
             List<string> notExitsCatalogue = new List<string>();
-            string code = string.Empty;
-            var result = GalvaraApi.Catalogue.GetCustomCatalogue(Global.Customer.Id, Global.Period.period, out code);
+            string returnJson;
+            var result = GalvaraApi.Catalogue.GetCustomCatalogue(Global.Customer.Id, Global.Period.period, out returnJson);
             if (result == null || result.IsFailed())
             {
                 Trace.Write("检查自定义目录失败：" + result?.Code, result?.Msg);

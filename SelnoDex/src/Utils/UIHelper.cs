@@ -94,19 +94,19 @@ namespace SelnoDex.Utils
                 foreach (var customerInfo in customerList)
                 {
                     var id = customerInfo.Id;
-                    bool rc;
+                    bool hasBills;
                     try
                     {
                         // A failing bill count counts as no bills, so one bad customer cannot
                         // abort the whole list.
-                        rc = DataProvider.GetBillsCount(customerInfo.Id) > 0;
+                        hasBills = DataProvider.GetBillsCount(customerInfo.Id) > 0;
                     }
                     catch
                     {
-                        rc = false;
+                        hasBills = false;
                     }
 
-                    if (rc || customerExistList.Contains(customerInfo.Id))
+                    if (hasBills || customerExistList.Contains(customerInfo.Id))
                     {
                         customerInfo.ExistBill = true;
                     }

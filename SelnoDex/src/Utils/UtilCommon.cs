@@ -25,15 +25,15 @@ namespace SelnoDex.Utils
 
         public static string GetCurrentDataDirectory()
         {
-            var i = GetCurrentDirectory();
+            var dataDirectory = GetCurrentDirectory();
             // Data lives in <app dir>\<UserId>\data. When UserId is unset this becomes "data"
             // under the app directory.
-            i = Path.Combine(i, UserId ?? string.Empty, "data");
-            if (!Directory.Exists(i))
+            dataDirectory = Path.Combine(dataDirectory, UserId ?? string.Empty, "data");
+            if (!Directory.Exists(dataDirectory))
             {
-                Directory.CreateDirectory(i);
+                Directory.CreateDirectory(dataDirectory);
             }
-            return i;
+            return dataDirectory;
         }
 
         public static List<string> GetCutomerDirs()
@@ -128,14 +128,14 @@ namespace SelnoDex.Utils
         /// </summary>
         private static void GetMd5List(string folder, List<string> md5List)
         {
-            var list = Directory.GetFiles(folder).Where((i) =>
+            var files = Directory.GetFiles(folder).Where((i) =>
             {
                 return i.EndsWith(".jpg", StringComparison.OrdinalIgnoreCase) || i.EndsWith(".uploading", StringComparison.OrdinalIgnoreCase);
             }).ToArray();
 
-            foreach (var i in list)
+            foreach (var file in files)
             {
-                var md5 = Md5Helper.ComputeFileMd5(i.ToAbsolutePath());
+                var md5 = Md5Helper.ComputeFileMd5(file.ToAbsolutePath());
                 md5List.Add(md5);
             }
         }

@@ -51,20 +51,20 @@ namespace SelnoDex.Data.Document
             {
                 // Borrower and Invoice have their own labels; every other kind, including any
                 // added later, falls back to the expense-form label.
-                var n = (Kind == DocumentKind.Borrower) ? "借款单" :
+                var text = (Kind == DocumentKind.Borrower) ? "借款单" :
                         ((Kind == DocumentKind.Invoice) ? "请款单" : "报销单");
 
                 if (!string.IsNullOrEmpty(Manager))
                 {
-                    n += "_" + Manager;
+                    text += "_" + Manager;
                 }
 
                 if (!string.IsNullOrEmpty(Department))
                 {
-                    n += "_" + Department;
+                    text += "_" + Department;
                 }
 
-                return n;
+                return text;
             }
         }
 

@@ -109,13 +109,13 @@ namespace SelnoDex.Data.Document
         /// </summary>
         public override string GetUploadFileName()
         {
-            var c = Document.Customer.Id;
-            for (var i = c.Length; i < 10; i++)
+            var customerId = Document.Customer.Id;
+            for (var i = customerId.Length; i < 10; i++)
             {
-                c += "a";
+                customerId += "a";
             }
 
-            return string.Format("{0}{1}{2:D4}", c, Document.Period.period, 0);
+            return string.Format("{0}{1}{2:D4}", customerId, Document.Period.period, 0);
         }
     }
 }

@@ -712,7 +712,7 @@ namespace SelnoDex.Providers.DataProviders
         {
             var aux = billInfo.Auxiliary;
             var doc = billInfo.DocumentInfo;
-            var dirId = billInfo.DirectoryInfo;
+            var dir = billInfo.DirectoryInfo;
 
             conn.Insert(Bills, "id,number,type,count,aux_id,document_id,dir_id,status,image,md5,customer_id,period")
                 .Parameter("id", billInfo.Id)
@@ -721,7 +721,7 @@ namespace SelnoDex.Providers.DataProviders
                 .Parameter("count", billInfo.TotalCount)
                 .Parameter("aux_id", aux == null ? null : aux.Id)
                 .Parameter("document_id", doc == null ? null : doc.Id)
-                .Parameter("dir_id", dirId == null ? null : dirId.Id)
+                .Parameter("dir_id", dir == null ? null : dir.Id)
                 .Parameter("status", (int)billInfo.State)
                 .Parameter("image", billInfo.ImagePath)
                 .Parameter("md5", billInfo.Md5)
@@ -1037,9 +1037,9 @@ namespace SelnoDex.Providers.DataProviders
         /// <returns></returns>
         public static int GetBillsCount(string customerId, string period, DocumentInfo document)
         {
-            // COUNT comes back from SQLite as a long, so it is unboxed as long before narrowing to
-            // int.
-            return (int)(long)conn.Count(Bills, "customer_id=@customer_id" + " AND period=@period" + " AND document_id=@document_id AND type=1")
+            // COUNT comes back from SQLite as a long. Signle<long>() returns it as long, and it is
+            // narrowed to int here.
+            return (int)conn.Count(Bills, "customer_id=@customer_id" + " AND period=@period" + " AND document_id=@document_id AND type=1")
                 .Parameters(customerId, period, document.Id).Signle<long>();
         }
         /// <summary>
@@ -1049,7 +1049,7 @@ namespace SelnoDex.Providers.DataProviders
         /// <returns></returns>
         public static int GetBillsCount(string customerId, string period, AuxiliaryInfo auxiliary)
         {
-            return (int)(long)conn.Count(Bills, "customer_id=@customer_id" + " AND period=@period" + " AND aux_id=@aux_id AND type=0")
+            return (int)conn.Count(Bills, "customer_id=@customer_id" + " AND period=@period" + " AND aux_id=@aux_id AND type=0")
                 .Parameters(customerId, period, auxiliary.Id).Signle<long>();
         }
         /// <summary>
@@ -1059,7 +1059,7 @@ namespace SelnoDex.Providers.DataProviders
         /// <returns></returns>
         public static int GetBillsCount(string customerId, string period, GalvaRaDirectoryInfo directory)
         {
-            return (int)(long)conn.Count(Bills, "customer_id=@customer_id" + " AND period=@period" + " AND dir_id=@dir_id AND type=0")
+            return (int)conn.Count(Bills, "customer_id=@customer_id" + " AND period=@period" + " AND dir_id=@dir_id AND type=0")
                 .Parameters(customerId, period, directory.Id).Signle<long>();
         }
         /// <summary>
@@ -1069,7 +1069,7 @@ namespace SelnoDex.Providers.DataProviders
         /// <returns></returns>
         public static int GetBillsCount(string customerId)
         {
-            return (int)(long)conn.Count(Bills, "customer_id=@customer_id AND type=0", customerId).Signle<long>();
+            return (int)conn.Count(Bills, "customer_id=@customer_id AND type=0", customerId).Signle<long>();
         }
         /// <summary>
         /// 是否存在未导入的单据。
@@ -1082,11 +1082,11 @@ namespace SelnoDex.Providers.DataProviders
             {
                 // Only bills at status -1, the pending value, count here. An empty or null period
                 // widens the check to all periods of the customer.
-                count = (int)(long)conn.Count(Bills, "status =-1 and customer_id=@customer_id", customerId).Signle<long>();
+                count = (int)conn.Count(Bills, "status =-1 and customer_id=@customer_id", customerId).Signle<long>();
             }
             else
             {
-                count = (int)(long)conn.Count(Bills, "status =-1 and customer_id=@customer_id and period=@period", customerId, period).Signle<long>();
+                count = (int)conn.Count(Bills, "status =-1 and customer_id=@customer_id and period=@period", customerId, period).Signle<long>();
             }
 
             return count > 0;
@@ -1500,7 +1500,7 @@ namespace SelnoDex.Providers.DataProviders
         {
             // When check is set, the folder is kept if any bill in it has a status other than -1 or
             // 3. Without check, the folder and all of its bills are removed unconditionally.
-            if (check && conn.Count(Bills, "dir_id=@dir_id AND status!=@normal AND status!=@uploaded", id, -1, 3).Signle<long>() > 0)
+            if (check && conn.Count(Bills, "dir_id=@dir_id AND status!=@normal AND status!=@uploaded", id, (int)UploadStateEnum.Normal, (int)UploadStateEnum.Uploaded).Signle<long>() > 0)
             {
                 return;
             }
@@ -1575,12 +1575,12 @@ namespace SelnoDex.Providers.DataProviders
         /// <summary>
         /// 更新文件夹的信息。
         /// </summary>
-        /// <param name="documentInfo"></param>
-        public static void UpdateDirectoryInfoTotalCountAuto(GalvaRaDirectoryInfo documentInfo)
+        /// <param name="directory"></param>
+        public static void UpdateDirectoryInfoTotalCountAuto(GalvaRaDirectoryInfo directory)
         {
             // The stored count is recomputed from all bills of the folder, with no type or
             // customer filter.
-            conn.Sql("UPDATE directories SET count=(SELECT COUNT(*) FROM bills WHERE dir_id=@id) WHERE id=@id", documentInfo.Id).NonQuery();
+            conn.Sql("UPDATE directories SET count=(SELECT COUNT(*) FROM bills WHERE dir_id=@id) WHERE id=@id", directory.Id).NonQuery();
         }
 
         #region 清理
@@ -1692,13 +1692,13 @@ namespace SelnoDex.Providers.DataProviders
             // Statuses are rewritten to -1, the value the upload queries pick up as "normal". Only
             // rows at HeaderUploaded or Uploaded keep their state, so items left in an
             // intermediate state by an abnormal shutdown become pending again on the next start.
-            conn.Sql("UPDATE documents SET status=@normal WHERE status!=@header_uploaded and status!=@uploaded", -1, (int)UploadStateEnum.HeaderUploaded, (int)UploadStateEnum.Uploaded).NonQuery();
+            conn.Sql("UPDATE documents SET status=@normal WHERE status!=@header_uploaded and status!=@uploaded", (int)UploadStateEnum.Normal, (int)UploadStateEnum.HeaderUploaded, (int)UploadStateEnum.Uploaded).NonQuery();
             // Same reset for bills. The parameter order here differs from the documents statement,
             // but each value is still bound to the matching placeholder name.
-            conn.Sql("UPDATE bills SET status=@normal WHERE status!=@uploaded and status!=@header_uploaded", -1, (int)UploadStateEnum.Uploaded, (int)UploadStateEnum.HeaderUploaded).NonQuery();
+            conn.Sql("UPDATE bills SET status=@normal WHERE status!=@uploaded and status!=@header_uploaded", (int)UploadStateEnum.Normal, (int)UploadStateEnum.Uploaded, (int)UploadStateEnum.HeaderUploaded).NonQuery();
             // Same reset for attachments. Reset runs from the static constructor before Clear, so
             // the cleanup pass sees the corrected states.
-            conn.Sql("UPDATE attachments SET status=@normal WHERE status!=@uploaded and status!=@header_uploaded", -1, (int)UploadStateEnum.Uploaded, (int)UploadStateEnum.HeaderUploaded).NonQuery();
+            conn.Sql("UPDATE attachments SET status=@normal WHERE status!=@uploaded and status!=@header_uploaded", (int)UploadStateEnum.Normal, (int)UploadStateEnum.Uploaded, (int)UploadStateEnum.HeaderUploaded).NonQuery();
         }
 
         /// <summary>
@@ -1707,18 +1707,18 @@ namespace SelnoDex.Providers.DataProviders
         /// <returns></returns>
         public static bool ExistUnUploadBill()
         {
-            bool isEmpty = false;
+            bool hasUnuploaded = false;
             try
             {
-                // Despite the variable name, the result becomes true once a file on disk is still
-                // referenced by a row that is not Uploaded.
+                // The result becomes true once a file on disk is still referenced by a row that is
+                // not Uploaded.
                 var images = conn.Sql("SELECT image FROM documents WHERE status!=@uploaded UNION SELECT image FROM bills WHERE status!=@uploaded UNION SELECT file_path FROM attachments WHERE status!=@uploaded", (int)UploadStateEnum.Uploaded).Many(r => (string)r["image"]);
                 foreach (string file in System.IO.Directory.GetFiles(data_folder.ToAbsolutePath()))
                 {
                     string name = data_folder + Path.GetFileName(file);
                     if (images.Contains(name))
                     {
-                        isEmpty = true;
+                        hasUnuploaded = true;
                         break;
                     }
                 }
@@ -1727,7 +1727,7 @@ namespace SelnoDex.Providers.DataProviders
             {
                 Trace.WriteLine(ex);
             }
-            return isEmpty;
+            return hasUnuploaded;
         }
 
 
@@ -1891,7 +1891,7 @@ namespace SelnoDex.Providers.DataProviders
             // Bills linked to the document are always removed. The document row itself is removed
             // only while it is still pending (-1).
             conn.Delete(Bills, "document_id=@document_id", id).NonQuery();
-            conn.Delete(Documents, "id=@id and status=@status", id, -1).NonQuery();
+            conn.Delete(Documents, "id=@id and status=@status", id, (int)UploadStateEnum.Normal).NonQuery();
             ExecuteZip();
         }
         /// <summary>
@@ -1908,7 +1908,6 @@ namespace SelnoDex.Providers.DataProviders
                 conn.Delete(Documents, "id=@id", document.Id).NonQuery(); //旧单据
                 conn.Delete(Attachments, "parent_id=@parent_id", document.Id).NonQuery(); //旧单据计价表
                                                                                           //单据
-                document.ImagePath = document.ImagePath;
                 InsertDocument(document);
 
                 foreach (string file in billList)
@@ -2045,15 +2044,15 @@ namespace SelnoDex.Providers.DataProviders
                 }
                 else
                 {
-                    int tmp;
+                    int number;
                     // Only names in the form name（n）, using full-width parentheses, count toward
                     // the highest taken number. Other names that merely start with the same prefix
                     // (from the LIKE query) are ignored.
-                    if (item.StartsWith(name + "（") && int.TryParse(item.Substring(name.Length).TrimStart('（').TrimEnd('）'), out tmp))
+                    if (item.StartsWith(name + "（") && int.TryParse(item.Substring(name.Length).TrimStart('（').TrimEnd('）'), out number))
                     {
-                        if (index < tmp)
+                        if (index < number)
                         {
-                            index = tmp;
+                            index = number;
                         }
                     }
                 }
@@ -2227,7 +2226,7 @@ namespace SelnoDex.Providers.DataProviders
             // duplicates.
             return conn.Sql(@"select image from bills where status=@status
 union select image from documents where status=@status
-union select file_path as image from attachments where status=@status", -1).Many(r => (r["image"] as string)).Count;
+union select file_path as image from attachments where status=@status", (int)UploadStateEnum.Normal).Many(r => (r["image"] as string)).Count;
         }
         /// <summary>
         /// 统计待上传数量。
@@ -2248,45 +2247,45 @@ union select file_path as image from attachments where status=@status", -1).Many
             {
                 // Counts from the three tables are summed per customer. A customer that appears in
                 // only one table still gets an entry.
-                var b1 = conn.Sql("select customer_id,count(id) from bills where status!=@status group by customer_id ", (int)UploadStateEnum.Uploaded).Many(r => new KeyValuePair<string, long>((string)r[0], (long)r[1]));
-                var b2 = conn.Sql("select customer_id,count(id) from documents where status!=@status group by customer_id ", (int)UploadStateEnum.Uploaded).Many(r => new KeyValuePair<string, long>((string)r[0], (long)r[1]));
-                var b3 = conn.Sql("select customer_id,count(id) from attachments where status!=@status group by customer_id ", (int)UploadStateEnum.Uploaded).Many(r => new KeyValuePair<string, long>((string)r[0], (long)r[1]));
-                var list = new Dictionary<string, long>();
-                foreach (var item in b1)
+                var billCounts = conn.Sql("select customer_id,count(id) from bills where status!=@status group by customer_id ", (int)UploadStateEnum.Uploaded).Many(r => new KeyValuePair<string, long>((string)r[0], (long)r[1]));
+                var documentCounts = conn.Sql("select customer_id,count(id) from documents where status!=@status group by customer_id ", (int)UploadStateEnum.Uploaded).Many(r => new KeyValuePair<string, long>((string)r[0], (long)r[1]));
+                var attachmentCounts = conn.Sql("select customer_id,count(id) from attachments where status!=@status group by customer_id ", (int)UploadStateEnum.Uploaded).Many(r => new KeyValuePair<string, long>((string)r[0], (long)r[1]));
+                var counts = new Dictionary<string, long>();
+                foreach (var item in billCounts)
                 {
-                    if (list.ContainsKey(item.Key))
+                    if (counts.ContainsKey(item.Key))
                     {
-                        list[item.Key] += item.Value;
+                        counts[item.Key] += item.Value;
                     }
                     else
                     {
-                        list[item.Key] = item.Value;
+                        counts[item.Key] = item.Value;
                     }
                 }
-                foreach (var item in b2)
+                foreach (var item in documentCounts)
                 {
-                    if (list.ContainsKey(item.Key))
+                    if (counts.ContainsKey(item.Key))
                     {
-                        list[item.Key] += item.Value;
+                        counts[item.Key] += item.Value;
                     }
                     else
                     {
-                        list[item.Key] = item.Value;
+                        counts[item.Key] = item.Value;
                     }
                 }
-                foreach (var item in b3)
+                foreach (var item in attachmentCounts)
                 {
-                    if (list.ContainsKey(item.Key))
+                    if (counts.ContainsKey(item.Key))
                     {
-                        list[item.Key] += item.Value;
+                        counts[item.Key] += item.Value;
                     }
                     else
                     {
-                        list[item.Key] = item.Value;
+                        counts[item.Key] = item.Value;
                     }
                 }
 
-                return list;
+                return counts;
             }
             catch (Exception ex)
             {
@@ -2307,7 +2306,7 @@ union select file_path as image from attachments where status=@status", -1).Many
             // HeaderUploaded or waiting.
             return conn.Sql(@"select image from bills where status!=@status and customer_id=@customer_id
 union select image from documents where status!=@status and customer_id=@customer_id
-union select file_path as image from attachments where status!=@status and customer_id=@customer_id", 3, customer.Id).Many(r => (r["image"] as string));
+union select file_path as image from attachments where status!=@status and customer_id=@customer_id", (int)UploadStateEnum.Uploaded, customer.Id).Many(r => (r["image"] as string));
         }
         /// <summary>
         /// 统计待上传数量。
@@ -2325,7 +2324,7 @@ union select file_path as image from attachments where status!=@status and custo
         {
             return conn.Sql(@"select image from bills where status!=@status and customer_id=@customer_id and period=@period
 union select image from documents where status!=@status and customer_id=@customer_id and period=@period
-union select file_path as image from attachments where status!=@status and customer_id=@customer_id and period=@period", 3, customer.Id, period.ToString()).Many(r => (r["image"] as string));
+union select file_path as image from attachments where status!=@status and customer_id=@customer_id and period=@period", (int)UploadStateEnum.Uploaded, customer.Id, period.ToString()).Many(r => (r["image"] as string));
         }
         /// <summary>
         /// 是否全部已上传。
@@ -2335,10 +2334,10 @@ union select file_path as image from attachments where status!=@status and custo
         {
             // Documents count as done only when both their type-1 bills and their attachments are
             // at Uploaded.
-            return ((int)(long)conn.Count(Bills, "status!=@status" + " AND customer_id=@customer_id" + " AND period=@period" + " AND document_id=@document_id AND type=1")
+            return ((int)conn.Count(Bills, "status!=@status" + " AND customer_id=@customer_id" + " AND period=@period" + " AND document_id=@document_id AND type=1")
                 .Parameters((int)UploadStateEnum.Uploaded, customer.Id, period.ToString(), document.Id).Signle<long>()
                 +
-                (int)(long)conn.Count(Attachments, "status!=@status" + " AND customer_id=@customer_id" + " AND period=@period" + " AND parent_id=@document_id")
+                (int)conn.Count(Attachments, "status!=@status" + " AND customer_id=@customer_id" + " AND period=@period" + " AND parent_id=@document_id")
                 .Parameters((int)UploadStateEnum.Uploaded, customer.Id, period.ToString(), document.Id).Signle<long>())
                 == 0;
         }
@@ -2350,7 +2349,7 @@ union select file_path as image from attachments where status!=@status and custo
         {
             // A bill counts as fully uploaded when none of its attachments is left at a status
             // other than Uploaded. The bill's own status is not checked.
-            return ((int)(long)conn.Count(Attachments, "status!=@status" + " AND customer_id=@customer_id" + " AND period=@period" + " AND parent_id=@bill_id")
+            return ((int)conn.Count(Attachments, "status!=@status" + " AND customer_id=@customer_id" + " AND period=@period" + " AND parent_id=@bill_id")
                 .Parameters((int)UploadStateEnum.Uploaded, customer.Id, period.ToString(), bill.Id).Signle<long>())
                 == 0;
         }
@@ -2366,7 +2365,7 @@ union select file_path as image from attachments where status!=@status and custo
                 // These are loose bills (type 0) that are still pending for this customer and
                 // period.
                 List<BillInfo> billList = conn.Select(Bills, "status=@normal" + " AND customer_id=@customer_id" + " AND period=@period AND type=0")
-                    .Parameters(-1, customer.Id, period.ToString())
+                    .Parameters((int)UploadStateEnum.Normal, customer.Id, period.ToString())
                     .Many<BillInfo>(bill =>
                     {
                         bill.State = UploadStateEnum.Waiting;
@@ -2377,12 +2376,12 @@ union select file_path as image from attachments where status!=@status and custo
                 // transaction. A second caller therefore cannot pick up the same bills again. The
                 // returned objects are set to Waiting in memory to match.
                 conn.UpdateSql(Bills, "status", "status=@normal" + " AND customer_id=@customer_id" + " AND period=@period AND type=0")
-                    .Parameters(0, -1, customer.Id, period.ToString()).NonQuery();
+                    .Parameters((int)UploadStateEnum.Waiting, (int)UploadStateEnum.Normal, customer.Id, period.ToString()).NonQuery();
                 // Bills that belong to a document (type 1) are only released once their document's
                 // status is HeaderUploaded. This way the document header reaches the server before
                 // its images.
-                List<BillInfo> billList2 = conn.Sql("select * from bills where status=@normal" + " AND customer_id=@customer_id" + " AND period=@period AND type=1" + " AND document_id in (select id from documents where status=@header_uploaded)")
-                    .Parameters(-1, customer.Id, period.ToString(), (int)UploadStateEnum.HeaderUploaded)
+                List<BillInfo> documentBills = conn.Sql("select * from bills where status=@normal" + " AND customer_id=@customer_id" + " AND period=@period AND type=1" + " AND document_id in (select id from documents where status=@header_uploaded)")
+                    .Parameters((int)UploadStateEnum.Normal, customer.Id, period.ToString(), (int)UploadStateEnum.HeaderUploaded)
                     .Many<BillInfo>(bill =>
                     {
                         bill.State = UploadStateEnum.Waiting;
@@ -2393,8 +2392,8 @@ union select file_path as image from attachments where status!=@status and custo
                 // must keep identical filters, or rows would be marked without being returned, or
                 // returned twice.
                 conn.UpdateSql(Bills, "status", "status=@normal" + " AND customer_id=@customer_id" + " AND period=@period AND type=1" + " AND document_id in (select id from documents where status=@header_uploaded)")
-                    .Parameters(0, -1, customer.Id, period.ToString(), (int)UploadStateEnum.HeaderUploaded).NonQuery();
-                billList.AddRange(billList2);
+                    .Parameters((int)UploadStateEnum.Waiting, (int)UploadStateEnum.Normal, customer.Id, period.ToString(), (int)UploadStateEnum.HeaderUploaded).NonQuery();
+                billList.AddRange(documentBills);
                 //==============关联单据
                 var doc_dic = new Dictionary<string, DocumentInfo>();
                 foreach (var item in billList.Where(i => i.DocumentInfo != null))
@@ -2448,7 +2447,7 @@ union select file_path as image from attachments where status!=@status and custo
                 // Documents have no header gate. Every pending document of the period is handed
                 // out and marked 0 in the same transaction.
                 var docList = conn.Select(Documents, "status=@normal" + " AND customer_id=@customer_id" + " AND period=@period")
-                    .Parameters(-1, customer.Id, period.ToString())
+                    .Parameters((int)UploadStateEnum.Normal, customer.Id, period.ToString())
                     .Many<DocumentInfo>(doc =>
                     {
                         doc.UploadState = UploadStateEnum.Waiting;
@@ -2456,7 +2455,7 @@ union select file_path as image from attachments where status!=@status and custo
                         doc.Period = period;
                     });
                 conn.UpdateSql(Documents, "status", "status=@normal" + " AND customer_id=@customer_id" + " AND period=@period")
-                    .Parameters(0, -1, customer.Id, period.ToString()).NonQuery();
+                    .Parameters((int)UploadStateEnum.Waiting, (int)UploadStateEnum.Normal, customer.Id, period.ToString()).NonQuery();
                 tran.Commit();
                 return docList;
             }
@@ -2480,7 +2479,7 @@ union select file_path as image from attachments where status!=@status and custo
                 var attList = conn.Sql(@"SELECT * FROM attachments WHERE status=@normal
                     AND customer_id=@customer_id" + " AND period=@period" + @" AND parent_id in 
                     (SELECT id FROM documents WHERE status=@header_uploaded UNION SELECT id FROM bills WHERE status=@header_uploaded)")
-                    .Parameters(-1, customer.Id, period.ToString(), (int)UploadStateEnum.HeaderUploaded)
+                    .Parameters((int)UploadStateEnum.Normal, customer.Id, period.ToString(), (int)UploadStateEnum.HeaderUploaded)
                     .Many<AttachmentInfo>(att =>
                     {
                         att.UploadState = UploadStateEnum.Waiting;
@@ -2503,10 +2502,10 @@ union select file_path as image from attachments where status!=@status and custo
                     }
                     else
                     {
-                        var doc = conn.Select(Documents, "id=@id", att.ParentId).Signle<DocumentInfo>(b =>
+                        var doc = conn.Select(Documents, "id=@id", att.ParentId).Signle<DocumentInfo>(d =>
                         {
-                            b.Customer = customer;
-                            b.Period = period;
+                            d.Customer = customer;
+                            d.Period = period;
                         });
                         if (doc != null)
                         {
@@ -2518,7 +2517,7 @@ union select file_path as image from attachments where status!=@status and custo
                 // move from -1 to 0.
                 conn.UpdateSql(Attachments, "status", "status=@normal" + " AND customer_id=@customer_id" + " AND period=@period" + @" AND parent_id in
                     (SELECT id FROM documents WHERE status=@header_uploaded UNION SELECT id FROM bills WHERE status=@header_uploaded)")
-                    .Parameters(0, -1, customer.Id, period.ToString(), (int)UploadStateEnum.HeaderUploaded).NonQuery();
+                    .Parameters((int)UploadStateEnum.Waiting, (int)UploadStateEnum.Normal, customer.Id, period.ToString(), (int)UploadStateEnum.HeaderUploaded).NonQuery();
                 tran.Commit();
                 return attList;
             }

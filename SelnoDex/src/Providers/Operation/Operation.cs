@@ -281,15 +281,15 @@ namespace SelnoDex.Providers.Operation
         {
             // When no auxiliary folder is selected, both the parent id and the parent type are
             // stored as null, so they stay paired.
-            Log("扫描", billId, "票据", Global.Auxiliary?.Id, Global.Auxiliary == null ? (string)null : "辅助核算文件夹", msg);
+            Log("扫描", billId, "票据", Global.Auxiliary?.Id, Global.Auxiliary == null ? null : "辅助核算文件夹", msg);
         }
         public static void AddBill(string billId, string msg = null)
         {
-            Log("添加", billId, "票据", Global.Auxiliary?.Id, Global.Auxiliary == null ? (string)null : "辅助核算文件夹", msg);
+            Log("添加", billId, "票据", Global.Auxiliary?.Id, Global.Auxiliary == null ? null : "辅助核算文件夹", msg);
         }
         public static void DeleteBill(string billId, string msg = null)
         {
-            Log("删除", billId, "票据", Global.Auxiliary?.Id, Global.Auxiliary == null ? (string)null : "辅助核算文件夹", msg);
+            Log("删除", billId, "票据", Global.Auxiliary?.Id, Global.Auxiliary == null ? null : "辅助核算文件夹", msg);
         }
         public static void CreateDocument(string documentId, string msg = null)
         {
