@@ -1917,7 +1917,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
         private void RadListViewAtt_SelectedItemChanged(object sender, EventArgs e)
         {
             var selectedCount = radListViewAtt.SelectedItems.Count;
-            selectAllMenu.Visible = selectedCount != radListViewAtt.Items.Count && selectedCount == 0;
+            selectAllMenuAtt.Visible = selectedCount != radListViewAtt.Items.Count && selectedCount == 0;
             leftRotationMenuAtt.Visible = rightRotationMenuAtt.Visible = selectedCount > 0;
             deleteMenuAtt.Visible = selectedCount > 0;
             moveOutMenuAtt.Visible = selectedCount > 0;
@@ -1937,7 +1937,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
                 var path = (string)item.Tag;
                 item.Image = ThumbnailProvider.RotateFlip(path, rotate, true);
             }
-            radListViewBill.Refresh();
+            radListViewAtt.Refresh();
         }
 
         private void DeleteSelectedMenuAtt_Click(object sender, EventArgs e)
