@@ -43,7 +43,7 @@ namespace SelnoDex.Forms.Catalogue
             // it.
             string value = textBoxValue.Text.Trim();
             bool matched = false;
-            foreach (var item in items ?? new List<object>()) {
+            foreach (var item in items) {
                 if (item.ToString().Equals(value)) {
                     matched = true;
                     if (!Equals(textBoxValue.Tag?.ToString(), value)) {
@@ -69,10 +69,10 @@ namespace SelnoDex.Forms.Catalogue
                 // Reserve 17px for a scrollbar once there are more than 3 items. With the 226px
                 // width from the constructor, 4 items give labels 226-4-17=205px and 3 items give
                 // 222px.
-                int wid = items?.Count > 3 ? 17 : 0;
+                int wid = items.Count > 3 ? 17 : 0;
                 // Rows are 25px high, starting 1px down, so row n sits at 1+25n.
                 int top = 1;
-                foreach (var item in items ?? new List<object>()) {
+                foreach (var item in items) {
                     Label label = new Label();
                     label.Text = item?.ToString();
                     label.Tag = item;
@@ -111,9 +111,9 @@ namespace SelnoDex.Forms.Catalogue
             } else {
                 dropDownList.Children.Clear();
                 // The scrollbar allowance counts all items, not just the filtered ones.
-                int wid = items?.Count > 3 ? 17 : 0;
+                int wid = items.Count > 3 ? 17 : 0;
                 int top = 1;
-                foreach (var item in items ?? new List<object>()) {
+                foreach (var item in items) {
                     // Substring match, case-sensitive.
                     if (item.ToString().Contains(text)) {
                         Label label = new Label();
@@ -161,9 +161,9 @@ namespace SelnoDex.Forms.Catalogue
                 return;
             }
             dropDownList.Children.Clear();
-            int wid = items?.Count > 3 ? 17 : 0;
+            int wid = items.Count > 3 ? 17 : 0;
             int top = 1;
-            foreach (var item in items ?? new List<object>()) {
+            foreach (var item in items) {
                 Label label = new Label();
                 label.Text = item?.ToString();
                 label.Tag = item;
@@ -263,8 +263,9 @@ namespace SelnoDex.Forms.Catalogue
             set {
                 // Holds the caller's list, not a copy. Later edits to it affect filtering and the
                 // focus check, but the labels are rebuilt only on the next text change or mouse
-                // down.
-                items = value;
+                // down. Null is kept as an empty list, so the handlers and the add button's
+                // callers never meet a null list.
+                items = value ?? new List<object>();
                 dropDownList.Children.Clear();
                 if (items != null) {
                     int wid = items.Count > 3 ? 17 : 0;

@@ -538,10 +538,6 @@ namespace SelnoDex.Forms.Catalogue
                 }
                 type.Data.Add(item);
                 control.SelectedItem = item.Name;
-                if (control.Items == null)
-                {
-                    control.Items = new List<object>();
-                }
                 control.Items.Add(item.Name);
                 // Items is assigned back to itself after the list has changed in place.
                 control.Items = control.Items;

@@ -1507,10 +1507,6 @@ namespace SelnoDex.Forms.CreateBillLawyer
                 }
                 auxiliaryType.Data.Add(auxiliaryItem);
                 item.SelectedItem = auxiliaryItem.Name;
-                if (item.Items == null)
-                {
-                    item.Items = new List<object>();
-                }
                 item.Items.Add(auxiliaryItem.Name);
                 item.Items = item.Items;
             }

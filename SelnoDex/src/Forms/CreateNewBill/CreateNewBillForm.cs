@@ -460,10 +460,6 @@ namespace SelnoDex.Forms.CreateNewBill
                 }
                 type.Data.Add(auxiliaryItem);
                 item.SelectedItem = auxiliaryItem.Name;
-                if (item.Items == null)
-                {
-                    item.Items = new List<object>();
-                }
                 item.Items.Add(auxiliaryItem.Name);
                 item.Items = item.Items;
             }
