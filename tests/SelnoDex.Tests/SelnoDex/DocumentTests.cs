@@ -176,6 +176,8 @@ namespace SelnoDex.Tests.SelnoDex
             Until(() => Bills(form).Items.Count == 2);
             Assert.Equal(saved.ImagePath, Field<RadPanel>(form, "radPanelMainBill").Tag);
             Assert.True(Field<Button>(form, "skinButtonSave").Visible);
+            // Saving is enabled again once the load has finished.
+            Until(() => Field<Button>(form, "skinButtonSave").Enabled);
             Save(form);
             form.Close();
             Assert.Equal(new[] { 60f, 40f }, Stored(saved).ProjectInfos.Select(p => p.Percentage));
