@@ -86,38 +86,16 @@ namespace SelnoDex.Forms.Catalogue
 			graphics.DrawPath(pen, path);
 		}
 
-		private void LabelAdd_Click(object sender, EventArgs e)
+		/// <summary>
+		/// A new percentage row, titled after the rows already shown, listing every project and
+		/// wired to this control's handlers.
+		/// </summary>
+		private CatalogueItemControl2 CreateRow(float percentage)
 		{
 			var item = new CatalogueItemControl2();
-
-			// While the single default picker is shown, the first click replaces it with two rows:
-			// the first keeps its selection at 100%, the new one starts at 0%.
-			if (OnlyOne())
-			{
-				var itemDefault = new CatalogueItemControl2();
-				itemDefault.Title = GetTitle();
-				itemDefault.Padding = new Padding(0);
-				itemDefault.Percentage = 100.00f;
-
-				itemDefault.Items = ProjectItems.Cast<object>().ToList();
-				if (catalogueItemDefault.SelectedItem != null)
-				{
-					itemDefault.SelectedItem = catalogueItemDefault.SelectedItem;
-				}
-
-				itemDefault.CloseButtonClick += CatalogueItemControl_CloseButtonClick;
-				itemDefault.PercentageChanged += CatalogueItemControl_PercentageChanged;
-				itemDefault.SelectItemChanged += CatalogueItemControl_SelectItemChanged;
-				itemDefault.AddButtonClick += CatalogueItemControl_AddButtonClick;
-
-				Controls.Remove(catalogueItemDefault);
-				Controls.Add(itemDefault);
-				ChangeAddIcon(false);
-			}
-
 			item.Title = GetTitle();
 			item.Padding = new Padding(0);
-			item.Percentage = 0.00f;
+			item.Percentage = percentage;
 
 			item.Items = ProjectItems.Cast<object>().ToList();
 
@@ -125,6 +103,27 @@ namespace SelnoDex.Forms.Catalogue
 			item.PercentageChanged += CatalogueItemControl_PercentageChanged;
 			item.SelectItemChanged += CatalogueItemControl_SelectItemChanged;
 			item.AddButtonClick += CatalogueItemControl_AddButtonClick;
+			return item;
+		}
+
+		private void LabelAdd_Click(object sender, EventArgs e)
+		{
+			// While the single default picker is shown, the first click replaces it with two rows:
+			// the first keeps its selection at 100%, the new one starts at 0%.
+			if (OnlyOne())
+			{
+				var itemDefault = CreateRow(100.00f);
+				if (catalogueItemDefault.SelectedItem != null)
+				{
+					itemDefault.SelectedItem = catalogueItemDefault.SelectedItem;
+				}
+
+				Controls.Remove(catalogueItemDefault);
+				Controls.Add(itemDefault);
+				ChangeAddIcon(false);
+			}
+
+			var item = CreateRow(0.00f);
 
 			// The add button is taken out and appended again so new rows always appear above it.
 			Controls.Remove(pictureBoxAdd);
@@ -500,19 +499,10 @@ namespace SelnoDex.Forms.Catalogue
 
 				foreach (var projectInfo in projectInfos)
 				{
-					var item = new CatalogueItemControl2();
-					item.Title = ctrl.GetTitle();
-					item.Padding = new Padding(0);
-					// Rows are wired like those added by the add button; the add button and the
-					// last-row lock are restored after the loop.
-					item.textBoxPercent.Text = projectInfo.Percentage.ToString("F2");
-					item.Percentage = projectInfo.Percentage;
-					item.Items = ctrl.ProjectItems.Cast<object>().ToList();
+					// Rows are made like those of the add button; the add button and the last-row
+					// lock are restored after the loop.
+					var item = ctrl.CreateRow(projectInfo.Percentage);
 					item.SelectedItem = projectInfo.Item;
-					item.CloseButtonClick += ctrl.CatalogueItemControl_CloseButtonClick;
-					item.PercentageChanged += ctrl.CatalogueItemControl_PercentageChanged;
-					item.SelectItemChanged += ctrl.CatalogueItemControl_SelectItemChanged;
-					item.AddButtonClick += ctrl.CatalogueItemControl_AddButtonClick;
 					ctrl.Controls.Add(item);
 				}
 
