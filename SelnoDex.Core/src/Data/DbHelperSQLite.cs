@@ -513,7 +513,7 @@ namespace SelnoDex.Core.Data
         /// 执行事务
         /// </summary>
         /// <param name="sqlStringList">sql脚本及参数数组表</param>
-        public static bool ExecuteSqlTran(Hashtable sqlStringList)
+        public static bool ExecuteSqlTran(IDictionary sqlStringList)
         {
             // 创建一个 SqlConnection 对象，连接到数据库
             SQLiteConnection connection = new SQLiteConnection(ConnString);
@@ -527,9 +527,9 @@ namespace SelnoDex.Core.Data
                 // 循环执行 SQL 语句
                 try
                 {
-                    // Hashtable enumeration order is not insertion order, so the statements must
-                    // not depend on running in a particular sequence. Keys are unique, so the same
-                    // SQL text can appear only once per call.
+                    // Statements run in the table's enumeration order: an OrderedDictionary keeps
+                    // the order they were added in, a Hashtable does not. Keys are unique, so the
+                    // same SQL text can appear only once per call.
                     foreach (DictionaryEntry myDE in sqlStringList)
                     {
                         // 获取 SQL 语句

@@ -138,7 +138,8 @@ namespace SelnoDex.Utils
             /// <summary>
             /// Returning null lets the formatter load the type named in the stream; throwing
             /// rejects it. Only this application's assemblies and the listed generic collection
-            /// types get through, and the check covers the type name only.
+            /// types get through, the latter only when each type argument is a string or one of
+            /// this application's types.
             /// </summary>
             public override Type BindToType(string assemblyName, string typeName)
             {
@@ -151,7 +152,7 @@ namespace SelnoDex.Utils
                 {
                     foreach (var prefix in AllowedTypePrefixes)
                     {
-                        if (typeName.StartsWith(prefix, StringComparison.Ordinal))
+                        if (typeName.StartsWith(prefix, StringComparison.Ordinal) && ArgumentsAllowed(typeName))
                         {
                             return null;
                         }
@@ -159,6 +160,23 @@ namespace SelnoDex.Utils
                 }
 
                 throw new SerializationException("记住密码文件包含不支持的类型：" + typeName);
+            }
+
+            /// <summary>
+            /// Each type argument of a generic name starts after a '[', as in
+            /// "Dictionary`2[[System.String, mscorlib, ...],[SelnoDex.Data.User.LoginUserInfo, SelnoDex, ...]]".
+            /// </summary>
+            private static bool ArgumentsAllowed(string typeName)
+            {
+                foreach (var part in typeName.Split('[').Skip(1))
+                {
+                    var argument = part.Split(',', ']')[0].Trim();
+                    if (argument.Length > 0 && argument != "System.String" && !argument.StartsWith("SelnoDex.", StringComparison.Ordinal))
+                    {
+                        return false;
+                    }
+                }
+                return true;
             }
         }
     }

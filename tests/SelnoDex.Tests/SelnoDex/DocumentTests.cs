@@ -245,6 +245,13 @@ namespace SelnoDex.Tests.SelnoDex
             Add(form, _desk.Image());
             SetMain(form, 0);
             Save(form, "请添加或扫描票据！");
+            // A bill whose file is gone by the time 保存 writes it fails the save, which says so.
+            Add(form, _desk.Image());
+            File.Delete((string)Bills(form).Items[0].Tag);
+            Field<Button>(form, "skinButtonSave").PerformClick();
+            Until(() => Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<Label>()).Any(l => l.Text.Contains("保存单据失败")));
+            Assert.True(form.Enabled);
+            Assert.Equal(DialogResult.Cancel, form.DialogResult);
             form.Close();
             Assert.DoesNotContain(DataProvider.SelectDocuments(Global.Customer, Global.Period), d => d.Kind == DocumentKind.Invoice);
         }

@@ -137,6 +137,11 @@ namespace SelnoDex.Tests.SelnoDex
                 Field<ContextMenuStrip>(form, "skinContextMenuStripUser").Items[0].PerformClick();
                 Assert.Equal("demo123", Field<Control>(form, "skinTextBoxUserPwd").Text);
             }
+            // A file holding a collection of another type is dropped, not read.
+            using (var file = File.Create(UtilCommon.RememberUserDataFile))
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(file, new System.Collections.Generic.Dictionary<string, Version>());
+            Open().Dispose();
+            Assert.False(File.Exists(UtilCommon.RememberUserDataFile));
         }
 
         [Fact]

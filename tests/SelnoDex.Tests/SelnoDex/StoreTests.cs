@@ -142,6 +142,14 @@ namespace SelnoDex.Tests.SelnoDex
         }
 
         [Fact]
+        public void ImportWithAMissingFileStoresAndReturnsNoBill()
+        {
+            Login(uid);
+            Assert.Empty(DataProvider.InsertBillsFromFile(customer, period, null, null, new[] { NewFile("a"), Path.Combine(source, "missing.jpg") }));
+            Assert.Empty(DataProvider.SelectBillsByAuxiliaryOrDirectory(customer, period, null, null));
+        }
+
+        [Fact]
         public void NextStartResetsInterruptedUploadsAndClearsFinishedOnes()
         {
             Login(uid);

@@ -370,7 +370,7 @@ namespace SelnoDex.Forms.CreateBillLawyer
         /// <summary>
         /// Validation runs on the UI thread, including any server calls for department or job
         /// changes. Only the local write runs in the background, with the form disabled until
-        /// DialogResult closes it.
+        /// DialogResult closes it, or until a failed write enables it again.
         /// </summary>
         private void skinButtonSave_Click(object sender, EventArgs e)
         {
@@ -448,7 +448,16 @@ namespace SelnoDex.Forms.CreateBillLawyer
                 // file lists come from each item's Tag path, in list order.
                 var billFiles = radListViewBill.Items.Select(i => i.Tag as string).ToList();
                 var attachmentFiles = radListViewAtt.Items.Select(i => i.Tag as string).ToList();
-                DataProvider.CreateDocument(documentInfo, billFiles, attachmentFiles);
+                if (DataProvider.CreateDocument(documentInfo, billFiles, attachmentFiles) == null)
+                {
+                    ControlExtension.Invoke(this, () =>
+                    {
+                        Enabled = true;
+                        DialogHelper.ShowToast(this, "保存单据失败，请稍后重试！");
+                    });
+                    image.Dispose();
+                    return;
+                }
                 DocumentInfo = documentInfo;
 
                 // The operation log text depends on whether the form was opened for a new or an

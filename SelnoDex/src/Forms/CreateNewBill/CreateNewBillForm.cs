@@ -1073,7 +1073,7 @@ namespace SelnoDex.Forms.CreateNewBill
                 documentImagePath = DataProvider.CopyToImageFolder(documentImagePath);
             }
             // The form stays disabled until the background save finishes. Setting DialogResult to
-            // OK on the UI thread then closes the dialog.
+            // OK on the UI thread then closes the dialog; a failed save enables the form again.
             Enabled = false;
             Task.Run(() =>
             {
@@ -1110,7 +1110,16 @@ namespace SelnoDex.Forms.CreateNewBill
                 }
                 var bills = radListViewBill.Items.Select(i => i.Tag as string).ToList();
                 var attachments = radListViewAtt.Items.Select(i => i.Tag as string).ToList();
-                DataProvider.CreateDocument(document, bills, attachments);
+                if (DataProvider.CreateDocument(document, bills, attachments) == null)
+                {
+                    ControlExtension.Invoke(this, () =>
+                    {
+                        Enabled = true;
+                        DialogHelper.ShowToast(this, "保存单据失败，请稍后重试！");
+                    });
+                    image.Dispose();
+                    return;
+                }
                 DocumentInfo = document;
                 // The operation log entry distinguishes creating from updating by the constructor
                 // that was used, not by whether DocumentInfo is set now.

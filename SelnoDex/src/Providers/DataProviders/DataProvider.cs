@@ -871,9 +871,11 @@ namespace SelnoDex.Providers.DataProviders
                 }
                 tran.Commit();
             }
-            catch
+            catch (Exception ex)
             {
                 tran.Rollback();
+                _log.Error(ex);
+                list.Clear();
             }
             return list;
         }
@@ -1921,12 +1923,13 @@ namespace SelnoDex.Providers.DataProviders
                 }
                 tran.Commit();
             }
-            catch
+            catch (Exception ex)
             {
+                // Rolled back, the old rows stay as they were and null tells the caller so.
                 tran.Rollback();
+                _log.Error(ex);
+                return null;
             }
-            // The document is returned even if the transaction was rolled back. The caller cannot
-            // tell from the result whether it was saved.
             return document;
         }
         /// <summary>
